@@ -17,6 +17,7 @@ using System.Windows.Forms;
 using System.Management;
 
 using DeviceServer.Controller;
+using GeneralHelper = DeviceServer.Util.GeneralHelper;
 
 namespace DeviceServer
 {

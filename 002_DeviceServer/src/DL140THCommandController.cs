@@ -9,7 +9,6 @@ using log4net;
 using System.Data.SQLite;
 using System.Collections;
 using DMSShare.Data.DAO;
-using DMSShare.Device.DataMapping;
 
 using System.Windows.Forms;
 using System.Threading;

@@ -4,8 +4,6 @@ using System.ComponentModel;
 using System.Data;
 using System.Text;
 using System.Windows.Forms;
-using Device;
-using Device.DMS;
 using System.Threading;
 using System.Diagnostics;
 using System.IO;
@@ -16,9 +14,8 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DMSShare.Data;
-using DMSShare.Exceptions;
-using DL178Lib;
 using GeneralHelper = DeviceServer.Util.GeneralHelper;
+using Culture = DeviceServer.Util.Culture;
 
 namespace DeviceServer
 {

@@ -6,7 +6,6 @@ using DMSShare.Util;
 using log4net;
 using System.Data.SQLite;
 using DMSShare.Data.DAO;
-using DMSShare.Device.DataMapping;
 
 namespace DeviceServer.Controller
 {

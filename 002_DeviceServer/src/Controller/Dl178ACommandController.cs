@@ -15,6 +15,7 @@ using System.Windows.Forms;
 using System.Threading;
 using System.IO.Ports;
 using System.Net.Sockets;
+using GeneralHelper = DMSShare.Util.GeneralHelper;
 namespace DeviceServer.Controller
 {
     /// <summary>

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using DeviceServer.Communication;
 using DeviceServer.Util;
 using DMSShare.Device;
 using DMSShare.Data;

@@ -8,6 +8,7 @@ using DMSShare.Data.VO;
 using DMSShare.Data.DAO;
 using DMSShare.Device.DataLogger;
 using DeviceServer.Util;
+using GeneralHelper = DMSShare.Util.GeneralHelper;
 
 namespace DeviceServer.Controller
 {

@@ -11,14 +11,13 @@ namespace DeviceServer.Util
     public class GeneralHelper
     {
         /// <summary>
-        /// Only the ONSET, HoboW and HoboH models count as USB drives. Every other id returns
+        /// Only the DL-200T, DL-210TH and DL-220THP models count as USB drives. Every other id returns
         /// false.
         /// </summary>
         public static bool isUSBDrive(long device_defination_id)
         {
-            if (device_defination_id == (long)CommonEnum.DEVICE_MODEL.ONSET ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.HoboW  ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.HoboH )
+            // Definition ids of the USB-drive loggers DL-200T, DL-210TH, DL-220THP (USBDriveAdded).
+            if (Array.IndexOf(new long[] { 25, 26, 27 }, device_defination_id) >= 0)
             {
                 return true;
             }
@@ -34,16 +33,8 @@ namespace DeviceServer.Util
         /// </summary>
         public static bool isUSBXpress(long device_defination_id)
         {
-            if (device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR800RHT ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR800TL ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR800TMPRH  ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR801TMPRH ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.TH138 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.TH138SC ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.Orion2 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.Orion3 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.Freezer ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.DT187 )
+            // Definition ids USBXPressDeviceAdded gives from the serial prefixes (DevicePrefix).
+            if (Array.IndexOf(new long[] { 1, 2, 4, 5, 12, 14, 15, 16, 18, 22 }, device_defination_id) >= 0)
             {
                 return true;
             }
@@ -58,17 +49,8 @@ namespace DeviceServer.Util
         /// </summary>
         public static bool isUSB2COM(long device_defination_id)
         {
-            if (device_defination_id == (long)CommonEnum.DEVICE_MODEL.SL400 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.SL400S ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.EL414EW ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.EL414EWY  ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.TL500 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR500TMPRH ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.NR500RH ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.SP105 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.DT190 ||
-                device_defination_id == (long)CommonEnum.DEVICE_MODEL.DL196
-                )
+            // Definition ids USB2ComDeviceAdded gives to the CP210x cable devices.
+            if (Array.IndexOf(new long[] { 3, 6, 8, 9, 17, 19, 20, 24, 28, 29 }, device_defination_id) >= 0)
             {
                 return true;
             }
