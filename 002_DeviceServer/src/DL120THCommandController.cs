@@ -453,11 +453,12 @@ namespace DeviceServer
                         ulBytesWritten = 0;
                         if (SiUSBXpController.DeviceWrite(hUSBDevice, ref pbyBufferTmp, dwBytesToWrite, ref ulBytesWritten))
                         {
-                            // The device is read one byte at a time until it answers 255. The loop
-                            // has no exit if the device never sends that byte or a read fails.
+                            // The device is read one byte at a time until it answers 255, or a
+                            // read fails.
                             while (setupCommand[0] != 255)
                             {
-                                SiUSBXpController.DeviceRead(hUSBDevice, ref setupCommand, 1, ref ulBytesRead);
+                                if (!SiUSBXpController.DeviceRead(hUSBDevice, ref setupCommand, 1, ref ulBytesRead))
+                                    break;
                             }
                         }
                     }

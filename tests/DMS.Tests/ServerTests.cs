@@ -1,0 +1,147 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using System.Threading;
+using DeviceServer;
+using DMSShare.Data;
+using DMSShare.Data.DAO;
+using DMSShare.Data.VO;
+using Xunit;
+
+namespace DMS.Tests
+{
+    /// <summary>The server's loop on a database built from db/DMS.sql, with the USBXpress stand-in's device file.</summary>
+    public class ServerFixture : IDisposable
+    {
+        public readonly string Db = Path.Combine(Path.GetTempPath(), "server-tests.sqlite");
+        public readonly string Devices = Path.Combine(Path.GetTempPath(), "server-tests-devices.txt");
+        public const string DeviceText =
+            "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
+            "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
+            "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
+            "usbxpress 02_SILENT\n";
+        private readonly CommandController _controller = new CommandController();
+        private readonly Thread _loop;
+
+        public ServerFixture()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "db/DMS.sql")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            File.Delete(Db);
+            using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Db))
+            {
+                conn.Open();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(dir, "db/DMS.sql")), conn).ExecuteNonQuery();
+            }
+            File.WriteAllText(Devices, DeviceText);
+            File.Delete(Devices + ".written");
+            Environment.SetEnvironmentVariable("DMS_DEVICE_FILE", Devices);
+            DBConnUtil.connectionString = "Data Source=" + Db;
+            _loop = new Thread(_controller.processCommands) { IsBackground = true };
+            _loop.Start();
+        }
+
+        public SQLiteConnection Open()
+        {
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Db);
+            conn.Open();
+            return conn;
+        }
+
+        /// <summary>Waits up to 20 s for the query's first value to become the expected one.</summary>
+        public object WaitFor(string sql, object expected)
+        {
+            object value = null;
+            for (int i = 0; i < 200 && !Equals(value, expected); i++, Thread.Sleep(100))
+                using (SQLiteConnection conn = Open())
+                    value = new SQLiteCommand(sql, conn).ExecuteScalar();
+            return value;
+        }
+
+        /// <summary>Queues a command as the client does, and returns its id.</summary>
+        public long Queue(string hardwareId, string type, string objectType, string payload)
+        {
+            WaitFor("select device_status from device where device_hardware_id = '" + hardwareId + "'", 1L);
+            using (SQLiteConnection conn = Open())
+            {
+                CommandVO vo = new CommandVO();
+                vo.Device_id = (long)new SQLiteCommand("select device_id from device where device_hardware_id = '" + hardwareId + "'", conn).ExecuteScalar();
+                vo.Command_type = type;
+                vo.Object_type = objectType;
+                vo.Command = payload;
+                return new CommandDAO(conn).Create(vo).id;
+            }
+        }
+
+        public void Dispose()
+        {
+            _controller.stopProcess();
+            _loop.Join(10000);
+        }
+    }
+
+    [CollectionDefinition("DBConnUtil")]
+    public class DBConnUtilCollection { }
+
+    [Collection("DBConnUtil")]
+    public class ServerTests : IClassFixture<ServerFixture>
+    {
+        private readonly ServerFixture _f;
+
+        public ServerTests(ServerFixture f)
+        {
+            _f = f;
+        }
+
+        [Fact]
+        public void DiscoveryRegistersUsbXpressLoggerByPrefixAndTracksRemoval()
+        {
+            Assert.Equal(1L, _f.WaitFor("select device_status from device where device_hardware_id = '0017_T1'", 1L));
+            Assert.Equal(12L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0017_T1'", 12L));
+            Assert.Equal(1L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '02_SILENT'", 1L));
+
+            File.WriteAllText(_f.Devices, ServerFixture.DeviceText + "usbxpress 0014_GONE\n");
+            Assert.Equal(14L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0014_GONE'", 14L));
+            File.WriteAllText(_f.Devices, ServerFixture.DeviceText);
+            Assert.Equal(0L, _f.WaitFor("select device_status from device where device_hardware_id = '0014_GONE'", 0L));
+        }
+
+        [Fact]
+        public void GetStoresDecodedReadings()
+        {
+            long id = _f.Queue("0017_T1", "GET", "DL111KType", "");
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal("4", _f.WaitFor("select return_val from command where id = " + id, "4"));
+            using (SQLiteConnection conn = _f.Open())
+                Assert.Equal("2026-12-13 10:03:00 25.0 77.0", new SQLiteCommand(
+                    "select record_time || ' ' || col1_reading || ' ' || col2_reading from device_reading r join device d on d.device_id = r.device_id " +
+                    "where d.device_hardware_id = '0017_T1' order by record_time desc limit 1", conn).ExecuteScalar());
+        }
+
+        [Fact]
+        public void SetWritesSettingsPacketAndStoresAlias()
+        {
+            DMSShare.Device.DataLogger.DL120THType setting = DMSShare.Device.DataLogger.DL120THObj.DefaultValue("Cellar", 1);
+            setting.Logging_name = "Cellar";
+            long id = _f.Queue("02_T2", "SET", "DL120THType", Newtonsoft.Json.JsonConvert.SerializeObject(setting));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal("Cellar", _f.WaitFor("select device_alias from device where device_hardware_id = '02_T2'", "Cellar"));
+            string written = File.ReadAllText(_f.Devices + ".written");
+            Assert.Contains("02_T2 01 40 00\n02_T2 CE 00 00 00 80 3E", written);
+            Assert.Contains("43 65 6C 6C 61 72", written); // "Cellar"
+        }
+
+        [Fact]
+        public void GetFromSilentDeviceFailsWhenItExpires()
+        {
+            long id = _f.Queue("02_SILENT", "GET", "DL120THType", "");
+            Thread.Sleep(3000);
+            Assert.Equal(0L, _f.WaitFor("select result from command where id = " + id, 0L));
+            // The client's 60 s wait, shortened.
+            using (SQLiteConnection conn = _f.Open())
+                new SQLiteCommand("update command set expire_time = datetime('now', 'localtime', '-1 second') where id = " + id, conn).ExecuteNonQuery();
+            Assert.Equal(2L, _f.WaitFor("select result from command where id = " + id, 2L));
+        }
+    }
+}
