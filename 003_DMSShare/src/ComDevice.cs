@@ -1,5 +1,4 @@
 using DMSShare.Data.DAO;
-using DMSShare.Data.DTO;
 using log4net;
 using Microsoft.Win32;
 using System.Data.SQLite;

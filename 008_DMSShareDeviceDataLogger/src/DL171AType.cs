@@ -232,10 +232,4 @@ namespace DMSShare.Device.DataLogger
             yield return new KeyValuePair<string, int>("32000", 32000);
         }
     }
-
-    public enum SelectMode
-    {
-        Manual = 0,
-        Instant = 1
-    }
 }

@@ -33,11 +33,6 @@ namespace DMSShare.Device.DataLogger
         public Single high_alarm2;
         public int PacketEnd;
     }
-    public enum SelectMode
-    {
-        Manual = 0,
-        Instant = 1
-    }
     [Serializable]
     public class DL171VType : DeviceBase, INotifyPropertyChanged
     {

@@ -142,12 +142,6 @@ namespace DMSShare.Device.DataLogger
         }
     }
 
-    public enum SelectMode : int
-    {
-        Manual = 0,
-        Instant = 1
-    }
-
     public enum Unit : int
     {
         ms,
@@ -158,7 +152,7 @@ namespace DMSShare.Device.DataLogger
     }
 
     [Serializable]
-    public class DL186Type : DMSShare.Device.DataLogger.DeviceBase, INotifyPropertyChanged
+    public class DL186Type : DMSShare.Device.DeviceBase, INotifyPropertyChanged
     {
         public DL186Type()
             : base()

@@ -1,7 +1,5 @@
 using System;
-using DMSShare.Database;
 using log4net;
-using DMSShare.Alert;
 using DMSShare.Device;
 
 namespace DMSShare.Util

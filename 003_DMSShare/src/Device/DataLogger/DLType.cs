@@ -19,7 +19,9 @@ namespace DMSShare.Device.DataLogger
 	public enum RealtimeMode
 	{
 		Normal,
-		FFT
+		FFT,
+		NORMAL_MODE = Normal,
+		FFT_MODE = FFT
 	}
 
 	public enum SampleUnit
@@ -27,14 +29,20 @@ namespace DMSShare.Device.DataLogger
         MS,
 		SEC,
         MIN,
-        HOUR
+        HOUR,
+		MicroSecond = MS,
+		S = SEC,
+		M = MIN,
+		H = HOUR
 	}
 	public enum UnitType
 	{
 		Auto,
 		Sec,
         Min,
-        Hour
+        Hour,
+		Second = Sec,
+		Minute = Min
 	}
 
 	public enum TempUnit

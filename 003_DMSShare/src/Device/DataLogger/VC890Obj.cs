@@ -8,7 +8,6 @@ using System.Collections;
 using System.Windows.Forms;
 using DMSShare.Data.DAO;
 using System.Data.SQLite;
-using DMSShare.Data.DTO;
 using System.Data;
 
 namespace DMSShare.Device.DataLogger

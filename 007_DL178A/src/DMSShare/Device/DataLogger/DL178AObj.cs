@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using DMSShare.Data.VO;
-using DMSShare.Data.TransferObject;
 using DMSShare.Data.DAO;
 using IXDEBEX.Threading;
 using DMSShare.Util;

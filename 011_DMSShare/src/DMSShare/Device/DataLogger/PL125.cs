@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO.Ports;
 using System.Windows.Forms;
 using DMSShare.Data.VO;
-using DMSShare.Asset.VO;
 using DMSShare.Device;
 using DMSShare.Util;
 
