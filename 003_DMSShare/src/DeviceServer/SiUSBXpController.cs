@@ -85,6 +85,16 @@ namespace DeviceServer
         public const byte SI_CP2103_VERSION = 0x03;
         public const byte SI_CP2104_VERSION = 0x04;
         #endregion
+
+        // The same flag and status values under the names some callers use
+        public enum CP2110Request
+        {
+            SI_RETURN_SERIAL_NUMBER = 0x00
+        }
+        public enum CP2110Return
+        {
+            SI_SUCCESS = 0x00
+        }
         //Part 1
 
         [DllImport("SiUSBXp.dll", EntryPoint = "SI_GetNumDevices")]
@@ -188,5 +198,14 @@ namespace DeviceServer
                 return bok;
 
         }
+    }
+
+    /// <summary>
+    /// The same SiUSBXp values under the names some callers use.
+    /// </summary>
+    public class SiUSBXp
+    {
+        public const int FT_OK = SiUSBXpController.SI_SUCCESS;
+        public const int SI_RETURN_SERIAL_NUMBER = SiUSBXpController.SI_RETURN_SERIAL_NUMBER;
     }
 }

@@ -48,17 +48,8 @@ namespace DMSShare.Properties {
         }
         
         /// <summary>
-        ///   Looks up a localized string similar to 
-        ///Select &lt;constractorid/&gt;, &lt;userid/&gt;, useful(&lt;recordcount/&gt;) recordcount , useful-recordcount recInitialize,
-        ///useful(&lt;Q1Count/&gt;) Q1Count,useful(&lt;Q2Count/&gt;) Q2Count,
-        ///useful(&lt;Q3Count/&gt;) Q3Count,useful(&lt;Q4Count/&gt;) Q4Count
-        ///
-        ///,sum(&lt;Q1DipOver10/&gt;) Q1DipOver10,sum(&lt;Q1DipOver20/&gt;) Q1DipOver20     
-        ///,sum(&lt;Q1DipOver30/&gt;) Q1DipOver30,sum(&lt;Q1DipOver40/&gt;) Q1DipOver40       
-        ///,sum(&lt;Q1DipOver50/&gt;) Q1DipOver50,sum(&lt;Q1DipOver60/&gt;) Q1DipOver60       
-        ///,sum(&lt;Q1DipOver70/&gt;) Q1DipOver70,sum(&lt;Q1DipOver80/&gt;) Q1DipOver80       
-        ///,sum(&lt;Q1DipOver90/&gt;) Q1DipOver90, sum(&lt;Q1PowerOff/&gt;) Q1PowerOff
-        ///,sum(&lt;Q1Interruption/&gt;) Q1Interruption, sum(&lt;Q1Interruption [rest of string was truncated]&quot;;.
+        ///   Looks up a localized string similar to &lt;?xml version=&quot;1.0&quot; encoding=&quot;utf-8&quot;?&gt; (the XSL stylesheet
+        ///   that turns the ExcelExporter XML into a SpreadsheetML workbook).
         /// </summary>
         internal static string ExcelExport {
             get {

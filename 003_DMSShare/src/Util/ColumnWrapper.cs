@@ -432,6 +432,38 @@ namespace DMSShare.Util
             AIR_PRESSURE_MMHG,
             AIR_PRESSURE_KPA,
             PAUSE,
+
+            //IXDEBEX columns 1 to 5 under their own names (used as language keys)
+            COLUMN1,
+            COLUMN2,
+            COLUMN3,
+            COLUMN4,
+            COLUMN5,
+
+            // Other names callers use for the same quantities
+            COL1 = TEMPERATURE,
+            COL2 = HUMIDITY,
+            COL5 = SOUND_DBA,
+            COL6 = SOUND_DBC,
+            COL1_READING = SOUND_DBA,
+            COL2_READING = SOUND_DBC,
+            TEMP_ALERT = TEMPERATURE,
+            REL_HUM_ALERT = HUMIDITY,
+            Temp = TEMPERATURE,
+            Humid = HUMIDITY,
+            Humidity = HUMIDITY,
+            Press = AIR_PRESSURE,
+            A = SOUND_DBA,
+            C = SOUND_DBC,
+            WATER_LEVEL = SOUND_DBA,
+            WATER_FLOW_LEVEL = SOUND_DBC,
+            SOUND_METER_DBA_LEVEL = SOUND_DBA,
+            SOUND_METER_DBC_LEVEL = SOUND_DBC,
+            reading1 = SOUND_DBA,
+            reading2 = SOUND_DBC,
+            C1 = SOUND_DBA,
+            C2 = SOUND_DBC,
+            Column3 = APPARENT_POWER,
         }
         #endregion
 
@@ -1104,6 +1136,10 @@ namespace DMSShare.Util
         /// </summary>
         private int getColumn_IXDEBEX(COLUMN dataColumn)
         {
+            if (dataColumn >= COLUMN.COLUMN1 && dataColumn <= COLUMN.COLUMN5)
+            {
+                return dataColumn - COLUMN.COLUMN1 + 1;
+            }
             if (dataColumn == COLUMN.TEMPERATURE_IR_C)
             {
                 return 1;

@@ -35,7 +35,11 @@ namespace DMSShare.Util
             DateTime,           //  yyyy-mm-dd hh:mm:ss.000
             Text,               //  @
             Custom,              //  user provided format
-            Number              //  0.00
+            Number,             //  0.00
+            String,             //  @
+            Float,              //  General
+            decimaldigit,       //  0.0
+            twodecimaldigit     //  0.00
         }
 
         public ColumnFormat.FormatType Format;

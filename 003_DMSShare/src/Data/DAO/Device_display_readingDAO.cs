@@ -802,8 +802,7 @@ namespace DMSShare.Data.DAO
       // accept a long.
       vo.Device_id = Convert.ToInt32(dataRow["device_id"]);
       vo.Record_time = Convert.ToDateTime(dataRow["record_time"]);
-      // Data is kept as the raw column object, with no conversion.
-      vo.Data = dataRow["data"];
+      vo.Data = Convert.ToString(dataRow["data"]);
       return vo;
     }
     #endregion

@@ -111,4 +111,13 @@ namespace DMSShare.Data.VO
 
 
     }
+
+    /// <summary>
+    /// Values of device.device_status.
+    /// </summary>
+    public enum DeviceStatus
+    {
+        DeviceDisconnect = 0,
+        DeviceConnect = 1
+    }
 }

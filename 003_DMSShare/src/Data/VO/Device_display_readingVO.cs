@@ -30,8 +30,8 @@ namespace DMSShare.Data.VO
             }
         }
 
-        private object _data;
-        public object Data
+        private string _data;
+        public string Data
         {
             get
             {
@@ -43,10 +43,6 @@ namespace DMSShare.Data.VO
             }
         }
 
-        /// <summary>
-        /// Shallow copy: Data is shared by reference with the clone, so a mutable reading object
-        /// changed through one is seen through both.
-        /// </summary>
         public Device_display_readingVO Clone()
         {
             return new Device_display_readingVO() { Device_id = this._device_id, Record_time = this._record_time, Data = this._data };

@@ -445,8 +445,9 @@ namespace DMSShare.Device.DataLogger
         /// returns null if a header reply is missing. A data block that times out ends that area
         /// early, with no error.
         /// </summary>
-        public ArrayList DownloadLogger(ref String unit)
+        public ArrayList DownloadLogger(out String unit)
         {
+            unit = "";
             logger.Info("in download logger");
             byte[] commands;
             Int32 startblock, endblock, totalBlock;

@@ -4,20 +4,17 @@ using DMSShare.Data.VO;
 namespace DMSShare.Device.DataLogger
 {
     /// <summary>
-    /// Base for the logger objects; the static strings are type names used as object type values.
+    /// Base for the logger objects; the string constants are type names used as object type values.
     /// </summary>
     public class BaseObj
     {
-        /// <summary>
-        /// These are public static fields rather than constants, so any code can change them.
-        /// </summary>
-        public static String SL400Obj = "SL400Obj";
-        public static String APPA503 = "APPA503";
-        public static String DL160SType = "DL160SType";
-        public static String VC880 = "VC880";
-        public static String VC890 = "VC890";
-        public static String IXDEBEX = "DL8878Type";
-        public static String DL178A = "DL178AType";
+        public const String SL400Obj = "SL400Obj";
+        public const String APPA503 = "APPA503";
+        public const String DL160SType = "DL160SType";
+        public const String VC880 = "VC880";
+        public const String VC890 = "VC890";
+        public const String IXDEBEX = "DL8878Type";
+        public const String DL178A = "DL178AType";
 
         public String Cable_id
         {

@@ -287,4 +287,14 @@ namespace  DMSShare.Device.DataLogger
 		
 		
 	}
+
+	/// <summary>
+	/// Unit codes of DL160SType.SPUnit.
+	/// </summary>
+	public enum SP_UNIT
+	{
+		SECOND = 0,
+		MINUTE = 1,
+		HOUR = 2
+	}
 }
