@@ -206,6 +206,7 @@ namespace DMSUpdater {
                         break;
                     }
                 }
+                reader.Close();
                 if (!columnFound) { _logger.Debug("column [" + columnName + "] not exists"); return false; } else { _logger.Debug("column [" + columnName + "] exists"); }
 
             }
