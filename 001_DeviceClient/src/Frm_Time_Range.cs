@@ -9,6 +9,7 @@ using DMSShare.Data.VO;
 using DMSShare.Util;
 using DMSShare;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 namespace DeviceClient 
 {
 	public class frm_Time_Range : Form

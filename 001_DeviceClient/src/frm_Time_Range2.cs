@@ -9,6 +9,7 @@ using DMSShare.Data;
 using DMSShare;
 using System.Data.SQLite;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient
 {

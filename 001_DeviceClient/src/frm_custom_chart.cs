@@ -7,8 +7,9 @@ using System.IO;
 using DMSShare.Data.VO;
 using DMSShare.Data.DAO;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Util;
-using DMSShare.StaticEnum;
+using Reading = DMSShare.StaticEnum.Reading;
 using DMSShare.Data;
 
 namespace DeviceClient

@@ -153,7 +153,6 @@ namespace DeviceClient
             this.zg1.AutoScroll = true;
             this.zg1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zg1.IsAutoScrollRange = true;
-            this.zg1.IsConnectWithLines = false;
             this.zg1.IsShowCursorValues = true;
             this.zg1.IsShowHScrollBar = true;
             this.zg1.IsShowPointValues = true;

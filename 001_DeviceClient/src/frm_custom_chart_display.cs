@@ -12,6 +12,8 @@ using DMSShare.Data.VO;
 using DMSShare.Util;
 using DMSShare.Data;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
+using StringHelper = DeviceClient.Util.StringHelper;
 using ZedGraph;
 
 namespace DeviceClient
@@ -357,7 +359,6 @@ namespace DeviceClient
             myPane.YAxis.Scale.Align = AlignP.Inside;
 
             zgc.IsShowPointValues = true;
-            zgc.IsConnectWithLines = true;
 
             if (chartList == null || readingArray == null
                 || deviceArray == null || defArray == null)
@@ -555,11 +556,13 @@ namespace DeviceClient
             // In live mode the X axis title is not rewritten. In stored mode it shows the time of
             // the point nearest the cursor.
             if (chartVO.Is_realtime) return true;
-            ZedGraphControl.MouseMoveEventArgs obj = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem myCurve = obj.CurveList[0];
-            if (obj.NearnestPoint != -1)
+            CurveItem myCurve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, myCurve, out nearestCurve, out nearestPoint);
+            if (nearestPoint != -1)
             {
-                PointPair Point = myCurve[obj.NearnestPoint];
+                PointPair Point = myCurve[nearestPoint];
                 XDate xDate = new XDate(Point.X);
 
                 sender.GraphPane.XAxis.Title.Text = string.Format("{0}:{1}", Culture.GetText(null, "TIME"), (xDate).ToString("dd-MM-yyyy HH:mm:ss"));

@@ -12,6 +12,8 @@ using DMSShare.Data;
 using System.Diagnostics;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
+using LoggerManager = DeviceClient.Util.LoggerManager;
 using DeviceClient.DataLogger;
 using DeviceClient.DataLogger.DL120TH;
 using DeviceClient.DataLogger.DL140TH;

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using DMSShare.Util.Log;
 using DeviceClient.Util;
 using DMSShare.Data.VO;
 using DMSShare.Data.DAO;

@@ -8,11 +8,11 @@ using System.Data.SqlClient;
 using System.Data.SQLite;
 using DMSShare;
 using DMSShare.Data.VO;
-using DMSShare.Data.Dapper;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DL178A
 {

@@ -7,6 +7,7 @@ using DMSShare.Data;
 using Infragistics.Win.UltraWinTabControl;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DT172
 {

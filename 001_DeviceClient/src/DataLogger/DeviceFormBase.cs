@@ -4,12 +4,14 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using WeifenLuo.WinFormsUI.Docking;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 namespace DeviceClient.DataLogger
 {
@@ -142,7 +144,7 @@ namespace DeviceClient.DataLogger
                     double readingvalue;
                     // A reading equal to the blank marker is shown as "N/A" and not as a number.
                     // The unit is still appended after it.
-                    if (drVO.getReading(columnWrapper.getColumn(fieldName)) != GlobalConstant.INT_BLANK_VALUE)
+                    if (drVO.getReading(columnWrapper.getColumn(fieldName)) != DMSShare.StaticEnum.Reading.InvalidValue)
                     {
                         readingvalue = drVO.getReading(columnWrapper.getColumn(fieldName));
                         reading = readingvalue.ToString();
@@ -163,17 +165,18 @@ namespace DeviceClient.DataLogger
         // su kien mouse di chuyen tren zedGraph chart
         internal bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs ee = (ZedGraphControl.MouseMoveEventArgs)e;
-            
             // The curve at index 0 is the reference for the nearest-point index. This expects at
             // least one curve on the pane.
-            CurveItem curve = ee.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
             // Coordinates of the point closest to the cursor
-            if (ee.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
 
-                PointPair point = curve[ee.NearnestPoint];
+                PointPair point = curve[nearestPoint];
                 XDate xDate =  new XDate(point.X);
                 String dateTime_format_full = xDate.ToString("dd-MM-yyyy HH:mm:ss");
 
@@ -549,8 +552,8 @@ namespace DeviceClient.DataLogger
             // de zoom ra phia am may truc y
             // khoi tao min = 65537, max = -65537
             // de tim min, max cua toan bo datasource
-            double minValue = GlobalConstant.INT_BLANK_VALUE;
-            double maxValue = -GlobalConstant.INT_BLANK_VALUE;
+            double minValue = DMSShare.StaticEnum.Reading.InvalidValue;
+            double maxValue = -DMSShare.StaticEnum.Reading.InvalidValue;
             
             
             if (deviceReadingVOs != null)
@@ -645,7 +648,6 @@ namespace DeviceClient.DataLogger
             myPane.XAxis.Scale.Format = "HH:mm:ss\r\ndd-MM-yyyy";
             myPane.XAxis.Type = AxisType.Date;
             zedGraphControl.PointDateFormat = "dd-MM-yyyy HH:mm:ss";
-            zedGraphControl.IsConnectWithLines = true;
 
             // Pinning both Y minimums to zero has to happen before AxisChange, so the automatic
             // scaling keeps zero as the lower bound.

@@ -2,11 +2,9 @@ using System;
 using System.Windows.Forms;
 using System.Globalization;
 using System.Resources;
-using DMSShare.TouchPrint;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using System.Drawing.Printing;
-using DeviceClient.Util.Log;
 
 namespace DeviceClient.Util {
     /// <summary>

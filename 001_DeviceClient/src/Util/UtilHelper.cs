@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using DMSShare.Util;
-using DMSShare.Enumeration;
 using System.Diagnostics;
 using DMSShare.Data.VO;
 
