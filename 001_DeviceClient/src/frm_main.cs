@@ -126,6 +126,9 @@ namespace DeviceClient
             // The designer gives pb_extend 98 px of height against the banner's 90; this line
             // aligns them.
             pb_extend.Height = pb_banner.Height;
+            // With SystemMdi the dock panel places the MDI client over its document area; the
+            // MDI client goes in front so the device windows are not hidden behind the panel.
+            dockPanel.SendToBack();
         }
         #endregion
 

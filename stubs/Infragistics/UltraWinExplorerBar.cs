@@ -111,6 +111,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public UltraExplorerBar()
         {
             AutoScroll = true;
+            ResizeRedraw = true;
             Groups.Changed = LayoutBar;
         }
 
@@ -128,6 +129,14 @@ namespace Infragistics.Win.UltraWinExplorerBar
         public void BeginInit() { initializing = true; }
         public void EndInit() { initializing = false; LayoutBar(); }
 
+        /// <summary>Paints the Appearance's vertical gradient from BackColor to BackColor2.</summary>
+        protected override void OnPaintBackground(PaintEventArgs e)
+        {
+            if (Appearance == null || Appearance.BackColor2.IsEmpty || ClientSize.Height == 0) { base.OnPaintBackground(e); return; }
+            using (System.Drawing.Drawing2D.LinearGradientBrush brush = new System.Drawing.Drawing2D.LinearGradientBrush(ClientRectangle, Appearance.BackColor, Appearance.BackColor2, 90f))
+                e.Graphics.FillRectangle(brush, ClientRectangle);
+        }
+
         /// <summary>Rebuilds the caption and item buttons from Groups.</summary>
         private void LayoutBar()
         {
@@ -135,6 +144,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
             SuspendLayout();
             while (Controls.Count > 0) Controls[0].Dispose();
             if (Appearance != null && !Appearance.BackColor.IsEmpty) BackColor = Appearance.BackColor;
+            if (Appearance != null && !Appearance.ForeColor.IsEmpty) ForeColor = Appearance.ForeColor;
             int y = 0, w = ClientSize.Width;
             foreach (UltraExplorerBarGroup g in Groups)
             {
@@ -143,6 +153,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                 if (!g.Visible) continue;
                 UltraExplorerBarGroup group = g;
                 Button caption = new Button { Text = g.Text, Bounds = new Rectangle(0, y, w, 24), Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right, Font = new Font(Font, FontStyle.Bold) };
+                if (!GroupSettings.AppearancesSmall.Appearance.BackColor.IsEmpty) caption.BackColor = GroupSettings.AppearancesSmall.Appearance.BackColor;
                 caption.Click += (s, e) => { group.Expanded = !group.Expanded; LayoutBar(); };
                 Controls.Add(caption);
                 y += 26;
@@ -159,6 +170,7 @@ namespace Infragistics.Win.UltraWinExplorerBar
                         ImageAlign = ContentAlignment.MiddleLeft, TextAlign = ContentAlignment.MiddleLeft, TextImageRelation = TextImageRelation.ImageBeforeText
                     };
                     b.FlatAppearance.BorderSize = 0;
+                    if (!ItemSettings.AppearancesSmall.Appearance.BackColor.IsEmpty) b.BackColor = ItemSettings.AppearancesSmall.Appearance.BackColor;
                     b.Click += (s, e) => ItemClick?.Invoke(this, new ItemEventArgs(item));
                     i.Button = b;
                     Controls.Add(b);

@@ -1,5 +1,4 @@
 using System.Windows.Forms;
-using DMSShare.Comm;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Device;
