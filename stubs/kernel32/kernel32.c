@@ -135,8 +135,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         if (!key) {
             used = append_name(buf, size, used, k);
         } else if (strcasecmp(k, key) == 0) {
-            strncpy(copy, v, sizeof copy - 1);
-            found = copy;
+            found = v;
             break;
         }
     }
