@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DeviceClient.DataLogger;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
@@ -1083,7 +1084,7 @@ namespace DeviceClient.DataLogger.APPA
                             try
                             {
                                 APPAReading reading = (APPAReading)JsonConvert.DeserializeObject(
-                                    readingVO.Data,
+                                    readingVO.Data.ToString(),
                                 typeof(APPAReading));
                                 lbMainUnit.Text = Culture.GetText(null, reading.MainUnit);
                                 lbUnit1.Text = Culture.GetText(null, reading.Unit1);

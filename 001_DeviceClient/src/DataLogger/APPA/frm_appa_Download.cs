@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Data.SQLite;
 
-using DMSShare.Behavior;
 using DMSShare;
 using DMSShare.Data.VO;
 using DMSShare.Data.DAO; 

@@ -6,15 +6,14 @@ using System.Windows.Forms;
 using System.IO;
 
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 using DMSShare.Data;
 using DMSShare.Util;
 using System.Data.SQLite;
 
 using Newtonsoft.Json;
-using DMSShare.Reader;
 using DMSShare.Device.DataLogger;
-using DMSShare.Device.Hardware;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 

@@ -9,6 +9,7 @@ using System.Windows.Forms;
 using ZedGraph;
 
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 using DMSShare.Data.VO;
 using DMSShare.Data.DAO;

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using log4net;
 using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;

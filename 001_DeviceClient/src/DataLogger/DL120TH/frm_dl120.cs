@@ -9,8 +9,9 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using ZedGraph;
-using DeviceClient.Tool;
+using Label = System.Windows.Forms.Label;
 
 namespace DeviceClient.DataLogger.DL120TH
 {

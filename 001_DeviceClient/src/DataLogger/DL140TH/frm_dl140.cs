@@ -11,11 +11,10 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 
-using DeviceClient.UI.Main;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 using ZedGraph;
-using Exocortex.DSP;
 
 namespace DeviceClient.DataLogger.DL140TH {
   public partial class frm_dl140 : DeviceFormBase {

@@ -10,6 +10,7 @@ using DMSShare.Device;
 using Newtonsoft.Json;
 using DMSShare.Device.DataLogger;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DL140TH
 {

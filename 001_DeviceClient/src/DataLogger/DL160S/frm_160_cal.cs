@@ -3,8 +3,6 @@ using System.Threading;
 using System.Windows .Forms;
 using System.Data.SQLite ;
 using DMSShare;
-using DMSShare.Comm ;
-using DMSShare.Comm.IO ;
 using DMSShare.Data;
 using DMSShare.Data.VO;
 using DMSShare.Data.DAO;
@@ -12,6 +10,7 @@ using DMSShare.Util;
 using DMSShare.Device;
 using DMSShare.Device.DataLogger;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DeviceClient .DataLogger;
 using Newtonsoft.Json;
 

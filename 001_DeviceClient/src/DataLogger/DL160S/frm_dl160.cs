@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data.DAO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Data.VO;

@@ -8,8 +8,8 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using ZedGraph;
-using DeviceClient.DataLoggerBase;
 
 namespace DeviceClient.DataLogger.DL171A
 {

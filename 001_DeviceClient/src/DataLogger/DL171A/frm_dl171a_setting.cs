@@ -7,6 +7,7 @@ using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using Newtonsoft.Json;
 
 namespace DeviceClient.DataLogger.DL171A

@@ -1,4 +1,5 @@
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;

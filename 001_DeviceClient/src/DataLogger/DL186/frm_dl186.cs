@@ -6,14 +6,15 @@ using System.Windows.Forms;
 using System.Data.SQLite;
 
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 
 using DMSShare;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DMSShare.Data.DAO;
-using DMSShare.DMSServer;
 
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using System.Collections.Generic;
 using System.Threading;
 using System.Drawing.Printing;

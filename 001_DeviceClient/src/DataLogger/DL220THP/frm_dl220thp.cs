@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
@@ -676,6 +677,27 @@ namespace DeviceClient.DataLogger.DL220THP
             menuItemShowLine.Checked = true;
             menuItemHideLine.Checked = false;
         }
+
+        /// <summary>
+        /// The language key and the bare unit of a column name, e.g. TEMPERATURE_C gives
+        /// TEMPERATURE and ºC, AIR_PRESSURE_HPA gives AIR_PRESSURE and hPa.
+        /// </summary>
+        private TitleName GetTitleName(string columnName)
+        {
+            TitleName titleName = new TitleName();
+            titleName.NormalName = columnName;
+            titleName.Unit = new ColumnWrapper(_deviceVO.Device_defination_id).getColumnUnit(columnName).Trim('(', ')');
+            if (columnName.StartsWith(ColumnWrapper.DATACOLUMN.TEMPERATURE + "_"))
+            {
+                titleName.NormalName = ColumnWrapper.DATACOLUMN.TEMPERATURE;
+            }
+            else if (columnName.StartsWith(ColumnWrapper.DATACOLUMN.AIR_PRESSURE + "_"))
+            {
+                titleName.NormalName = ColumnWrapper.DATACOLUMN.AIR_PRESSURE;
+                titleName.Unit = columnName == ColumnWrapper.DATACOLUMN.AIR_PRESSURE_HPA ? "hPa" : columnName == ColumnWrapper.DATACOLUMN.AIR_PRESSURE_MMHG ? "mmHg" : "kPa";
+            }
+            return titleName;
+        }
         #endregion
 
         #region clientsocket
@@ -940,5 +962,14 @@ namespace DeviceClient.DataLogger.DL220THP
             menuItemShowPoint_Click(zedGraphControl);
         }
         #endregion
+    }
+
+    /// <summary>
+    /// A column's language key and its unit without brackets, for the axis titles.
+    /// </summary>
+    public struct TitleName
+    {
+        public string NormalName;
+        public string Unit;
     }
 }

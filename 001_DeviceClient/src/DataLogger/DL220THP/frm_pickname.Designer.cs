@@ -4,11 +4,9 @@ namespace DeviceClient.DataLogger.DL220THP {
     using System.ComponentModel;
     using System.Drawing;
     using System.Windows.Forms;
-    using DMSShare.DataLogger;
     using DMSShare.Data.DAO;
     using DeviceClient.DataLogger.DL220;
     using DMSShare.Data.VO;
-    using DeviceClient.Util.Log;
     using DeviceClient.Util;
 
     partial class frm_pickname {
