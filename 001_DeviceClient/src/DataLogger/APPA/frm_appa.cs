@@ -594,7 +594,6 @@ namespace DeviceClient.DataLogger.APPA
                 pane.XAxis.Scale.Min = new XDate(fromTime);
                 pane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
-            zedGraphControl.IsConnectWithLines = true;
             zedGraphControl.AxisChange();
             // Line display is switched back on with every rebuild.
             menuItemShowLine.Checked = true;

@@ -372,7 +372,6 @@ namespace DeviceClient.DataLogger.DL111K {
             this.zedGraphControl.PointDateFormat = "HH:mm:ss";
             // Lines are always drawn after a redraw, and the two lines below put the menu check
             // marks back in step with that.
-            this.zedGraphControl.IsConnectWithLines = true;
 
             // Scales are recalculated only after the curve has been added; calling this earlier
             // would size the axes to an empty pane.
@@ -690,15 +689,17 @@ namespace DeviceClient.DataLogger.DL111K {
 
         /// <summary>
         /// This assumes the pane holds at least one curve, which CreateGraph provides unless it
-        /// returned early. NearnestPoint is -1 when no point is near the cursor.
+        /// returned early. nearestPoint is -1 when no point is near the cursor.
         /// </summary>
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings) {
-            ZedGraphControl.MouseMoveEventArgs ex = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curveItem = ex.CurveList[0];
+            CurveItem curveItem = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curveItem, out nearestCurve, out nearestPoint);
 
-            if (ex.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair point = curveItem[ex.NearnestPoint];
+                PointPair point = curveItem[nearestPoint];
 
                 XDate xdate = (XDate)(double)point.X;
 

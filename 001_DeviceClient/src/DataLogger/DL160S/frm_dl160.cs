@@ -765,7 +765,6 @@ namespace DeviceClient.DataLogger.DL160S
                 myPane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
 
-            zedGraphControl.IsConnectWithLines = false;
             zedGraphControl.AxisChange();
 
             // Rebuilding the graph resets the line menu to Show.
@@ -1731,7 +1730,6 @@ namespace DeviceClient.DataLogger.DL160S
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;

@@ -472,7 +472,6 @@ namespace DeviceClient.DataLogger.DL171A
                 myPane.XAxis.Type = AxisType.Date;
 
                 zedGraphControl.PointDateFormat = "HH:mm:ss";
-                zedGraphControl.IsConnectWithLines = true;
                 // AxisChange must come after the curve is added so the axis ranges cover the new
                 // points.
                 zedGraphControl.AxisChange();
@@ -848,13 +847,15 @@ namespace DeviceClient.DataLogger.DL171A
 
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, System.Collections.Generic.List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs args = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curveItem = ((System.Collections.Generic.List<CurveItem>)args.CurveList)[0];
-            // NearnestPoint is -1 when no point is near the cursor, and the title is then left
+            CurveItem curveItem = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curveItem, out nearestCurve, out nearestPoint);
+            // nearestPoint is -1 when no point is near the cursor, and the title is then left
             // unchanged.
-            if (args.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair point = curveItem[args.NearnestPoint];
+                PointPair point = curveItem[nearestPoint];
                 XDate timeX = (XDate)(double)point.X;
                 string pointOfTime = timeX.ToString("dd-MM-yyyy HH:mm:ss");
 
@@ -1258,7 +1259,6 @@ namespace DeviceClient.DataLogger.DL171A
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;

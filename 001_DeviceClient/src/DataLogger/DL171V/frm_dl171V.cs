@@ -366,7 +366,6 @@ namespace DeviceClient.DataLogger.DL171V
             graphPane.XAxis.Type = AxisType.Date;
             zedGraphControl.IsShowPointValues = !showPointValues;
             zedGraphControl.PointDateFormat = "HH:mm:ss.ffff";
-            this.zedGraphControl.IsConnectWithLines = true;
           
             zedGraphControl.AxisChange();
 
@@ -698,13 +697,15 @@ namespace DeviceClient.DataLogger.DL171V
         /// </summary>
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs ee = (ZedGraphControl.MouseMoveEventArgs)(object)e;
-            CurveItem curveItem = ee.CurveList[0];
-            // NearnestPoint is -1 when no point is near the cursor. Only the first curve in
+            CurveItem curveItem = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curveItem, out nearestCurve, out nearestPoint);
+            // nearestPoint is -1 when no point is near the cursor. Only the first curve in
             // CurveList is searched.
-            if (ee.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair d = curveItem[ee.NearnestPoint];
+                PointPair d = curveItem[nearestPoint];
 
                 XDate xDate = new XDate((double)d.X);
                 string compareToDateTime = xDate.ToString("dd-MM-yyyy HH:mm:ss");

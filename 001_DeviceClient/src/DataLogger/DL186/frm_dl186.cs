@@ -421,7 +421,6 @@ namespace DeviceClient.DataLogger.DL186
             myPane.XAxis.Type = AxisType.Date;
 
             zedGraphControl.PointDateFormat = "HH:mm:ss";
-            zedGraphControl.IsConnectWithLines = true;
 
             zedGraphControl.AxisChange();
             menuItemShowLine.Checked = true;
@@ -790,13 +789,15 @@ namespace DeviceClient.DataLogger.DL186
         /// </summary>
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs mm = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curve = mm.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
             // -1 means no point is near the cursor, and the title is left unchanged.
-            if (mm.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
 
-                PointPair selectedPoint = curve[mm.NearnestPoint];
+                PointPair selectedPoint = curve[nearestPoint];
                 XDate date = ((XDate)(double)selectedPoint.X);
                 String target = date.ToString("dd-MM-yyyy HH:mm:ss");
 
@@ -1267,7 +1268,6 @@ namespace DeviceClient.DataLogger.DL186
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;

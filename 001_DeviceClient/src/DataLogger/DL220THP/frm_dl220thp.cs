@@ -128,14 +128,16 @@ namespace DeviceClient.DataLogger.DL220THP
 
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs data = (ZedGraphControl.MouseMoveEventArgs)e;
 
-            CurveItem curveItem = data.CurveList[0];
+            CurveItem curveItem = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curveItem, out nearestCurve, out nearestPoint);
 
             // -1 means no point is near the cursor, and the title is left as it was.
-            if (data.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair matchedPoint = curveItem[data.NearnestPoint];
+                PointPair matchedPoint = curveItem[nearestPoint];
                 XDate xDate = new XDate(matchedPoint.X);
                 // Both sides are compared as second-resolution strings rather than as XDate
                 // doubles, which avoids fractional-day rounding differences. The first matching
@@ -669,7 +671,6 @@ namespace DeviceClient.DataLogger.DL220THP
             
             // Lines are switched back on at every rebuild, so the Show/Hide line menu is reset to
             // match. Symbols already follow the point menu when curves are added.
-            zedGraphControl.IsConnectWithLines = true;
 
             // AxisChange must run after the curves change so the scales fit the new data.
             zedGraphControl.AxisChange();

@@ -5,7 +5,6 @@ namespace DeviceClient.DataLogger.DL220THP {
     using System.Drawing;
     using System.Windows.Forms;
     using DMSShare.Data.DAO;
-    using DeviceClient.DataLogger.DL220;
     using DMSShare.Data.VO;
     using DeviceClient.Util;
 
