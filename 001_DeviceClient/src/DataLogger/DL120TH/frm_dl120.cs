@@ -9,8 +9,9 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using ZedGraph;
-using DeviceClient.Tool;
+using Label = System.Windows.Forms.Label;
 
 namespace DeviceClient.DataLogger.DL120TH
 {
@@ -874,7 +875,6 @@ namespace DeviceClient.DataLogger.DL120TH
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;
