@@ -13,7 +13,8 @@ using System.Threading;
 using DMSShare.Data.DAO;
 using DMSShare.Util;
 using System.Data.SQLite;
-using Exocortex.DSP;
+using Label = System.Windows.Forms.Label;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT172
 {
@@ -22,7 +23,7 @@ namespace DeviceClient.DataLogger.DT172
     /// and a Graph tab. Three measurements picked by the time-range form's unit choice are shown,
     /// plus reading column 7 as a fourth series.
     /// </summary>
-    public class frm_dt172 : DeviceClient.DeviceFormBase
+    public class frm_dt172 : DeviceFormBase
     {
         private const double REAL_TIME_INITIAL_PERIOD = 30.0;
 

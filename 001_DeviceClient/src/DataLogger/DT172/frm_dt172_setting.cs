@@ -11,6 +11,7 @@ using System.Data.SQLite;
 using System.Threading;
 using DeviceClient.Util;
 using DT172;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT172
 {

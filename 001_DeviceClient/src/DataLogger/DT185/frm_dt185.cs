@@ -19,6 +19,7 @@ using System.IO;
 using DeviceClient.Util;
 using System.Threading;
 using SQLite = System.Data.SQLite;
+using Culture = DeviceClient.Util.Culture;
 
 
 

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Web;
 using System.Windows.Forms;
 using System.Threading;
 using System.ComponentModel;
@@ -11,6 +10,7 @@ using DMSShare.Data.VO;
 using DMSShare.Util;
 using ZedGraph;
 using Newtonsoft.Json;
+using Label = System.Windows.Forms.Label;
 
 namespace DeviceClient.DataLogger.DT185
 {
@@ -648,7 +648,7 @@ namespace DeviceClient.DataLogger.DT185
 
 		private void CreateSetCommand()
 		{
-			TemperatureUnit unit = DMSShare.Util.GlobalVar.TemperatureUnit;
+			string unit = DMSShare.Util.GlobalVar.TemperatureUnit;
 			DMSShare.Data.VO.CommandVO vo = new DMSShare.Data.VO.CommandVO();
 			vo.Device_id = _deviceVO.Device_id;
 			vo.Command_type = "SET";

@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceClient.DT187;
-using DeviceClient.Global;
 using DeviceClient.Util;
 using DMSShare;
 using DMSShare.Data;
@@ -13,6 +12,7 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using ZedGraph;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT187
 {
@@ -568,7 +568,7 @@ namespace DeviceClient.DataLogger.DT187
                 SetDeviceVO(deviceDAO.Get(this.DeviceVO.Device_id));
             }
 
-            Forms.frm_dt187_setting frm_dt187_setting = new Forms.frm_dt187_setting(this.Text, DeviceVO);
+            frm_dt187_setting frm_dt187_setting = new frm_dt187_setting(this.Text, DeviceVO);
 
             frm_dt187_setting.ShowDialog(); 
             using (SQLiteConnection conn = DMSShare.Data.DBConnUtil.Instance().GetConn())
@@ -592,7 +592,7 @@ namespace DeviceClient.DataLogger.DT187
 
         private void menuItemEmailAlert_Click(object sender, EventArgs e)
         {
-            DeviceClient.EmailAlert.frm_device_email device_email = new DeviceClient.EmailAlert.frm_device_email(this.DeviceVO);
+            frm_device_email device_email = new frm_device_email(this.DeviceVO);
             device_email.ShowDialog();
             device_email.Dispose();
         }

@@ -13,6 +13,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Linq;
 using System.Threading;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT187
 {

@@ -14,6 +14,7 @@ using DMSShare.Device;
 using DMSShare.Util;
 using DeviceClient.Util;
 using DT190;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT190
 {

@@ -10,11 +10,11 @@ using System.Windows.Forms;
 using DeviceClient.DataLogger.SL400;
 using DMSShare.Util;
 using DMSShare.Device.DataLogger;
-using Exocortex.DSP;
 using DMSShare.Data.VO;
 using System.Threading;
 using DMSShare.Data;
 using DT3852;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT3852
 {
@@ -101,8 +101,8 @@ namespace DeviceClient.DataLogger.DT3852
         /// <summary>
         /// INVALID_READING here means no X range is saved from before View All Data.
         /// </summary>
-        private XDate _beforeViewAllMinDate = GlobalConstants.INVALID_READING;
-        private XDate _beforeViewAllMaxDate = GlobalConstants.INVALID_READING;
+        private XDate _beforeViewAllMinDate = DMSShare.StaticEnum.Reading.InvalidValue;
+        private XDate _beforeViewAllMaxDate = DMSShare.StaticEnum.Reading.InvalidValue;
 
 
         /// <summary>
@@ -388,7 +388,7 @@ namespace DeviceClient.DataLogger.DT3852
                                     // statistics. The first valid value of a column seeds min and
                                     // max, and the average is total over count. Example: 50,
                                     // invalid, 70, 60 gives max 70, min 50 and average 60.00.
-                                    if (readingVO.getReading(wrapper.getColumn(columnName)) != GlobalConstants.INVALID_READING)
+                                    if (readingVO.getReading(wrapper.getColumn(columnName)) != DMSShare.StaticEnum.Reading.InvalidValue)
                                     {
                                         item.SubItems.Add(readingVO.getReading(wrapper.getColumn(columnName)).ToString());
 
@@ -513,7 +513,7 @@ namespace DeviceClient.DataLogger.DT3852
                 if (commandVO == null)
                     break;
 
-                if (commandVO.Result == (long)COMMAND_STATUS.ACCEPTED)
+                if (commandVO.Result == 1)
                 {
                     result = true;
                     // "-1" in Return_val is reported as a duplicate; this path returns before the
@@ -525,7 +525,7 @@ namespace DeviceClient.DataLogger.DT3852
                     }
                     break;
                 }
-                else if (commandVO.Result == (long)COMMAND_STATUS.FAILED)
+                else if (commandVO.Result == 2)
                 {
                     result = false;
                     break;
@@ -628,14 +628,14 @@ namespace DeviceClient.DataLogger.DT3852
 
                     // Invalid readings are left out of the curve instead of being plotted, so the
                     // line joins the neighbouring valid points.
-                    if (reading != GlobalConstants.INVALID_READING)
+                    if (reading != DMSShare.StaticEnum.Reading.InvalidValue)
                     {
                         list.Add(new PointPair(xValue, reading, 1, readingVO));
                     }
 
                     reading = readingVO.getReading(wrapper.getColumn(ColumnWrapper.COLUMN.reading2));
 
-                    if (reading != GlobalConstants.INVALID_READING)
+                    if (reading != DMSShare.StaticEnum.Reading.InvalidValue)
                     {
                         list2.Add(new PointPair(xValue, reading, 1, readingVO));
                     }
@@ -1093,14 +1093,14 @@ namespace DeviceClient.DataLogger.DT3852
             {
                 // INVALID_READING marks that no range is saved; it is put back after restoring, so
                 // a second uncheck changes nothing.
-                if (_beforeViewAllMaxDate != GlobalConstants.INVALID_READING
-                 && _beforeViewAllMinDate != GlobalConstants.INVALID_READING)
+                if (_beforeViewAllMaxDate != DMSShare.StaticEnum.Reading.InvalidValue
+                 && _beforeViewAllMinDate != DMSShare.StaticEnum.Reading.InvalidValue)
                 {
                     Scale scale = zedGraphControl.GraphPane.XAxis.Scale;
                     scale.Max = _beforeViewAllMaxDate;
                     scale.Min = _beforeViewAllMinDate;
-                    _beforeViewAllMaxDate = GlobalConstants.INVALID_READING;
-                    _beforeViewAllMinDate = GlobalConstants.INVALID_READING;
+                    _beforeViewAllMaxDate = DMSShare.StaticEnum.Reading.InvalidValue;
+                    _beforeViewAllMinDate = DMSShare.StaticEnum.Reading.InvalidValue;
                     zedGraphControl.AxisChange();
                     zedGraphControl.Invalidate();
                 }
@@ -1388,16 +1388,16 @@ namespace DeviceClient.DataLogger.DT3852
 
           
             DMSShare.Data.DAO.Device_display_readingDAO readingDAO;
-            DMSShare.Data.VO.Device_display_readingVO readingVO;
+            DMSShare.Data.VO.Device_display_readingVO displayReadingVO;
 
             using (System.Data.SQLite.SQLiteConnection connection = DMSShare.Data.DBConnUtil.Instance().GetReadOnlyConn())
             {
                 readingDAO = new DMSShare.Data.DAO.Device_display_readingDAO(connection);
-                readingVO = readingDAO.GetLastData(_deviceVO.Device_id);
+                displayReadingVO = readingDAO.GetLastData(_deviceVO.Device_id);
 
-                if (readingVO != null)
+                if (displayReadingVO != null)
                 {
-                    t = (DT3852Type)Newtonsoft.Json.JsonConvert.DeserializeObject(readingVO.Data.ToString(), typeof(DT3852Type));
+                    t = (DT3852Type)Newtonsoft.Json.JsonConvert.DeserializeObject(displayReadingVO.Data.ToString(), typeof(DT3852Type));
                 }
             }
             if (t == null)
@@ -1486,7 +1486,7 @@ namespace DeviceClient.DataLogger.DT3852
                         if (columnName == "")
                             break;
                         
-                        if (readingVO.getReading(wrapper.getColumn(columnName)) != GlobalConstants.INVALID_READING)
+                        if (readingVO.getReading(wrapper.getColumn(columnName)) != DMSShare.StaticEnum.Reading.InvalidValue)
                         {
                             item.SubItems.Add(readingVO.getReading(wrapper.getColumn(columnName)).ToString());
 
@@ -1535,7 +1535,7 @@ namespace DeviceClient.DataLogger.DT3852
                         if (pointToAdd != null)
                         {
                             double reading = readingVO.getReading(c);
-                            if (reading != GlobalConstants.INVALID_READING)
+                            if (reading != DMSShare.StaticEnum.Reading.InvalidValue)
                             {
                                 IPointListEdit editPoints = (IPointListEdit)pointToAdd.Points;
                                 Console.WriteLine("col=" + c + ",editPoints.Count=" +
@@ -1658,7 +1658,7 @@ namespace DeviceClient.DataLogger.DT3852
                         vo = dao.Get((long)vo.id);
                     }
 
-                    if (vo == null || vo.Result == (int)COMMAND_STATUS.ACCEPTED)
+                    if (vo == null || vo.Result == 1)
                     {
                         break;
                     }

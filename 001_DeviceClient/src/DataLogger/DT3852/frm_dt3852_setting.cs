@@ -12,6 +12,7 @@ using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 
 using DT3852;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT3852
 {

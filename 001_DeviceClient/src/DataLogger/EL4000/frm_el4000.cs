@@ -19,6 +19,8 @@ using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Label = System.Windows.Forms.Label;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.EL4000
 {

@@ -7,6 +7,7 @@ using DeviceClient.Util;
 using DMSShare.Util;
 using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.EL4000
 {

@@ -17,7 +17,6 @@ using log4net;
 using Newtonsoft.Json;
 using DeviceClient.Util;
 using DMSShare.Data.VO;
-using DeviceClient.DeviceUserControl;
 using DMSShare.Data.DAO;
 using DMSShare.Data;
 using DMSShare.Device.DataLogger;
@@ -27,6 +26,7 @@ using System.Runtime.Serialization.Formatters.Binary;
 using Amib.Threading;
 using IXDEBEX;
 using SQLite = System.Data.SQLite;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.IXDEBEX
 {
@@ -71,8 +71,8 @@ namespace DeviceClient.DataLogger.IXDEBEX
         private double[] readingTotal = new double[11];
         private int[] readingCount = new int[11];
         private DateTime _nextUpdate = DateTime.Now.AddHours(-1);
-        private XDate _beforeViewAllMinDate = new XDate(65537);
-        private XDate _beforeViewAllMaxDate = new XDate(65537);
+        private XDate _beforeViewAllMinDate = new XDate(65537d);
+        private XDate _beforeViewAllMaxDate = new XDate(65537d);
 
         public frm_ixdebex(string device_label, DeviceVO deviceVO) : base(device_label, deviceVO)
         {
@@ -1088,7 +1088,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
                                 double rData = device_readingVO.getReading(i);
                                 if (rData != 65537)
                                 {
-                                    curve.Points.Add(new PointPair((double)new XDate(device_readingVO.Download_time), rData));
+                                    ((PointPairList)curve.Points).Add(new PointPair((double)new XDate(device_readingVO.Download_time), rData));
 
                                 }
 
@@ -1330,8 +1330,8 @@ namespace DeviceClient.DataLogger.IXDEBEX
                     Scale scale = zedGraphControl.GraphPane.XAxis.Scale;
                     scale.Max = (double)_beforeViewAllMaxDate;
                     scale.Min = (double)_beforeViewAllMinDate;
-                    _beforeViewAllMaxDate = new XDate(65537);
-                    _beforeViewAllMinDate = new XDate(65537);
+                    _beforeViewAllMaxDate = new XDate(65537d);
+                    _beforeViewAllMinDate = new XDate(65537d);
                     zedGraphControl.AxisChange();
                     zedGraphControl.Invalidate();
                 }

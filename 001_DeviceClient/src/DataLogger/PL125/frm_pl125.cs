@@ -7,7 +7,6 @@ using System.IO;
 using System.Threading;
 using System.Windows.Forms;
 using DeviceClient;
-using DeviceClient.Euth;
 using DeviceClient.Util;
 using DMSShare;
 using DMSShare.Data;
@@ -16,7 +15,6 @@ using DMSShare.Util;
 using DMSShare.Data.DAO;
 using WeifenLuo.WinFormsUI.Docking;
 using ZedGraph;
-using DeviceClient.PL125;
 
 namespace DeviceClient.DataLogger.PL125
 {

@@ -10,6 +10,7 @@ using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using log4net;
 using Newtonsoft.Json;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.PL125
 {
@@ -73,7 +74,7 @@ namespace DeviceClient.DataLogger.PL125
 
         private void CreateSetCommand()
         {
-            TempUnitType tempUnit = GlobalVar.TemperatureUnit;
+            string tempUnit = GlobalVar.TemperatureUnit;
 
             bool valid = true;
 
@@ -324,13 +325,13 @@ namespace DeviceClient.DataLogger.PL125
                 _deviceVO = dDAO.Get(_deviceVO.Device_id);
             }
 
-            if (_deviceVO.Device_status == (int) DeviceStatus.DeviceDisconnect)
+            if (_deviceVO.Device_status == 0)
             {
                 //Disconnected
                 lblConnected.Text = Culture.GetText(null, "DeviceDisconnect");
                 btnSetup.Enabled = false;
             }
-            else if (_deviceVO.Device_status == (int) DeviceStatus.DeviceConnect)
+            else if (_deviceVO.Device_status == 1)
             {
                 //Connected
                 lblConnected.Text = Culture.GetText(null, "DeviceConnect");

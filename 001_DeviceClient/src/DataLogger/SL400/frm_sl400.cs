@@ -17,8 +17,7 @@ using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using DeviceClient.Util;
-using DeviceClient.DeviceForm;
-using DeviceClient.GraphControl;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.SL400
 {
@@ -370,7 +369,7 @@ namespace DeviceClient.DataLogger.SL400
                                     }
                                     // A reading equal to DEVICE_NULL_VALUE leaves a blank cell and
                                     // is left out of the summary.
-                                    if (vo.getReading(wrapper.getColumn(column)) != UIHelper.DEVICE_NULL_VALUE)
+                                    if (vo.getReading(wrapper.getColumn(column)) != DMSShare.StaticEnum.Reading.InvalidValue)
                                     {
                                         item.SubItems.Add(vo.getReading(wrapper.getColumn(column)).ToString());
                                         // The first valid value seeds min and max, so the zero
@@ -611,14 +610,14 @@ namespace DeviceClient.DataLogger.SL400
                     dbDoubleValue = date;
 
                     lineDoubleValue = vo.getReading(wrapper.getColumn(ColumnWrapper.COLUMN.WATER_LEVEL));
-                    if (lineDoubleValue != UIHelper.DEVICE_NULL_VALUE)
+                    if (lineDoubleValue != DMSShare.StaticEnum.Reading.InvalidValue)
                     {
                         // Each point carries its reading as its tag.
                         pointList0.Add(new PointPair(dbDoubleValue, lineDoubleValue, 1, vo));
                     }
 
                     lineDoubleValue = vo.getReading(wrapper.getColumn(ColumnWrapper.COLUMN.WATER_FLOW_LEVEL));
-                    if (lineDoubleValue != UIHelper.DEVICE_NULL_VALUE)
+                    if (lineDoubleValue != DMSShare.StaticEnum.Reading.InvalidValue)
                     {
                         pointList1.Add(new PointPair(dbDoubleValue, lineDoubleValue, 1, vo));
                     }
@@ -826,7 +825,7 @@ namespace DeviceClient.DataLogger.SL400
                         {
                             break;
                         }
-                        if (vo.getReading(wrapper.getColumn(column)) != UIHelper.DEVICE_NULL_VALUE)
+                        if (vo.getReading(wrapper.getColumn(column)) != DMSShare.StaticEnum.Reading.InvalidValue)
                         {
                             item.SubItems.Add(vo.getReading(wrapper.getColumn(column)).ToString());
                             if (readingCount[i-1] == 0)
@@ -915,7 +914,7 @@ namespace DeviceClient.DataLogger.SL400
                         if (curve != null)
                         {
                             double value = vo.getReading(col);
-                            if (value != UIHelper.DEVICE_NULL_VALUE)
+                            if (value != DMSShare.StaticEnum.Reading.InvalidValue)
                             {
                                 var editPoints = (IPointListEdit)curve.Points;
                                 Console.WriteLine("col=" + col + ",editPoints.Count=" + editPoints.Count);
@@ -969,7 +968,7 @@ namespace DeviceClient.DataLogger.SL400
                         if (curve != null)
                         {
                             double value = vo.getReading(col);
-                            if (value != UIHelper.DEVICE_NULL_VALUE)
+                            if (value != DMSShare.StaticEnum.Reading.InvalidValue)
                             {
                                 ((IPointListEdit)curve.Points).Add(new PointPair(new XDate(vo.Download_time), value));
                             }
@@ -1238,8 +1237,8 @@ namespace DeviceClient.DataLogger.SL400
         /// <summary>
         /// DEVICE_NULL_VALUE marks that no range is saved.
         /// </summary>
-        ZedGraph.XDate _beforeViewAllMinDate = UIHelper.DEVICE_NULL_VALUE;
-        ZedGraph.XDate _beforeViewAllMaxDate = UIHelper.DEVICE_NULL_VALUE;
+        ZedGraph.XDate _beforeViewAllMinDate = DMSShare.StaticEnum.Reading.InvalidValue;
+        ZedGraph.XDate _beforeViewAllMaxDate = DMSShare.StaticEnum.Reading.InvalidValue;
 
         /// <summary>
         /// Toggles View All. Turning it on saves the current x range, stops live auto-follow and
@@ -1306,14 +1305,14 @@ namespace DeviceClient.DataLogger.SL400
                 this.zedGraphControl.Invalidate();
 
             }
-            else if (!showAllDataFirstTime && _beforeViewAllMaxDate != UIHelper.DEVICE_NULL_VALUE && _beforeViewAllMinDate != UIHelper.DEVICE_NULL_VALUE)
+            else if (!showAllDataFirstTime && _beforeViewAllMaxDate != DMSShare.StaticEnum.Reading.InvalidValue && _beforeViewAllMinDate != DMSShare.StaticEnum.Reading.InvalidValue)
             {
                 var scale = zedGraphControl.GraphPane.XAxis.Scale;
                 scale.Max = _beforeViewAllMaxDate;
                 scale.Min = _beforeViewAllMinDate;
 
-                _beforeViewAllMaxDate = UIHelper.DEVICE_NULL_VALUE;
-                _beforeViewAllMinDate = UIHelper.DEVICE_NULL_VALUE;
+                _beforeViewAllMaxDate = DMSShare.StaticEnum.Reading.InvalidValue;
+                _beforeViewAllMinDate = DMSShare.StaticEnum.Reading.InvalidValue;
 
                 zedGraphControl.AxisChange();
                 this.zedGraphControl.Invalidate();

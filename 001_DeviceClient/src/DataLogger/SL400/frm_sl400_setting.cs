@@ -13,6 +13,7 @@ using Newtonsoft.Json;
 using DMSShare.Util;
 using DeviceClient.Util;
 using System.Threading;
+using Culture = DeviceClient.Util.Culture;
 
 
 namespace DeviceClient.DataLogger.SL400

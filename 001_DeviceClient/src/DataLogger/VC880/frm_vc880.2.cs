@@ -1,7 +1,4 @@
 using DeviceClient.Util;
-using DeviceClient.Util.Eric;
-using DeviceClient.Util.GUI;
-using DeviceClient.Util.Lan;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
@@ -17,6 +14,7 @@ using System.Data.SQLite;
 using System.IO.Ports;
 using System.Windows.Forms;
 using ZedGraph;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC880
 {

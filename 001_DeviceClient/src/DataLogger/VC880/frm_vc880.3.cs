@@ -15,6 +15,7 @@ using DMSShare.Util;
 using Newtonsoft.Json;
 using Infragistics.Win;
 using System.Threading;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC880
 {

@@ -5,13 +5,7 @@ using WeifenLuo.WinFormsUI.Docking;
 
 using Infragistics.Win.Misc;
 using DMSShare.Device;
-using DMSShare.Service;
 using DMSShare.Device.DataLogger;
-using DMSShare.Device.Electricity; // 電流.
-using DMSShare.Device.Smoke; // 煙霧.
-using DMSShare.Device.RT; // 溫溼度.
-using DMSShare.Device.DataLogger.PL125; // PL125.
-using DMSShare.Device.Status;	// Device狀態.
 using System.Data.SQLite;
 
 namespace DeviceClient.DataLogger.VC880

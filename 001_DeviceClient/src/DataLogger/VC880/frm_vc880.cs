@@ -1,5 +1,3 @@
-using Common;
-using DeviceClient.Class;
 using DeviceClient.Util;
 using DMSShare;
 using DMSShare.Data;
@@ -15,6 +13,7 @@ using System.Collections.Generic;
 using System.Data.SQLite;
 using System.Windows.Forms;
 using ZedGraph;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC880
 {
@@ -26,8 +25,8 @@ namespace DeviceClient.DataLogger.VC880
         private DateTime toTime = new DateTime(1900, 1, 1);
         private bool lastData = true;
         private DateTime _nextUpdate = DateTime.Now.AddHours(-1);
-        private XDate _beforeViewAllMinDate = DeviceMapper.DEFAULT_VALUE;
-        private XDate _beforeViewAllMaxDate = DeviceMapper.DEFAULT_VALUE;
+        private XDate _beforeViewAllMinDate = StaticEnum.Reading.InvalidValue;
+        private XDate _beforeViewAllMaxDate = StaticEnum.Reading.InvalidValue;
 
         public frm_vc880(String device_label, DeviceVO deviceVO)
             : base(device_label, deviceVO)
@@ -208,14 +207,14 @@ namespace DeviceClient.DataLogger.VC880
                             // Rows where the selected measurement column still holds the
                             // DEFAULT_VALUE marker have no reading for this unit, so they are left
                             // out of the query.
-                            wheres.Add("col" + CurrentMeasurementUnit + "_reading != " + DeviceMapper.DEFAULT_VALUE);
+                            wheres.Add("col" + CurrentMeasurementUnit + "_reading != " + StaticEnum.Reading.InvalidValue);
                             devices = device_readingDAO.Search(wheres);
                         }
                         else
                         {
                             ArrayList wheres = new ArrayList();
                             wheres.Add("device_id = " + (_deviceVO.Device_id));
-                            wheres.Add("col" + CurrentMeasurementUnit + "_reading != " + DeviceMapper.DEFAULT_VALUE);
+                            wheres.Add("col" + CurrentMeasurementUnit + "_reading != " + StaticEnum.Reading.InvalidValue);
                             devices = device_readingDAO.Search(wheres);
                         }
                     }
@@ -252,7 +251,7 @@ namespace DeviceClient.DataLogger.VC880
                                 String strReading = "";
 
                                 doubleReading = deviceReadingVO.getReading(CurrentMeasurementUnit);
-                                if (doubleReading != DeviceMapper.DEFAULT_VALUE)
+                                if (doubleReading != StaticEnum.Reading.InvalidValue)
                                 {
                                     if (first)
                                     {
@@ -285,8 +284,8 @@ namespace DeviceClient.DataLogger.VC880
                                     {
                                     }
 
-                                    subVal = VC880Reading.ConvertToFormattedRange(deviceReadingVO.getReading(DeviceMapper.COL_RANGE), scale, modeAndScale);
-                                    if (deviceReadingVO.getReading(DeviceMapper.V3_COL_JUDGE_RESULT) != DeviceMapper.DEFAULT_VALUE)
+                                    subVal = VC880Reading.ConvertToFormattedRange(deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.RANGE_COLUMN), scale, modeAndScale);
+                                    if (deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.JUDGE_RESULT) != StaticEnum.Reading.InvalidValue)
                                     {
 
                                         // There are seven base columns plus the four limit
@@ -305,10 +304,10 @@ namespace DeviceClient.DataLogger.VC880
                                         string judgeMode = "";
                                         string judgR = "";
 
-                                        lowLimit = deviceReadingVO.getReading(DeviceMapper.V3_COL_JUDGE_MINVAL).ToString();
-                                        highLimit = deviceReadingVO.getReading(DeviceMapper.V3_COL_JUDGE_MAXVAL).ToString();
-                                        judgeMode = VC880Reading.GetCompModeJudgeModeName(deviceReadingVO.getReading(DeviceMapper.V3_COL_JUDGE_MODE));
-                                        judgR = VC880Reading.GetCompModeJudgeResultName(deviceReadingVO.getReading(DeviceMapper.V3_COL_JUDGE_RESULT));
+                                        lowLimit = deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.SUBVALUE_COLUMN).ToString();
+                                        highLimit = deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.HIGH_LIMIT_COLUMN).ToString();
+                                        judgeMode = VC880Reading.GetCompModeJudgeModeName(deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.JUDGE_MODE));
+                                        judgR = VC880Reading.GetCompModeJudgeResultName(deviceReadingVO.getReading((int)VC880Reading.CUSTOM_COLUMN.JUDGE_RESULT));
 
                                         // A judged row carries ten sub-items plus the time text,
                                         // one for each of the 11 columns. The two "--" cells fill
@@ -330,7 +329,7 @@ namespace DeviceClient.DataLogger.VC880
                                         // Column 51 is shown only when it holds a value other than
                                         // the DEFAULT_VALUE marker. Otherwise the cell stays
                                         // empty.
-                                        if (deviceReadingVO.getReading(51) != DeviceMapper.DEFAULT_VALUE)
+                                        if (deviceReadingVO.getReading(51) != StaticEnum.Reading.InvalidValue)
                                         {
                                             primValNew = deviceReadingVO.getReading(51).ToString();
                                         }
@@ -535,7 +534,7 @@ namespace DeviceClient.DataLogger.VC880
                     referenceValue = xValue;
                     val = deviceReadingVO.getReading(this.CurrentMeasurementUnit);
 
-                    if (val != DeviceMapper.DEFAULT_VALUE)
+                    if (val != StaticEnum.Reading.InvalidValue)
                     {
                         // The reading object is kept as the point's Tag, and markers readings are
                         // not plotted.

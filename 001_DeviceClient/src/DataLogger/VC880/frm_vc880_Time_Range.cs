@@ -11,6 +11,7 @@ using System.Data.SQLite;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC880
 {

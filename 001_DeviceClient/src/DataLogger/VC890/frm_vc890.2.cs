@@ -10,7 +10,7 @@ using DMSShare.Data.DAO;
 using System.Data.SQLite;
 using Newtonsoft.Json;
 using DMSShare.Device.DataLogger;
-using DMSShare.Common;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {
@@ -552,7 +552,7 @@ namespace DeviceClient.DataLogger.VC890
                             try
                             {
                                 VC890Reading vc890Reading = (VC890Reading)JsonConvert.DeserializeObject
-                                    (display_readingVO.Data, typeof(VC890Reading));
+                                    (display_readingVO.Data.ToString(), typeof(VC890Reading));
 
                                 ShowDataOnScreen(vc890Reading);
                             }

@@ -22,6 +22,7 @@ using System.IO;
 using ZedGraph;
 
 using Newtonsoft.Json;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {

@@ -7,15 +7,12 @@ using System.Windows.Forms;
 using ZedGraph;
 using System.IO;
 using System.Security.Cryptography;
-using DeviceClient.Device;
-using DeviceClient.Device.DataLogger;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
-using DMSShare.Util.Log;
 using DeviceClient.Util;
 using DMSShare.Device;
-using DeviceClient.Util.GraphUtil;
 using DMSShare;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {

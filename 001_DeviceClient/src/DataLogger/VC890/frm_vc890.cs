@@ -7,16 +7,15 @@ using DMSShare.Data.DAO;
 using DMSShare.Data;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
-using DMSShare.Data.Constant;
 using DeviceClient.Util;
-using DeviceClient.Data;
 using ZedGraph;
 using System.Data.SQLite;
 using Newtonsoft.Json;
 using Infragistics.Win.UltraWinExplorerBar;
 using Infragistics.Win.UltraWinTabControl;
-using DMSShare.Device.DataLogger.Constant;
 using System.Collections;
+using Label = System.Windows.Forms.Label;
+using Culture = DeviceClient.Util.Culture;
 
 
 namespace DeviceClient.DataLogger.VC890
@@ -474,10 +473,10 @@ namespace DeviceClient.DataLogger.VC890
                                         // text and sub-mode unit, in that order. If it has fewer
                                         // parts, the catch leaves the remaining strings empty and
                                         // the row is still added.
-                                        string[] strUnitAcDc = VC880Reading.GetDisplayUnit(CurrentMeasurementUnit).Split(";".ToCharArray());
-                                        strUnit = strUnitAcDc[0];
-                                        strAcDc = strUnitAcDc[1];
-                                        subModeUnit = strUnitAcDc[2];
+                                        string[] unitAcDc = VC880Reading.GetDisplayUnit(CurrentMeasurementUnit).Split(";".ToCharArray());
+                                        strUnit = unitAcDc[0];
+                                        strAcDc = unitAcDc[1];
+                                        subModeUnit = unitAcDc[2];
                                     }
                                     catch { }
 

@@ -8,8 +8,8 @@ using DMSShare;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
-using DMSShare.StaticEnum;
 using DMSShare.Util;
+using Culture = DeviceClient.Util.Culture;
 
 #endregion
 
@@ -178,9 +178,9 @@ namespace DeviceClient.DataLogger.VC890
 
 
                         // This only warns; confirmation still goes on and the event is raised.
-                        if (count > Reading.MaxDownload)
+                        if (count > StaticEnum.Reading.MaxDownload)
                         {
-                            MessageBox.Show(string.Format(Culture.GetText(null, "TooMuchData"), Reading.MaxDownload, Reading.MaxDownload), "DMS");
+                            MessageBox.Show(string.Format(Culture.GetText(null, "TooMuchData"), StaticEnum.Reading.MaxDownload, StaticEnum.Reading.MaxDownload), "DMS");
                             
                         }
                     }

@@ -5,6 +5,7 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {

@@ -12,6 +12,7 @@ using DeviceClient.Util;
 using DMSShare.Util;
 using DMSShare.Data.VO;
 using Newtonsoft.Json;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {
@@ -173,7 +174,7 @@ namespace DeviceClient.DataLogger.VC890
       // Defaults are looked up by function index only, so every unit and mode of one function
       // share one default range. An empty pair means the measurement has no alarm, so both fields
       // are disabled and cleared.
-      APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, out low, out high);
+      APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, ref low, ref high);
       
       if (high == "" && low == "")
       {
@@ -337,7 +338,7 @@ namespace DeviceClient.DataLogger.VC890
       {
         double low = double.Parse(this.txtLowAlarm.Text);
         string minV = "", maxV = "";
-        APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, out minV, out maxV);
+        APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, ref minV, ref maxV);
 
         // The range is checked only when both defaults exist. Text that does not parse as a
         // number, or a default that does not parse, ends in the catch.
@@ -377,7 +378,7 @@ namespace DeviceClient.DataLogger.VC890
       {
         double high = double.Parse(this.txtHighAlarm.Text);
         string minV = "", maxV = "";
-        APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, out minV, out maxV);
+        APPAReading.DefaultAlarm(_deviceVO.Device_defination_id, this.cboFunction.SelectedIndex, ref minV, ref maxV);
 
         if (minV != "" && maxV != "")
         {
