@@ -435,7 +435,6 @@ namespace DeviceClient.DataLogger.DT172
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;
@@ -1160,7 +1159,6 @@ namespace DeviceClient.DataLogger.DT172
 
                 // Each rebuild draws connecting lines again and resets the Line menu to Show, even
                 // if Hide was chosen before.
-                this.zedGraphControl.IsConnectWithLines = true;
                 this.menuItemShowLine.Checked = true;
                 this.menuItemHideLine.Checked = false;
             }
@@ -1514,12 +1512,14 @@ namespace DeviceClient.DataLogger.DT172
         /// </summary>
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs moveArgs = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curve = moveArgs.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
             // A value of -1 means no point is near the cursor, and the title keeps its last text.
-            if (moveArgs.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair point = curve[moveArgs.NearnestPoint];
+                PointPair point = curve[nearestPoint];
                 XDate pointDate = (XDate)point.X;
                 string pointTime = pointDate.ToString("dd-MM-yyyy HH:mm:ss");
                 ColumnWrapper wrapper = new ColumnWrapper(_deviceVO.Device_defination_id);

@@ -649,17 +649,18 @@ namespace DeviceClient.DataLogger.DT185
         */
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            // The cast relies on the control raising its own MouseMoveEventArgs. CurveList[0] is
-            // the single SOLAR curve.
-            ZedGraphControl.MouseMoveEventArgs customArg = (ZedGraphControl.MouseMoveEventArgs)e;
-
-            CurveItem curve = customArg.CurveList[0];
+            // CurveList[0] is the single SOLAR curve; the point nearest the cursor is looked up
+            // on it.
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
             // NearnestPoint is -1 when no point is near the cursor, and the title is then left
             // unchanged.
-            if (customArg.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair atX = curve[customArg.NearnestPoint];
+                PointPair atX = curve[nearestPoint];
 
                 XDate atXDate = (XDate)atX.X;
 

@@ -451,7 +451,6 @@ namespace DeviceClient.DataLogger.DT187
 
             // Every rebuild turns lines back on, so the line menu checks are reset to Show to
             // match.
-            this.zedGraphControl.IsConnectWithLines = true;
 
             this.zedGraphControl.AxisChange();
             this.menuItemShowLine.Checked = true;
@@ -759,14 +758,16 @@ namespace DeviceClient.DataLogger.DT187
         /// </summary>
         private new bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs mouseMove = (ZedGraphControl.MouseMoveEventArgs)(object)e;
             // The nearest-point index refers to the first curve in the list. A value of -1 means
             // no point is near the cursor.
-            CurveItem curve = mouseMove.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
-            if (mouseMove.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair p = curve[mouseMove.NearnestPoint];
+                PointPair p = curve[nearestPoint];
                 ZedGraph.XDate xDate = new ZedGraph.XDate(p.X);
                 // Times are compared as text at one-second resolution. The first reading with the
                 // same second supplies the title.

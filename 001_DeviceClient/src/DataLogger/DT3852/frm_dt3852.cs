@@ -692,7 +692,6 @@ namespace DeviceClient.DataLogger.DT3852
                 graphPane.XAxis.Scale.Min = new XDate(fromTime);
                 graphPane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
-            zedGraphControl.IsConnectWithLines = true;
             zedGraphControl.AxisChange();
             menuItemShowLine.Checked = true;
             menuItemHideLine.Checked = false;

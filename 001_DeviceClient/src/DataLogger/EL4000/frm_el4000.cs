@@ -237,11 +237,13 @@ namespace DeviceClient.DataLogger.EL4000
 
         bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
         {
-            ZedGraphControl.MouseMoveEventArgs mouseE = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curve = mouseE.CurveList[0];
-            if (mouseE.NearnestPoint != -1)
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
+            if (nearestPoint != -1)
             {
-                PointPair pointPair = curve[mouseE.NearnestPoint];
+                PointPair pointPair = curve[nearestPoint];
                 XDate xValue = (XDate)pointPair.X;
                 string xDate = xValue.ToString("dd-MM-yyyy HH:mm:ss");
 

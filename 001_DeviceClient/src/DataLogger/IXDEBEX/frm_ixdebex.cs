@@ -323,13 +323,15 @@ namespace DeviceClient.DataLogger.IXDEBEX
 
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e)
         {
-            ZedGraphControl.MouseMoveEventArgs args = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curve = args.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
             // Get the point that lies nearest to the mouse.
-            if (args.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair pp = curve[args.NearnestPoint];
+                PointPair pp = curve[nearestPoint];
                 XDate tmp = new XDate(pp.X);
                 string tmpStr = tmp.ToString("dd-MM-yyyy HH:mm:ss");
                 //prepare the info 
@@ -814,7 +816,6 @@ namespace DeviceClient.DataLogger.IXDEBEX
             myPane.XAxis.Type = AxisType.Date;
             zedGraphControl.PointDateFormat = "HH:mm:ss";
 
-            zedGraphControl.IsConnectWithLines = true;
             zedGraphControl.AxisChange();
             menuItemShowLine.Checked = true;
             menuItemHideLine.Checked = false;

@@ -404,7 +404,6 @@ namespace DeviceClient.DataLogger.PL125
 				myPane.XAxis.Scale.Format = "HH:mm:ss\r\ndd-MM-yyyy";				
 				myPane.XAxis.Type = ZedGraph.AxisType.Date;
 				zedGraphControl.PointDateFormat = "HH:mm:ss";
-				zedGraphControl.IsConnectWithLines = true;
 				
 									
 				zedGraphControl.AxisChange();
@@ -696,11 +695,13 @@ namespace DeviceClient.DataLogger.PL125
 		/// </summary>
 		bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
 		{
-			ZedGraphControl.MouseMoveEventArgs move = ((ZedGraphControl.MouseMoveEventArgs)(e));
 
-			CurveItem curve = move.CurveList[0];
-			if(move.NearnestPoint != -1){
-				PointPair pp = curve[move.NearnestPoint];
+			CurveItem curve = sender.GraphPane.CurveList[0];
+			CurveItem nearestCurve;
+			int nearestPoint;
+			sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
+			if(nearestPoint != -1){
+				PointPair pp = curve[nearestPoint];
 				XDate dt =  (XDate) pp.X;
 				String xDate = dt.ToString("dd-MM-yyyy HH:mm:ss");
 

@@ -325,13 +325,13 @@ namespace DeviceClient.DataLogger.PL125
                 _deviceVO = dDAO.Get(_deviceVO.Device_id);
             }
 
-            if (_deviceVO.Device_status == 0)
+            if (_deviceVO.Device_status == (int) DeviceStatus.DeviceDisconnect)
             {
                 //Disconnected
                 lblConnected.Text = Culture.GetText(null, "DeviceDisconnect");
                 btnSetup.Enabled = false;
             }
-            else if (_deviceVO.Device_status == 1)
+            else if (_deviceVO.Device_status == (int) DeviceStatus.DeviceConnect)
             {
                 //Connected
                 lblConnected.Text = Culture.GetText(null, "DeviceConnect");

@@ -669,7 +669,6 @@ namespace DeviceClient.DataLogger.SL400
                 pane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
 
-            zedGraphControl.IsConnectWithLines = true;
 
             zedGraphControl.AxisChange();
 

@@ -584,7 +584,6 @@ namespace DeviceClient.DataLogger.VC880
                 myPane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
 
-            this.zedGraphControl.IsConnectWithLines = true;
             zedGraphControl.AxisChange();
             this.menuItemShowLine.Checked = true;
             this.menuItemHideLine.Checked = false;

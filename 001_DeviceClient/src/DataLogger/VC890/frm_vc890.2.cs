@@ -177,7 +177,6 @@ namespace DeviceClient.DataLogger.VC890
                 myPane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
 
-            zedGraphControl.IsConnectWithLines = true;
             // AxisChange must run after all curves and scale settings are in place so the axes are
             // recalculated from them.
             zedGraphControl.AxisChange();
