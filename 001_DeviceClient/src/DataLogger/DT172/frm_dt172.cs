@@ -13,7 +13,8 @@ using System.Threading;
 using DMSShare.Data.DAO;
 using DMSShare.Util;
 using System.Data.SQLite;
-using Exocortex.DSP;
+using Label = System.Windows.Forms.Label;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT172
 {
@@ -22,7 +23,7 @@ namespace DeviceClient.DataLogger.DT172
     /// and a Graph tab. Three measurements picked by the time-range form's unit choice are shown,
     /// plus reading column 7 as a fourth series.
     /// </summary>
-    public class frm_dt172 : DeviceClient.DeviceFormBase
+    public class frm_dt172 : DeviceFormBase
     {
         private const double REAL_TIME_INITIAL_PERIOD = 30.0;
 
@@ -434,7 +435,6 @@ namespace DeviceClient.DataLogger.DT172
             this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
             this.zedGraphControl.IsAutoScrollRange = true;
-            this.zedGraphControl.IsConnectWithLines = false;
             this.zedGraphControl.IsShowCursorValues = true;
             this.zedGraphControl.IsShowHScrollBar = true;
             this.zedGraphControl.IsShowPointValues = true;
@@ -1159,7 +1159,6 @@ namespace DeviceClient.DataLogger.DT172
 
                 // Each rebuild draws connecting lines again and resets the Line menu to Show, even
                 // if Hide was chosen before.
-                this.zedGraphControl.IsConnectWithLines = true;
                 this.menuItemShowLine.Checked = true;
                 this.menuItemHideLine.Checked = false;
             }
@@ -1513,12 +1512,14 @@ namespace DeviceClient.DataLogger.DT172
         /// </summary>
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs moveArgs = (ZedGraphControl.MouseMoveEventArgs)e;
-            CurveItem curve = moveArgs.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
             // A value of -1 means no point is near the cursor, and the title keeps its last text.
-            if (moveArgs.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair point = curve[moveArgs.NearnestPoint];
+                PointPair point = curve[nearestPoint];
                 XDate pointDate = (XDate)point.X;
                 string pointTime = pointDate.ToString("dd-MM-yyyy HH:mm:ss");
                 ColumnWrapper wrapper = new ColumnWrapper(_deviceVO.Device_defination_id);

@@ -5,7 +5,6 @@ using System.Data.SQLite;
 using System.Drawing;
 using System.Windows.Forms;
 using DeviceClient.DT187;
-using DeviceClient.Global;
 using DeviceClient.Util;
 using DMSShare;
 using DMSShare.Data;
@@ -13,6 +12,7 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using ZedGraph;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.DT187
 {
@@ -451,7 +451,6 @@ namespace DeviceClient.DataLogger.DT187
 
             // Every rebuild turns lines back on, so the line menu checks are reset to Show to
             // match.
-            this.zedGraphControl.IsConnectWithLines = true;
 
             this.zedGraphControl.AxisChange();
             this.menuItemShowLine.Checked = true;
@@ -568,7 +567,7 @@ namespace DeviceClient.DataLogger.DT187
                 SetDeviceVO(deviceDAO.Get(this.DeviceVO.Device_id));
             }
 
-            Forms.frm_dt187_setting frm_dt187_setting = new Forms.frm_dt187_setting(this.Text, DeviceVO);
+            frm_dt187_setting frm_dt187_setting = new frm_dt187_setting(this.Text, DeviceVO);
 
             frm_dt187_setting.ShowDialog(); 
             using (SQLiteConnection conn = DMSShare.Data.DBConnUtil.Instance().GetConn())
@@ -592,7 +591,7 @@ namespace DeviceClient.DataLogger.DT187
 
         private void menuItemEmailAlert_Click(object sender, EventArgs e)
         {
-            DeviceClient.EmailAlert.frm_device_email device_email = new DeviceClient.EmailAlert.frm_device_email(this.DeviceVO);
+            frm_device_email device_email = new frm_device_email(this.DeviceVO);
             device_email.ShowDialog();
             device_email.Dispose();
         }
@@ -759,14 +758,16 @@ namespace DeviceClient.DataLogger.DT187
         /// </summary>
         private new bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs mouseMove = (ZedGraphControl.MouseMoveEventArgs)(object)e;
             // The nearest-point index refers to the first curve in the list. A value of -1 means
             // no point is near the cursor.
-            CurveItem curve = mouseMove.CurveList[0];
+            CurveItem curve = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
-            if (mouseMove.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair p = curve[mouseMove.NearnestPoint];
+                PointPair p = curve[nearestPoint];
                 ZedGraph.XDate xDate = new ZedGraph.XDate(p.X);
                 // Times are compared as text at one-second resolution. The first reading with the
                 // same second supplies the title.
