@@ -5,8 +5,10 @@ using System.ComponentModel;
 using System.IO;
 using System.Windows.Forms;
 using ZedGraph;
+using Label = System.Windows.Forms.Label;
 using System.Drawing;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data;
 using DMSShare.Util;
 using DMSShare.Data.VO;
@@ -1118,7 +1120,6 @@ namespace DeviceClient.DataLogger.DL180THP
          this.zedGraphControl.Dock = System.Windows.Forms.DockStyle.Fill;
          this.zedGraphControl.ForeColor = System.Drawing.Color.Black;
          this.zedGraphControl.IsAutoScrollRange = true;
-         this.zedGraphControl.IsConnectWithLines = false;
          this.zedGraphControl.IsShowCursorValues = true;
          this.zedGraphControl.IsShowHScrollBar = true;
          this.zedGraphControl.IsShowPointValues = true;

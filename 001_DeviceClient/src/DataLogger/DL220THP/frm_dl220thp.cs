@@ -6,6 +6,7 @@ using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
 using DeviceClient.Util;
+using Culture = DeviceClient.Util.Culture;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
@@ -127,14 +128,16 @@ namespace DeviceClient.DataLogger.DL220THP
 
         private bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
-            ZedGraphControl.MouseMoveEventArgs data = (ZedGraphControl.MouseMoveEventArgs)e;
 
-            CurveItem curveItem = data.CurveList[0];
+            CurveItem curveItem = sender.GraphPane.CurveList[0];
+            CurveItem nearestCurve;
+            int nearestPoint;
+            sender.GraphPane.FindNearestPoint(e.Location, curveItem, out nearestCurve, out nearestPoint);
 
             // -1 means no point is near the cursor, and the title is left as it was.
-            if (data.NearnestPoint != -1)
+            if (nearestPoint != -1)
             {
-                PointPair matchedPoint = curveItem[data.NearnestPoint];
+                PointPair matchedPoint = curveItem[nearestPoint];
                 XDate xDate = new XDate(matchedPoint.X);
                 // Both sides are compared as second-resolution strings rather than as XDate
                 // doubles, which avoids fractional-day rounding differences. The first matching
@@ -668,13 +671,33 @@ namespace DeviceClient.DataLogger.DL220THP
             
             // Lines are switched back on at every rebuild, so the Show/Hide line menu is reset to
             // match. Symbols already follow the point menu when curves are added.
-            zedGraphControl.IsConnectWithLines = true;
 
             // AxisChange must run after the curves change so the scales fit the new data.
             zedGraphControl.AxisChange();
 
             menuItemShowLine.Checked = true;
             menuItemHideLine.Checked = false;
+        }
+
+        /// <summary>
+        /// The language key and the bare unit of a column name, e.g. TEMPERATURE_C gives
+        /// TEMPERATURE and ºC, AIR_PRESSURE_HPA gives AIR_PRESSURE and hPa.
+        /// </summary>
+        private TitleName GetTitleName(string columnName)
+        {
+            TitleName titleName = new TitleName();
+            titleName.NormalName = columnName;
+            titleName.Unit = new ColumnWrapper(_deviceVO.Device_defination_id).getColumnUnit(columnName).Trim('(', ')');
+            if (columnName.StartsWith(ColumnWrapper.DATACOLUMN.TEMPERATURE + "_"))
+            {
+                titleName.NormalName = ColumnWrapper.DATACOLUMN.TEMPERATURE;
+            }
+            else if (columnName.StartsWith(ColumnWrapper.DATACOLUMN.AIR_PRESSURE + "_"))
+            {
+                titleName.NormalName = ColumnWrapper.DATACOLUMN.AIR_PRESSURE;
+                titleName.Unit = columnName == ColumnWrapper.DATACOLUMN.AIR_PRESSURE_HPA ? "hPa" : columnName == ColumnWrapper.DATACOLUMN.AIR_PRESSURE_MMHG ? "mmHg" : "kPa";
+            }
+            return titleName;
         }
         #endregion
 
@@ -940,5 +963,14 @@ namespace DeviceClient.DataLogger.DL220THP
             menuItemShowPoint_Click(zedGraphControl);
         }
         #endregion
+    }
+
+    /// <summary>
+    /// A column's language key and its unit without brackets, for the axis titles.
+    /// </summary>
+    public struct TitleName
+    {
+        public string NormalName;
+        public string Unit;
     }
 }

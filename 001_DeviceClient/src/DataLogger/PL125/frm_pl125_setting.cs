@@ -10,6 +10,7 @@ using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using log4net;
 using Newtonsoft.Json;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.PL125
 {
@@ -73,7 +74,7 @@ namespace DeviceClient.DataLogger.PL125
 
         private void CreateSetCommand()
         {
-            TempUnitType tempUnit = GlobalVar.TemperatureUnit;
+            string tempUnit = GlobalVar.TemperatureUnit;
 
             bool valid = true;
 
