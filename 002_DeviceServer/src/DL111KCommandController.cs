@@ -86,7 +86,7 @@ namespace DeviceServer
                 byte[] DeviceSetting = GetDeviceSetting(hUSBDevice, ref TotalBlocks, ref PlusData);
                 System.Threading.Thread.Sleep(500);
                 // An empty logger still completes the command, with a count of "0".
-                if (TotalBlocks == 0)
+                if (TotalBlocks == 0 && DeviceSetting != null)
                     bStatus = UpdateCommand(command, conn, "0");
                 if ((DeviceSetting != null) && (TotalBlocks > 0))
                 {

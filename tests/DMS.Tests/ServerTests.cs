@@ -19,7 +19,7 @@ namespace DMS.Tests
             "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
-            "usbxpress 02_SILENT\n";
+            "usbxpress 0017_SILENT\n";
         private readonly CommandController _controller = new CommandController();
         private readonly Thread _loop;
 
@@ -99,7 +99,7 @@ namespace DMS.Tests
         {
             Assert.Equal(1L, _f.WaitFor("select device_status from device where device_hardware_id = '0017_T1'", 1L));
             Assert.Equal(12L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0017_T1'", 12L));
-            Assert.Equal(1L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '02_SILENT'", 1L));
+            Assert.Equal(12L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0017_SILENT'", 12L));
 
             File.WriteAllText(_f.Devices, ServerFixture.DeviceText + "usbxpress 0014_GONE\n");
             Assert.Equal(14L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0014_GONE'", 14L));
@@ -135,7 +135,7 @@ namespace DMS.Tests
         [Fact]
         public void GetFromSilentDeviceFailsWhenItExpires()
         {
-            long id = _f.Queue("02_SILENT", "GET", "DL120THType", "");
+            long id = _f.Queue("0017_SILENT", "GET", "DL111KType", "");
             Thread.Sleep(3000);
             Assert.Equal(0L, _f.WaitFor("select result from command where id = " + id, 0L));
             // The client's 60 s wait, shortened.

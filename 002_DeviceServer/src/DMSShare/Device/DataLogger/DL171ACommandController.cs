@@ -92,7 +92,7 @@ namespace DMSShare.Device.DataLogger
                 Thread.Sleep(500);
                 // A zero block count means the logger reported no stored bytes. The command is
                 // completed with result "0" and the data branch below is skipped.
-                if (TotalBlocks == 0)
+                if (TotalBlocks == 0 && bResponseHeader != null)
                 {
                     bResult = UpdateCommand(command, conn, "0");
                 }

@@ -82,9 +82,9 @@ namespace DMSShare.Device.DataLogger
                 // delays, not as checks on any reply.
                 Thread.Sleep(500);
 
-                // An empty logger completes the command with "0". If the setting read fails with
-                // TotalBlocks still 0, it is also reported as "0" rather than as a failure.
-                if (TotalBlocks == 0)
+                // An empty logger completes the command with "0"; a failed setting read leaves the
+                // command to expire.
+                if (TotalBlocks == 0 && deviceSetting != null)
                 { islogged = UpdateCommand(command, conn, "0"); }
 
                 if (deviceSetting != null && TotalBlocks > 0)

@@ -87,7 +87,7 @@ namespace DMSShare.Device.DataLogger
 
                 // An empty logger finishes the command with return value "0". The download below
                 // is then skipped.
-                if (TotalBlocks == 0)
+                if (TotalBlocks == 0 && cmd != null)
                 {
                     retVal = UpdateCommand(command, conn, "0");
                 }
