@@ -19,7 +19,9 @@ namespace DMS.Tests
             "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
-            "usbxpress 0017_SILENT\n";
+            "usbxpress 0017_SILENT\n" +
+            "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 /tmp/drive\n" +
+            "serial 0005_T5 /dev/ttyUSB5\n";
         private readonly CommandController _controller = new CommandController();
         private readonly Thread _loop;
 
@@ -105,6 +107,20 @@ namespace DMS.Tests
             Assert.Equal(14L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0014_GONE'", 14L));
             File.WriteAllText(_f.Devices, ServerFixture.DeviceText);
             Assert.Equal(0L, _f.WaitFor("select device_status from device where device_hardware_id = '0014_GONE'", 0L));
+        }
+
+        [Fact]
+        public void UsbDriveLoggerIsRegisteredWithItsFolder()
+        {
+            Assert.Equal(27L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '99AA'", 27L));
+            Assert.Equal("/tmp/drive", _f.WaitFor("select device_com_id from device where device_hardware_id = '99AA'", "/tmp/drive"));
+        }
+
+        [Fact]
+        public void SerialCableIsRegisteredWithItsPort()
+        {
+            Assert.Equal(3L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0005_T5'", 3L));
+            Assert.Equal("/dev/ttyUSB5", _f.WaitFor("select device_com_id from device where device_hardware_id = '0005_T5'", "/dev/ttyUSB5"));
         }
 
         [Fact]
