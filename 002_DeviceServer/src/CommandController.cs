@@ -1824,7 +1824,7 @@ namespace DeviceServer
                                                     }
 
                                                     obj2.Device_defination_id = device.Device_defination_id;
-                                                    obj2.Cable_id = deviceName;
+                                                    obj2.Cable_id = cableID.ToString();
                                                     obj2.Hardware_id = device.Device_hardware_id;
                                                     obj2.Device_id = device.Device_id;
 
@@ -1885,7 +1885,7 @@ namespace DeviceServer
                                                 }
 
                                                 obj2.Device_defination_id = device.Device_defination_id;
-                                                obj2.Cable_id = deviceName;
+                                                obj2.Cable_id = cableID.ToString();
                                                 obj2.Hardware_id = device.Device_hardware_id;
                                                 obj2.Device_id = device.Device_id;
 
@@ -1933,7 +1933,7 @@ namespace DeviceServer
                                         // reads disconnected. Rows already connected are refreshed
                                         // in the loop after the scan instead.
                                         if (device.Device_hardware_id == hardware_id
-                                            && device.Device_status == 0 && device.Device_setting != null
+                                            && device.Device_status == 1 && device.Device_setting != null
                                             && device.Device_setting != "")
                                         {
                                             VC880Type devSetting = (VC880Type)JsonConvert.DeserializeObject(device.Device_setting, typeof(VC880Type));
@@ -1962,7 +1962,7 @@ namespace DeviceServer
                                 foreach (DeviceVO device in devices)
                                 {
                                     if (device.Device_defination_id == 13 && device.Device_hardware_id == hardware_id
-                                        && device.Device_status == 0 && device.Device_setting != null
+                                        && device.Device_status == 1 && device.Device_setting != null
                                         && device.Device_setting != "")
                                     {
                                         VC890Type devSetting = (VC890Type)JsonConvert.DeserializeObject(device.Device_setting, typeof(VC890Type));

@@ -14,6 +14,8 @@
  *                            ending in '*' matches any write that starts with the bytes before it;
  *                            the first matching rule wins; an empty reply queues nothing
  *   + <reply>                more reply bytes for the rule above
+ *   -> <bytes>               (no request) bytes the device sends on its own, over and over: a read
+ *                            that finds fewer bytes queued than it asks for gets repeats of them
  * Bytes are hex pairs separated by spaces; "HH*N" stands for byte HH repeated N times.
  * A device with no rules never answers: its reads time out. */
 #define _GNU_SOURCE
@@ -25,7 +27,7 @@
 
 typedef struct { unsigned char *b; int n; } dev_bytes;
 typedef struct { dev_bytes req, reply; int prefix; } dev_rule;
-typedef struct { char kind[32], serial[256]; dev_rule *rules; int nrules; } dev_entry;
+typedef struct { char kind[32], serial[256]; dev_rule *rules; int nrules; dev_bytes stream; } dev_entry;
 
 static dev_entry *dev_list;
 static int dev_count;
@@ -80,6 +82,7 @@ static void dev_free(void)
             free(dev_list[i].rules[j].reply.b);
         }
         free(dev_list[i].rules);
+        free(dev_list[i].stream.b);
     }
     free(dev_list);
     dev_list = NULL;
@@ -106,6 +109,10 @@ static int dev_load(const char *kind)
             if (!in_kind || !d)
                 continue;
             *arrow = 0;
+            if (line[strspn(line, " \t")] == 0) {
+                parse_hex(arrow + 2, &d->stream, NULL);
+                continue;
+            }
             d->rules = realloc(d->rules, (d->nrules + 1) * sizeof(dev_rule));
             r = &d->rules[d->nrules++];
             memset(r, 0, sizeof *r);
@@ -241,6 +248,13 @@ static int dev_read(int h, unsigned char *buf, int n)
     dev_bytes *q = &dev_handles[h].queue;
     int take;
     pthread_mutex_lock(&dev_lock);
+    for (take = 0; take < dev_count; take++)
+        if (strcmp(dev_list[take].serial, dev_handles[h].serial) == 0)
+            while (q->n < n && dev_list[take].stream.n) {
+                q->b = realloc(q->b, q->n + dev_list[take].stream.n);
+                memcpy(q->b + q->n, dev_list[take].stream.b, dev_list[take].stream.n);
+                q->n += dev_list[take].stream.n;
+            }
     take = q->n < n ? q->n : n;
     memcpy(buf, q->b, take);
     memmove(q->b, q->b + take, q->n - take);

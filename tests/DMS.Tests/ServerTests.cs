@@ -21,7 +21,10 @@ namespace DMS.Tests
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
             "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 /tmp/drive\n" +
-            "serial 0005_T5 /dev/ttyUSB5\n";
+            "serial 0005_T5 /dev/ttyUSB5\n" +
+            // VC880 on a CP2110 cable: streams live frames (DC V, 4 V range, "01.2345") and answers the id command.
+            "hiduart VS_C002_T7\n-> AB CD 24 01 00 30 30 31 2E 32 33 34 35 20*17 00*7 05 4A\n" +
+            "AB CD 03 00 01 7B -> AB CD 17 00 30 30 30 39 2D 56 43 38 38 30 2D 54 45 53 54 30 30 30 30 31 00 00\n";
         private readonly CommandController _controller = new CommandController();
         private readonly Thread _loop;
 
@@ -121,6 +124,18 @@ namespace DMS.Tests
         {
             Assert.Equal(3L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0005_T5'", 3L));
             Assert.Equal("/dev/ttyUSB5", _f.WaitFor("select device_com_id from device where device_hardware_id = '0005_T5'", "/dev/ttyUSB5"));
+        }
+
+        [Fact]
+        public void Vc880OnHidUartCableIsRegisteredAndShowsLiveReadings()
+        {
+            const string meter = "device_hardware_id = '0009-VC880-TEST00001'";
+            Assert.Equal(10L, _f.WaitFor("select device_defination_id from device where " + meter, 10L));
+            Assert.Equal(1L, _f.WaitFor("select device_status from device where " + meter, 1L));
+            using (SQLiteConnection conn = _f.Open())
+                new SQLiteCommand("update device set device_setting = '{\"IsDisplayReading\":true}' where " + meter, conn).ExecuteNonQuery();
+            Assert.Equal(1L, _f.WaitFor("select count(*) > 0 from device_display_reading r join device d on d.device_id = r.device_id " +
+                "where d." + meter + " and r.data like '%\"Function\":\"DCV\"%\"Value1\":\"01.2345\"%'", 1L));
         }
 
         [Fact]
