@@ -1,8 +1,12 @@
 using System;
+using System.Collections;
+using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml;
 using DMSShare;
+using DMSShare.Data.DAO;
+using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using Xunit;
@@ -96,6 +100,96 @@ namespace DMS.Tests
             Assert.Equal("21.5", temp.InnerText);
             Assert.Equal("0.00", doc.SelectSingleNode("//ss:Style[@ss:ID='col2']/ss:NumberFormat/@ss:Format", ns).Value);
             File.Delete(file);
+        }
+    
+        // A fresh database built from the schema and seed the build uses (db/DMS.sql).
+        private static SQLiteConnection NewDatabase()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.GetTempFileName());
+            conn.Open();
+            using (SQLiteCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = File.ReadAllText(Path.Combine(dir, "db", "DMS.sql"));
+                cmd.ExecuteNonQuery();
+            }
+            return conn;
+        }
+
+        [Fact]
+        public void DeviceIsStoredOncePerHardwareId()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                DeviceDAO dao = new DeviceDAO(conn);
+                DeviceVO device = new DeviceVO { Device_defination_id = 1, Device_alias = "", Device_status = 1, Device_hardware_id = "DL120-0001", Device_com_id = "", Device_setting = "" };
+                Assert.True(dao.Create(device));
+                Assert.True(device.Device_id > 0);
+
+                DeviceVO stored = dao.GetByDeviceHardwareID("DL120-0001");
+                Assert.Equal(device.Device_id, stored.Device_id);
+                Assert.Equal(1, stored.Device_status);
+
+                // A second device with the same hardware id is not inserted.
+                Assert.True(dao.Create(new DeviceVO { Device_defination_id = 1, Device_alias = "", Device_hardware_id = "DL120-0001", Device_com_id = "", Device_setting = "" }));
+                Assert.Single(dao.Search(new ArrayList()));
+            }
+        }
+
+        [Fact]
+        public void ReadingsAreFoundByPeriodWithInclusiveBounds()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                Device_readingDAO dao = new Device_readingDAO(conn);
+                DateTime start = new DateTime(2024, 5, 17, 13, 0, 0);
+                for (int i = 0; i < 3; i++)
+                    Assert.True(dao.Create(new Device_readingVO { Device_id = 7, Record_time = start.AddMinutes(i), Col1_reading = 20 + i }, start));
+                // Readings dated 1990 or earlier are refused.
+                Assert.False(dao.Create(new Device_readingVO { Device_id = 7, Record_time = new DateTime(1990, 1, 1) }, start));
+
+                ArrayList found = dao.GetByPeriod(7, "2024-05-17 13:01:00", "2024-05-17 13:02:00");
+                Assert.Equal(2, found.Count);
+                Assert.Equal(21, ((Device_readingVO)found[0]).Col1_reading);
+                Assert.Null(dao.GetByPeriod(8, "2024-05-17 13:00:00", "2024-05-17 13:02:00"));
+            }
+        }
+
+        [Fact]
+        public void CommandQueueCarriesACommandFromClientToServer()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                CommandDAO dao = new CommandDAO(conn);
+                CommandVO sent = dao.Create(new CommandVO { Device_id = 3, Command_type = CommandVO.CommandType.SET, Object_type = "DL120THType", Command = "{}", Return_val = "", Result = 5 });
+
+                ArrayList pending = dao.Search(new ArrayList { "result = 0" });
+                CommandVO taken = (CommandVO)Assert.Single(pending);
+                Assert.Equal(sent.id, taken.id);
+                Assert.Equal("SET", taken.Command_type);
+
+                taken.Result = 1;
+                taken.Return_val = "done";
+                Assert.True(dao.Update(taken));
+                Assert.Null(dao.Search(new ArrayList { "result = 0" }));
+                Assert.Equal("done", dao.Get(sent.id).Return_val);
+            }
+        }
+
+        [Fact]
+        public void SettingIsReadAndReplaced()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                SettingDAO dao = new SettingDAO(conn);
+                Assert.NotNull(dao.Get("language"));
+                Assert.True(dao.Update(new SettingVO { Setting_name = "housekeeping", Setting_value = "30" }));
+                Assert.True(dao.Update(new SettingVO { Setting_name = "housekeeping", Setting_value = "60" }));
+                Assert.Equal("60", dao.Get("housekeeping").Setting_value);
+                Assert.Null(dao.Get("no_such_setting"));
+            }
         }
     }
 }
