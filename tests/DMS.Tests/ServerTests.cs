@@ -24,9 +24,13 @@ namespace DMS.Tests
             "serial 0005_T5 /dev/ttyUSB5\n" +
             // VC880 on a CP2110 cable: streams live frames (DC V, 4 V range, "01.2345") and answers the id command.
             "hiduart VS_C002_T7\n-> AB CD 24 01 00 30 30 31 2E 32 33 34 35 20*17 00*7 05 4A\n" +
-            "AB CD 03 00 01 7B -> AB CD 17 00 30 30 30 39 2D 56 43 38 38 30 2D 54 45 53 54 30 30 30 30 31 00 00\n";
+            "AB CD 03 00 01 7B -> AB CD 17 00 30 30 30 39 2D 56 43 38 38 30 2D 54 45 53 54 30 30 30 30 31 00 00\n" +
+            // DT185 (HID, through the pty peer): 6 record words on 1 page from 2026-12-13 11:00:00 every 60 s: 15.5 16.0 16.5
+            "hiduart 0024_T6\n3F 01 04 * -> 00 00 00 00 00 00 00 06 00 01 1A 0C 0D 0B 00 00 00*6 00 3C 00*40\n" +
+            "3F 03 02 00 01 * -> 00 00 00 00 9B 00 A0 00 A5 00 00*54\n";
         private readonly CommandController _controller = new CommandController();
         private readonly Thread _loop;
+        private readonly System.Diagnostics.Process _peer;
 
         public ServerFixture()
         {
@@ -42,6 +46,10 @@ namespace DMS.Tests
             File.WriteAllText(Devices, DeviceText);
             File.Delete(Devices + ".written");
             Environment.SetEnvironmentVariable("DMS_DEVICE_FILE", Devices);
+            _peer = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
+                "\"" + Path.Combine(dir, "stubs/devices/devpeer.py") + "\" \"" + Devices + "\" 0024_T6") { UseShellExecute = false, RedirectStandardOutput = true });
+            File.WriteAllText(Devices + ".hid", "0024_T6=" + _peer.StandardOutput.ReadLine());
+            Environment.SetEnvironmentVariable("HIDLIBRARY_DEVICES", Devices + ".hid");
             DBConnUtil.connectionString = "Data Source=" + Db;
             _loop = new Thread(_controller.processCommands) { IsBackground = true };
             _loop.Start();
@@ -83,6 +91,7 @@ namespace DMS.Tests
         {
             _controller.stopProcess();
             _loop.Join(10000);
+            _peer.Kill();
         }
     }
 
@@ -136,6 +145,17 @@ namespace DMS.Tests
                 new SQLiteCommand("update device set device_setting = '{\"IsDisplayReading\":true}' where " + meter, conn).ExecuteNonQuery();
             Assert.Equal(1L, _f.WaitFor("select count(*) > 0 from device_display_reading r join device d on d.device_id = r.device_id " +
                 "where d." + meter + " and r.data like '%\"Function\":\"DCV\"%\"Value1\":\"01.2345\"%'", 1L));
+        }
+
+        [Fact]
+        public void Dt185GetThroughHidStoresDecodedReadings()
+        {
+            long id = _f.Queue("0024_T6", "GET", "DT185Type", "");
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            using (SQLiteConnection conn = _f.Open())
+                Assert.Equal("2026-12-13 11:02:00 16.5", new SQLiteCommand(
+                    "select record_time || ' ' || col1_reading from device_reading r join device d on d.device_id = r.device_id " +
+                    "where d.device_hardware_id = '0024_T6' order by record_time desc limit 1", conn).ExecuteScalar());
         }
 
         [Fact]
