@@ -159,6 +159,22 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dl140thSerialBytesDecodeAsTheControllerDoes()
+        {
+            // Mono's SerialPort stops DL140SPController.Init (ReceivedBytesThreshold), so the bytes a
+            // DL140TH sends go through the controller's decoding here: settings (60 s, from
+            // 2026-12-13 08:30:00, BCD), then big-endian temperature/humidity tenths.
+            DMSShare.Device.DataLogger.DL140THObj obj = new DMSShare.Device.DataLogger.DL140THObj { DL140THData = new DMSShare.Device.DataLogger.DL140THType() };
+            obj.FromPacketByte(new byte[] { 0xDD, 0, 8, 0, 0, 0, 60, 0, 0x26, 0x12, 0x13, 0x08, 0x30, 0, 0, 0, 0, 0, 0, 0, 0xAA });
+            var rows = obj.GetDevice_readingVOs(new byte[] { 0x00, 0xE1, 0x02, 0x2D, 0x00, 0xEB, 0x02, 0x20 }, new DeviceVO { Device_id = 3 },
+                obj.DL140THData.RecordDate, obj.DL140THData.SampRate, obj.DL140THData.StatusSampRateUnit);
+            Assert.Equal(2, rows.Count);
+            Assert.Equal(new DateTime(2026, 12, 13, 8, 31, 0), rows[1].Record_time);
+            Assert.Equal(23.5, rows[1].Col1_reading);
+            Assert.Equal(54.4, rows[1].Col3_reading);
+        }
+
+        [Fact]
         public void GetStoresDecodedReadings()
         {
             long id = _f.Queue("0017_T1", "GET", "DL111KType", "");
