@@ -221,7 +221,7 @@ namespace DeviceClient
             "hPa",
             "kPa",
             "Bar",
-            "SPI"});
+            "PSI"});
             this.combAirPressure.Location = new System.Drawing.Point(96, 54);
             this.combAirPressure.Name = "combAirPressure";
             this.combAirPressure.Size = new System.Drawing.Size(147, 23);
