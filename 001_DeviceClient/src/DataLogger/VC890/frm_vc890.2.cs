@@ -10,7 +10,7 @@ using DMSShare.Data.DAO;
 using System.Data.SQLite;
 using Newtonsoft.Json;
 using DMSShare.Device.DataLogger;
-using DMSShare.Common;
+using Culture = DeviceClient.Util.Culture;
 
 namespace DeviceClient.DataLogger.VC890
 {
@@ -177,7 +177,6 @@ namespace DeviceClient.DataLogger.VC890
                 myPane.XAxis.Scale.Max = new XDate(fromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
             }
 
-            zedGraphControl.IsConnectWithLines = true;
             // AxisChange must run after all curves and scale settings are in place so the axes are
             // recalculated from them.
             zedGraphControl.AxisChange();
@@ -552,7 +551,7 @@ namespace DeviceClient.DataLogger.VC890
                             try
                             {
                                 VC890Reading vc890Reading = (VC890Reading)JsonConvert.DeserializeObject
-                                    (display_readingVO.Data, typeof(VC890Reading));
+                                    (display_readingVO.Data.ToString(), typeof(VC890Reading));
 
                                 ShowDataOnScreen(vc890Reading);
                             }
