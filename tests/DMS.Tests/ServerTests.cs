@@ -13,8 +13,9 @@ namespace DMS.Tests
     /// <summary>The server's loop on a database built from db/DMS.sql, with the USBXpress stand-in's device file.</summary>
     public class ServerFixture : IDisposable
     {
-        public readonly string Db = Path.Combine(Path.GetTempPath(), "server-tests.sqlite");
-        public readonly string Devices = Path.Combine(Path.GetTempPath(), "server-tests-devices.txt");
+        private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "server-tests-" + Guid.NewGuid().ToString("N"))).FullName;
+        public readonly string Db = Path.Combine(Dir, "DMS.sqlite");
+        public readonly string Devices = Path.Combine(Dir, "devices.txt");
         public const string DeviceText =
             "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
@@ -37,14 +38,12 @@ namespace DMS.Tests
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "db/DMS.sql")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            File.Delete(Db);
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Db))
             {
                 conn.Open();
                 new SQLiteCommand(File.ReadAllText(Path.Combine(dir, "db/DMS.sql")), conn).ExecuteNonQuery();
             }
             File.WriteAllText(Devices, DeviceText);
-            File.Delete(Devices + ".written");
             Environment.SetEnvironmentVariable("DMS_DEVICE_FILE", Devices);
             _peer = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
                 "\"" + Path.Combine(dir, "stubs/devices/devpeer.py") + "\" \"" + Devices + "\" 0024_T6") { UseShellExecute = false, RedirectStandardOutput = true });
@@ -92,6 +91,7 @@ namespace DMS.Tests
             _controller.stopProcess();
             _loop.Join(10000);
             _peer.Kill();
+            Directory.Delete(Dir, true);
         }
     }
 
