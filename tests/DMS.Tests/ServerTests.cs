@@ -50,7 +50,9 @@ namespace DMS.Tests
             File.WriteAllText(Devices + ".hid", "0024_T6=" + _peer.StandardOutput.ReadLine());
             Environment.SetEnvironmentVariable("HIDLIBRARY_DEVICES", Devices + ".hid");
             DBConnUtil.connectionString = "Data Source=" + Db;
-            _loop = new Thread(_controller.processCommands) { IsBackground = true };
+            // stopProcess runs on the loop's own thread once the loop ends, so the message pumping of
+            // the meters' close stays off the test thread (and off the client forms other tests leave).
+            _loop = new Thread(() => { _controller.processCommands(); _controller.stopProcess(); }) { IsBackground = true };
             _loop.Start();
         }
 
@@ -88,8 +90,8 @@ namespace DMS.Tests
 
         public void Dispose()
         {
-            _controller.stopProcess();
-            _loop.Join(10000);
+            _controller.Stop = true;
+            _loop.Join();
             _peer.Kill();
             Directory.Delete(Dir, true);
         }
