@@ -12,12 +12,10 @@ using DMSShare.Util;
 using Infragistics.Win.UltraWinExplorerBar;
 using Xunit;
 
-// The client's forms and DBConvertor reach their database through DBConnUtil's one static
-// connection string, so tests that set it must not run side by side.
-[assembly: CollectionBehavior(DisableTestParallelization = true)]
-
 namespace DMS.Tests
 {
+    // The client's forms reach their database through DBConnUtil's one static connection string.
+    [Collection("DBConnUtil")]
     public class ClientTests
     {
         // A fresh database from db/DMS.sql, which every client form then opens through DBConnUtil.
