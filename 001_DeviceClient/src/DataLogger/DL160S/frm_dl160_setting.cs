@@ -94,11 +94,12 @@ namespace DeviceClient.DataLogger.DL160S
 
         private void btnSetup_Click(object sender, EventArgs e)
         {
+            // The timer is held so it cannot re-enable Setup while the command is polled.
             lb_wait.Visible = true;
             timCurrentTimer.Enabled = false;
-            this.Enabled = false;
+            btnSetup.Enabled = false;
             CreateSetCommand();
-            this.Enabled = true;
+            btnSetup.Enabled = true;
             timCurrentTimer.Enabled = true;
             lb_wait.Visible = false;
         }
