@@ -458,9 +458,9 @@ namespace DeviceClient.DataLogger.EL4000
             isY2Axis.Add(false);
             isY2Axis.Add(false);
             ColumnWrapper columnWrapper = new ColumnWrapper(_deviceVO.Device_defination_id);
-            // Only the column mapped from Column3 is drawn against the second Y axis. Every other
-            // column uses the first.
-            isY2Axis[columnWrapper.getColumn(ColumnWrapper.COLUMN.Column3) - 1] = true;
+            // Only the current column is drawn against the second Y axis (titled in amps). Every
+            // other column uses the first.
+            isY2Axis[columnWrapper.getColumn(ColumnWrapper.COLUMN.CURRENT) - 1] = true;
 
             string Y1Axis = Culture.GetText(null, "POWER") + " (W)";
             string Y2Axis = Culture.GetText(null, "CURRENT") + " (A)";

@@ -25,6 +25,7 @@ namespace DeviceClient.DataLogger.EL4000
         public event EventHandler DownloadData;
         public bool IsCancel;
         public LoggerFileHandler filehandler;
+        private bool _storing;
         DeviceVO _deviceVO = null;
 
         protected override void Dispose(bool disposing)
@@ -163,17 +164,21 @@ namespace DeviceClient.DataLogger.EL4000
             Application.DoEvents();
 
             filehandler = new LoggerFileHandler();
-            if (!filehandler.ProcessFile(txtFolder.Text))
+            bool processed = filehandler.ProcessFile(txtFolder.Text);
+            stopProgress();
+            if (!processed)
             {
                 // No info file was found there, or a file ended early.
-                stopProgress();
                 MessageBox.Show(Util.Culture.GetText(null, "NoRetrievedDevice"), Util.Culture.GetText(null, "DMS"));
                 return;
             }
+            // The window stores the readings and closes this dialog when done.
+            _storing = true;
             if (DownloadData != null)
             {
                 DownloadData(sender, e);
             }
+            _storing = false;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
@@ -184,7 +189,7 @@ namespace DeviceClient.DataLogger.EL4000
         private void frm_el4000_download_FormClosing(object sender, FormClosingEventArgs e)
         {
             // Closed without reading: the window is told so it can leave its readings as they are.
-            if (this.Enabled)
+            if (!_storing)
             {
                 IsCancel = true;
                 if (DownloadData != null)

@@ -36,12 +36,12 @@ namespace DeviceClient.DataLogger.IXDEBEX
             this.lblConnected.Name = "lblConnected";
             this.lblConnected.Size = new Size(300, 30);
             this.lblConnected.TextAlign = ContentAlignment.MiddleCenter;
-            this.lblReading.Font = new Font("Impact", 48F);
+            this.lblReading.Font = new Font("Arial", 48F);
             this.lblReading.Location = new Point(10, 40);
             this.lblReading.Name = "lblReading";
             this.lblReading.Size = new Size(200, 80);
             this.lblReading.TextAlign = ContentAlignment.MiddleRight;
-            this.lblUnit.Font = new Font("Impact", 24F);
+            this.lblUnit.Font = new Font("Arial", 24F);
             this.lblUnit.Location = new Point(215, 60);
             this.lblUnit.Name = "lblUnit";
             this.lblUnit.Size = new Size(70, 45);

@@ -1401,6 +1401,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
         private void btn_record_Click(object sender, EventArgs e)
         {
             _dl8878Obj.DL8878Data.IsDownloading = !_dl8878Obj.DL8878Data.IsDownloading;
+            _dl8878Obj.IsDownloadData = _dl8878Obj.DL8878Data.IsDownloading;
             updateRecordButton(_dl8878Obj.DL8878Data.IsDownloading);
             using (SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
