@@ -1,0 +1,195 @@
+using System;
+using System.Collections;
+using System.Data.SQLite;
+using System.IO;
+using System.Windows.Forms;
+using System.Xml;
+using DMSShare;
+using DMSShare.Data.DAO;
+using DMSShare.Data.VO;
+using DMSShare.Device.DataLogger;
+using DMSShare.Util;
+using Xunit;
+
+namespace DMS.Tests
+{
+    public class ShareTests
+    {
+        [Fact]
+        public void Dl120thSettingsPacketRoundTrips()
+        {
+            DL120THType setting = DL120THObj.DefaultValue("Cellar", 1);
+            setting.Year = 2024; setting.Month = 5; setting.Day = 17; setting.Hour = 13; setting.Minute = 45; setting.Second = 9;
+            setting.Low_alarm1 = -12.5f;
+
+            byte[] packet = new DL120THObj { DL120THData = setting }.ToPacketByte();
+            DL120THType back = new DL120THObj(packet).DL120THData;
+
+            Assert.Equal(64, packet.Length);
+            Assert.Equal(206, packet[0]);
+            Assert.Equal(16000, back.Sample_num_total);
+            Assert.Equal(2024, back.Year);
+            Assert.Equal(9, back.Second);
+            Assert.Equal(-12.5f, back.Low_alarm1);
+            Assert.Equal(100f, back.High_alarm2);
+            Assert.Equal("Cellar", back.Logging_name);
+            Assert.Equal((char)10, back.PackType);
+        }
+
+        [Fact]
+        public void ColumnWrapperMapsNamesToDeviceColumns()
+        {
+            Assert.Equal(3, new ColumnWrapper(StaticEnum.DevicesDefination.DL120TH).getColumn(ColumnWrapper.DATACOLUMN.HUMIDITY));
+            Assert.Equal(1, new ColumnWrapper(StaticEnum.DevicesDefination.APPA503).getColumn("APPA_VOLT_AC_V"));
+            Assert.Equal(1, new ColumnWrapper(StaticEnum.DevicesDefination.VC890).getColumn("VC880_AC_DC_V"));
+            Assert.Equal(7, new ColumnWrapper(StaticEnum.DevicesDefination.DL220THP).getColumn("PAUSE"));
+            ColumnWrapper ixdebex = new ColumnWrapper(StaticEnum.DevicesDefination.IXDEBEX);
+            Assert.Equal(3, ixdebex.getColumn("EMS"));
+            Assert.Equal(5, ixdebex.getColumn(ColumnWrapper.COLUMN.COLUMN5));
+            Assert.Equal(2, new ColumnWrapper(StaticEnum.DevicesDefination.SL400).getColumn(ColumnWrapper.COLUMN.COL6));
+            Assert.Equal(0, new ColumnWrapper(StaticEnum.DevicesDefination.SL400).getColumn("HUMIDITY"));
+            // Devices mapped through Enum.Parse refuse an unknown name.
+            Assert.Throws<ArgumentException>(() => ixdebex.getColumn("NO_SUCH_COLUMN"));
+        }
+
+        private static ListView Readings()
+        {
+            ListView list = new ListView();
+            list.Columns.Add("Time", 100);
+            list.Columns.Add("Temp \"C\"", 100);
+            list.Items.Add(new ListViewItem(new[] { "2024-05-17 13:45:09", "21.5" }));
+            list.Items.Add(new ListViewItem(new[] { "2024-05-17 13:45:11", "-3" }));
+            return list;
+        }
+
+        [Fact]
+        public void CsvExportWritesHeaderTitlesAndQuotedRows()
+        {
+            string file = Path.GetTempFileName();
+            CSVExporter exporter = new CSVExporter();
+            exporter.HeaderLineList.Add("Logger: Cellar");
+
+            Assert.True(exporter.Export(file, Readings()));
+
+            Assert.Equal("Logger: Cellar\r\nTime,\"Temp \"\"C\"\"\"\r\n\"2024-05-17 13:45:09\",\"21.5\"\r\n\"2024-05-17 13:45:11\",\"-3\"\r\n",
+                File.ReadAllText(file));
+            File.Delete(file);
+        }
+
+        [Fact]
+        public void ExcelExportWritesSpreadsheetWithNumberCells()
+        {
+            string file = Path.GetTempFileName();
+            ExcelExporter exporter = new ExcelExporter();
+            exporter.HeaderLineList.Add("Logger: Cellar");
+
+            Assert.True(exporter.Export(file, Readings()));
+
+            XmlDocument doc = new XmlDocument();
+            doc.Load(file);
+            XmlNamespaceManager ns = new XmlNamespaceManager(doc.NameTable);
+            ns.AddNamespace("ss", "urn:schemas-microsoft-com:office:spreadsheet");
+            XmlNodeList rows = doc.SelectNodes("/ss:Workbook/ss:Worksheet/ss:Table/ss:Row", ns);
+            Assert.Equal(4, rows.Count);
+            Assert.Equal("Logger: Cellar", rows[0].InnerText);
+            Assert.Equal("Temp \"C\"", rows[1].SelectNodes("ss:Cell", ns)[1].InnerText);
+            XmlElement time = (XmlElement)rows[2].SelectSingleNode("ss:Cell[1]/ss:Data", ns);
+            XmlElement temp = (XmlElement)rows[2].SelectSingleNode("ss:Cell[2]/ss:Data", ns);
+            Assert.Equal("String", time.GetAttribute("Type", ns.LookupNamespace("ss")));
+            Assert.Equal("Number", temp.GetAttribute("Type", ns.LookupNamespace("ss")));
+            Assert.Equal("21.5", temp.InnerText);
+            Assert.Equal("0.00", doc.SelectSingleNode("//ss:Style[@ss:ID='col2']/ss:NumberFormat/@ss:Format", ns).Value);
+            File.Delete(file);
+        }
+    
+        // A fresh database built from the schema and seed the build uses (db/DMS.sql).
+        private static SQLiteConnection NewDatabase()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.GetTempFileName());
+            conn.Open();
+            using (SQLiteCommand cmd = conn.CreateCommand())
+            {
+                cmd.CommandText = File.ReadAllText(Path.Combine(dir, "db", "DMS.sql"));
+                cmd.ExecuteNonQuery();
+            }
+            return conn;
+        }
+
+        [Fact]
+        public void DeviceIsStoredOncePerHardwareId()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                DeviceDAO dao = new DeviceDAO(conn);
+                DeviceVO device = new DeviceVO { Device_defination_id = 1, Device_alias = "", Device_status = 1, Device_hardware_id = "DL120-0001", Device_com_id = "", Device_setting = "" };
+                Assert.True(dao.Create(device));
+                Assert.True(device.Device_id > 0);
+
+                DeviceVO stored = dao.GetByDeviceHardwareID("DL120-0001");
+                Assert.Equal(device.Device_id, stored.Device_id);
+                Assert.Equal(1, stored.Device_status);
+
+                // A second device with the same hardware id is not inserted.
+                Assert.True(dao.Create(new DeviceVO { Device_defination_id = 1, Device_alias = "", Device_hardware_id = "DL120-0001", Device_com_id = "", Device_setting = "" }));
+                Assert.Single(dao.Search(new ArrayList()));
+            }
+        }
+
+        [Fact]
+        public void ReadingsAreFoundByPeriodWithInclusiveBounds()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                Device_readingDAO dao = new Device_readingDAO(conn);
+                DateTime start = new DateTime(2024, 5, 17, 13, 0, 0);
+                for (int i = 0; i < 3; i++)
+                    Assert.True(dao.Create(new Device_readingVO { Device_id = 7, Record_time = start.AddMinutes(i), Col1_reading = 20 + i }, start));
+                // Readings dated 1990 or earlier are refused.
+                Assert.False(dao.Create(new Device_readingVO { Device_id = 7, Record_time = new DateTime(1990, 1, 1) }, start));
+
+                ArrayList found = dao.GetByPeriod(7, "2024-05-17 13:01:00", "2024-05-17 13:02:00");
+                Assert.Equal(2, found.Count);
+                Assert.Equal(21, ((Device_readingVO)found[0]).Col1_reading);
+                Assert.Null(dao.GetByPeriod(8, "2024-05-17 13:00:00", "2024-05-17 13:02:00"));
+            }
+        }
+
+        [Fact]
+        public void CommandQueueCarriesACommandFromClientToServer()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                CommandDAO dao = new CommandDAO(conn);
+                CommandVO sent = dao.Create(new CommandVO { Device_id = 3, Command_type = CommandVO.CommandType.SET, Object_type = "DL120THType", Command = "{}", Return_val = "", Result = 5 });
+
+                ArrayList pending = dao.Search(new ArrayList { "result = 0" });
+                CommandVO taken = (CommandVO)Assert.Single(pending);
+                Assert.Equal(sent.id, taken.id);
+                Assert.Equal("SET", taken.Command_type);
+
+                taken.Result = 1;
+                taken.Return_val = "done";
+                Assert.True(dao.Update(taken));
+                Assert.Null(dao.Search(new ArrayList { "result = 0" }));
+                Assert.Equal("done", dao.Get(sent.id).Return_val);
+            }
+        }
+
+        [Fact]
+        public void SettingIsReadAndReplaced()
+        {
+            using (SQLiteConnection conn = NewDatabase())
+            {
+                SettingDAO dao = new SettingDAO(conn);
+                Assert.NotNull(dao.Get("language"));
+                Assert.True(dao.Update(new SettingVO { Setting_name = "housekeeping", Setting_value = "30" }));
+                Assert.True(dao.Update(new SettingVO { Setting_name = "housekeeping", Setting_value = "60" }));
+                Assert.Equal("60", dao.Get("housekeeping").Setting_value);
+                Assert.Null(dao.Get("no_such_setting"));
+            }
+        }
+    }
+}
