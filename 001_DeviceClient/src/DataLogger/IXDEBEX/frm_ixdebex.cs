@@ -218,7 +218,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
             command.Device_id = DeviceVO.Device_id;
             command.Command_type = "POWEROFF";
             command.Object_type = BaseObj.IXDEBEX;
-            command.Command = "";
+            command.Command = _deviceVO.Device_setting;
 
             using (SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
