@@ -218,7 +218,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
             command.Device_id = DeviceVO.Device_id;
             command.Command_type = "POWEROFF";
             command.Object_type = BaseObj.IXDEBEX;
-            command.Command = "";
+            command.Command = _deviceVO.Device_setting;
 
             using (SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
@@ -1401,6 +1401,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
         private void btn_record_Click(object sender, EventArgs e)
         {
             _dl8878Obj.DL8878Data.IsDownloading = !_dl8878Obj.DL8878Data.IsDownloading;
+            _dl8878Obj.IsDownloadData = _dl8878Obj.DL8878Data.IsDownloading;
             updateRecordButton(_dl8878Obj.DL8878Data.IsDownloading);
             using (SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
