@@ -96,15 +96,17 @@ namespace DMS.Tests
             using (SQLiteConnection conn = NewDatabase())
             {
                 DeviceVO vo = Device(conn, definition, 0);
-                frm_main main = new frm_main();
-                Call(main, "addTab", "Unit", vo);
-                Form opened = main.MdiChildren.Single(f => f.Text == "Unit");
-                Assert.Equal(window, opened.GetType().Name);
-                // Unregistered, the e-mail alert stays behind the licence check.
-                ToolStripMenuItem email = opened.GetType().GetField("menuItemEmailAlert", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(opened) as ToolStripMenuItem;
-                if (email != null && definition != 7)
-                    Assert.False(email.Enabled);
-                opened.Close();
+                using (frm_main main = new frm_main())
+                {
+                    Call(main, "addTab", "Unit", vo);
+                    Form opened = main.MdiChildren.Single(f => f.Text == "Unit");
+                    Assert.Equal(window, opened.GetType().Name);
+                    // Unregistered, the e-mail alert stays behind the licence check.
+                    ToolStripMenuItem email = opened.GetType().GetField("menuItemEmailAlert", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(opened) as ToolStripMenuItem;
+                    if (email != null && definition != 7)
+                        Assert.False(email.Enabled);
+                    opened.Close();
+                }
             }
         }
 
@@ -113,21 +115,23 @@ namespace DMS.Tests
         {
             using (SQLiteConnection conn = NewDatabase())
             {
-                frm_dt190 window = new frm_dt190("DT190", Device(conn, 23, 3));
-                Form range = Get<Form>(window, "_frm_Time_Range");
-                Get<DateTimePicker>(range, "dtp_from").Value = new DateTime(2026, 12, 13, 8, 1, 0);
-                Get<DateTimePicker>(range, "dtp_to").Value = new DateTime(2026, 12, 13, 9, 0, 0);
-                Call(range, "btnConfirm_Click", null, EventArgs.Empty);
-                ListView list = Get<ListView>(window, "livDeviceReading");
-                Assert.Equal(new[] { "13-12-2026 08:05:00", "11", "21", "31", "41" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
-                Assert.Equal(2, list.Items.Count);
-                ListViewItem wood = Get<ListView>(window, "livSummary").Items[0];
-                Assert.Equal(new[] { "12", "11", "11.50" }, new[] { wood.SubItems[2].Text, wood.SubItems[3].Text, wood.SubItems[4].Text });
+                using (frm_dt190 window = new frm_dt190("DT190", Device(conn, 23, 3)))
+                {
+                    Form range = Get<Form>(window, "_frm_Time_Range");
+                    Get<DateTimePicker>(range, "dtp_from").Value = new DateTime(2026, 12, 13, 8, 1, 0);
+                    Get<DateTimePicker>(range, "dtp_to").Value = new DateTime(2026, 12, 13, 9, 0, 0);
+                    Call(range, "btnConfirm_Click", null, EventArgs.Empty);
+                    ListView list = Get<ListView>(window, "livDeviceReading");
+                    Assert.Equal(new[] { "13-12-2026 08:05:00", "11", "21", "31", "41" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                    Assert.Equal(2, list.Items.Count);
+                    ListViewItem wood = Get<ListView>(window, "livSummary").Items[0];
+                    Assert.Equal(new[] { "12", "11", "11.50" }, new[] { wood.SubItems[2].Text, wood.SubItems[3].Text, wood.SubItems[4].Text });
 
-                // GET goes to the server's DT190 controller; the window waits for its answer.
-                using (Pump(() => Sql(conn, "update command set result = 1, return_val = '3' where result = 0")))
-                    Assert.True((bool)Call(window, "CreateGetCommand"));
-                Assert.Equal("GET DT190Type", Sql(conn, "select command_type || ' ' || object_type from command"));
+                    // GET goes to the server's DT190 controller; the window waits for its answer.
+                    using (Pump(() => Sql(conn, "update command set result = 1, return_val = '3' where result = 0")))
+                        Assert.True((bool)Call(window, "CreateGetCommand"));
+                    Assert.Equal("GET DT190Type", Sql(conn, "select command_type || ' ' || object_type from command"));
+                }
             }
         }
 
@@ -171,13 +175,15 @@ namespace DMS.Tests
         {
             using (SQLiteConnection conn = NewDatabase())
             {
-                frm_el4000 window = new frm_el4000("EL4000", Device(conn, 7, 0));
-                frm_el4000_download dialog = Get<frm_el4000_download>(window, "el4000_download");
-                Get<TextBox>(dialog, "txtFolder").Text = LoggerFolder();
-                using (Pump())
-                    Call(dialog, "btnOK_Click", null, EventArgs.Empty);
-                Assert.Equal("2026-12-13 09:00:00|1.234|269.629|283.82;2026-12-13 09:01:00|2.0|415.8|462.0;2026-12-14 23:59:00|0.5|114.75|114.75",
-                    Sql(conn, "select group_concat(t, ';') from (select record_time || '|' || round(col1_reading, 3) || '|' || round(col2_reading, 3) || '|' || round(col3_reading, 3) as t from device_reading order by record_time)"));
+                using (frm_el4000 window = new frm_el4000("EL4000", Device(conn, 7, 0)))
+                {
+                    frm_el4000_download dialog = Get<frm_el4000_download>(window, "el4000_download");
+                    Get<TextBox>(dialog, "txtFolder").Text = LoggerFolder();
+                    using (Pump())
+                        Call(dialog, "btnOK_Click", null, EventArgs.Empty);
+                    Assert.Equal("2026-12-13 09:00:00|1.234|269.629|283.82;2026-12-13 09:01:00|2.0|415.8|462.0;2026-12-14 23:59:00|0.5|114.75|114.75",
+                        Sql(conn, "select group_concat(t, ';') from (select record_time || '|' || round(col1_reading, 3) || '|' || round(col2_reading, 3) || '|' || round(col3_reading, 3) as t from device_reading order by record_time)"));
+                }
             }
         }
 
@@ -198,27 +204,29 @@ namespace DMS.Tests
             using (SQLiteConnection conn = NewDatabase())
             {
                 DeviceVO vo = Device(conn, 10, 0, "{\"IsDisplayReading\":true}");
-                frm_vc880 window = new frm_vc880("VC880", vo);
-                Display(conn, vo, "{\"Function\":\"DC V\",\"Mode\":\"-\",\"Range\":40,\"Value1\":\"12.345\",\"Unit1\":\"V\",\"Value4\":\"20\",\"Hold_flag\":true,\"Low_batt_flag\":true}");
-                Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
-                Assert.Equal("12.345", Get<Label>(window, "lblReading1").Text);
-                Assert.Equal("V", Get<Label>(window, "lblReading1Unit").Text);
-                Assert.Equal("Hold", Get<Label>(window, "lblHold").Text);
-                Assert.Equal("Low Battery", Get<Label>(window, "lblBatteryStatus").Text);
-                Assert.Equal(210, Get<Label>(window, "lblReading4").Width);
-
-                // The server writes the meter's memory to the shared file; the window lists it.
-                string log = Application.StartupPath + "/vc880_logNoCompData.txt";
-                using (Pump(() =>
+                using (frm_vc880 window = new frm_vc880("VC880", vo))
                 {
-                    if (0L == (long)Sql(conn, "select count(*) from command where result = 0")) return;
-                    File.WriteAllText(log, "DC V#12.345#V#40#-\nAC V#230.1#V#400#-\nEnd\n");
-                    Sql(conn, "update command set result = 1, return_val = '1' where result = 0");
-                }))
-                    Call(window, "btnLoadLogNoCOMPData_Click", null, EventArgs.Empty);
-                File.Delete(log);
-                ListView list = Get<ListView>(window, "livDeviceReading");
-                Assert.Equal(new[] { "2", "AC V", "230.1", "V", "400", "-" }, list.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                    Display(conn, vo, "{\"Function\":\"DC V\",\"Mode\":\"-\",\"Range\":40,\"Value1\":\"12.345\",\"Unit1\":\"V\",\"Value4\":\"20\",\"Hold_flag\":true,\"Low_batt_flag\":true}");
+                    Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
+                    Assert.Equal("12.345", Get<Label>(window, "lblReading1").Text);
+                    Assert.Equal("V", Get<Label>(window, "lblReading1Unit").Text);
+                    Assert.Equal("Hold", Get<Label>(window, "lblHold").Text);
+                    Assert.Equal("Low Battery", Get<Label>(window, "lblBatteryStatus").Text);
+                    Assert.Equal(210, Get<Label>(window, "lblReading4").Width);
+
+                    // The server writes the meter's memory to the shared file; the window lists it.
+                    string log = Application.StartupPath + "/vc880_logNoCompData.txt";
+                    using (Pump(() =>
+                    {
+                        if (0L == (long)Sql(conn, "select count(*) from command where result = 0")) return;
+                        File.WriteAllText(log, "DC V#12.345#V#40#-\nAC V#230.1#V#400#-\nEnd\n");
+                        Sql(conn, "update command set result = 1, return_val = '1' where result = 0");
+                    }))
+                        Call(window, "btnLoadLogNoCOMPData_Click", null, EventArgs.Empty);
+                    File.Delete(log);
+                    ListView list = Get<ListView>(window, "livDeviceReading");
+                    Assert.Equal(new[] { "2", "AC V", "230.1", "V", "400", "-" }, list.Items[1].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
+                }
             }
         }
 
@@ -228,14 +236,16 @@ namespace DMS.Tests
             using (SQLiteConnection conn = NewDatabase())
             {
                 DeviceVO vo = Device(conn, 13, 0, "{\"IsDisplayReading\":true}");
-                frm_vc890 window = new frm_vc890("VC890", vo);
-                Assert.Equal(new object[] { "Inner", "Outer" }, Get<ComboBox>(window, "cbInnerOuter").Items.Cast<object>());
-                Display(conn, vo, "{\"Function\":\"DC V\",\"Mode\":\"-\",\"Range\":40,\"Value1\":\"5.678\",\"Unit1\":\"V\",\"Value6\":\"0012\",\"msplug_warning\":\"Misplug!\",\"Comp_flag\":true,\"Pass_flag\":true,\"Is_outer_selection_flag\":true}");
-                Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
-                Assert.Equal("05.678", Get<Label>(window, "lblReading1").Text);
-                Assert.Equal("LOG: 0012", Get<Label>(window, "lblReading6").Text);
-                Assert.Equal("Misplug!", Get<Label>(window, "lblMisPlug").Text);
-                Assert.Equal(new[] { "COMP", "PASS", "outer" }, new[] { "lblDisplayCOMP", "lblDisplayCOMPResult", "lblDisplayInnerOuter" }.Select(l => Get<Label>(window, l).Text));
+                using (frm_vc890 window = new frm_vc890("VC890", vo))
+                {
+                    Assert.Equal(new object[] { "Inner", "Outer" }, Get<ComboBox>(window, "cbInnerOuter").Items.Cast<object>());
+                    Display(conn, vo, "{\"Function\":\"DC V\",\"Mode\":\"-\",\"Range\":40,\"Value1\":\"5.678\",\"Unit1\":\"V\",\"Value6\":\"0012\",\"msplug_warning\":\"Misplug!\",\"Comp_flag\":true,\"Pass_flag\":true,\"Is_outer_selection_flag\":true}");
+                    Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
+                    Assert.Equal("05.678", Get<Label>(window, "lblReading1").Text);
+                    Assert.Equal("LOG: 0012", Get<Label>(window, "lblReading6").Text);
+                    Assert.Equal("Misplug!", Get<Label>(window, "lblMisPlug").Text);
+                    Assert.Equal(new[] { "COMP", "PASS", "outer" }, new[] { "lblDisplayCOMP", "lblDisplayCOMPResult", "lblDisplayInnerOuter" }.Select(l => Get<Label>(window, l).Text));
+                }
             }
         }
 
@@ -245,15 +255,17 @@ namespace DMS.Tests
             using (SQLiteConnection conn = NewDatabase())
             {
                 DeviceVO vo = Device(conn, 17, 0);
-                frm_ixdebex window = new frm_ixdebex("IXDEBEX", vo);
-                using (Pump(() => Sql(conn, "update command set result = 1 where result = 0")))
-                    Call(window, "btn_record_Click", null, EventArgs.Empty);
-                Assert.Equal("RECORD DL8878Type", Sql(conn, "select command_type || ' ' || object_type from command"));
-                Display(conn, vo, "{\"RecordTime\":\"2026-12-13T15:12:00\",\"IRTempC\":36.6,\"IRTempF\":97.9,\"EMS\":0.95}");
-                Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
-                PalmDisplay palm = Get<PalmDisplay>(window, "palmDisplay1");
-                Assert.Equal(36.6, palm.DataModel.IRTempC);
-                Assert.Equal("36.6", palm.Controls.Find("lblReading", true).Single().Text);
+                using (frm_ixdebex window = new frm_ixdebex("IXDEBEX", vo))
+                {
+                    using (Pump(() => Sql(conn, "update command set result = 1 where result = 0")))
+                        Call(window, "btn_record_Click", null, EventArgs.Empty);
+                    Assert.Equal("RECORD DL8878Type", Sql(conn, "select command_type || ' ' || object_type from command"));
+                    Display(conn, vo, "{\"RecordTime\":\"2026-12-13T15:12:00\",\"IRTempC\":36.6,\"IRTempF\":97.9,\"EMS\":0.95}");
+                    Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
+                    PalmDisplay palm = Get<PalmDisplay>(window, "palmDisplay1");
+                    Assert.Equal(36.6, palm.DataModel.IRTempC);
+                    Assert.Equal("36.6", palm.Controls.Find("lblReading", true).Single().Text);
+                }
             }
         }
     }
