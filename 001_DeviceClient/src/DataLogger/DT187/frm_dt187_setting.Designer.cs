@@ -243,6 +243,7 @@ namespace DeviceClient.DataLogger.DT187
             this.btnDefault.TabIndex = 12;
             this.btnDefault.Text = "Defualt";
             this.btnDefault.UseVisualStyleBackColor = true;
+            this.btnDefault.Click += new System.EventHandler(this.btnDefault_Click);
             // 
             // dtpCurrentTime
             // 
