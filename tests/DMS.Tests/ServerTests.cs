@@ -161,6 +161,16 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dt185SetThroughHidWritesSettingsReport()
+        {
+            long id = _f.Queue("0024_T6", "SET", "DT185Type",
+                "{\"SampleInterval\":60,\"Year\":2026,\"Month\":12,\"Day\":13,\"Hour\":9,\"Minute\":30,\"Second\":0,\"Low_alarm1\":10,\"High_alarm1\":40}");
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            // Time, interval 60 s, then the high/low limits in tenths (400, 100).
+            Assert.Contains("0024_T6 3F 13 03 1A 0C 0D 09 1E 00 02 00 3C 00 00 00 00 00 01 90 00 64", File.ReadAllText(_f.Devices + ".written"));
+        }
+
+        [Fact]
         public void Dl140thSerialBytesDecodeAsTheControllerDoes()
         {
             // Mono's SerialPort stops DL140SPController.Init (ReceivedBytesThreshold), so the bytes a
