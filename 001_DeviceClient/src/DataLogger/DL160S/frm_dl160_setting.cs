@@ -99,9 +99,13 @@ namespace DeviceClient.DataLogger.DL160S
             timCurrentTimer.Enabled = false;
             btnSetup.Enabled = false;
             CreateSetCommand();
-            btnSetup.Enabled = true;
-            timCurrentTimer.Enabled = true;
-            lb_wait.Visible = false;
+            // A dialog that was never shown is disposed by Close; its timer must stay stopped.
+            if (!IsDisposed)
+            {
+                btnSetup.Enabled = true;
+                timCurrentTimer.Enabled = true;
+                lb_wait.Visible = false;
+            }
         }
 
         private void CreateSetCommand()
