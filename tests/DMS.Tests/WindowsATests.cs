@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using DMSShare.Data;
 using DMSShare.Data.VO;
+using DMSShare.Util;
 using Xunit;
 using ZedGraph;
 
@@ -26,6 +27,10 @@ namespace DMS.Tests
             SQLiteConnection conn = new SQLiteConnection(DBConnUtil.connectionString);
             conn.Open();
             Sql(conn, File.ReadAllText(Path.Combine(dir, "db", "DMS.sql")));
+            // The units the client takes from this database's settings at start (other tests
+            // change them).
+            GlobalVar.TemperatureUnit = "c";
+            GlobalVar.AirPressureUnit = "hPa";
             return conn;
         }
 
