@@ -92,7 +92,7 @@ namespace DeviceClient
             chartToolStripMenuItem.Text = Culture.GetText(null, "chartToolStripMenuItem");
             deviceToolStripMenuItem.Text = Culture.GetText(null, "deviceToolStripMenuItem");
             menuItemSetting.Text = Culture.GetText(null, "menuItemSetting");
-            menuItemBackgroundColor.Text = Culture.GetText(null, "MenuItemBackgroundColor");
+            menuItemBackgroundColor.Text = Culture.GetText(null, "menuItemBackgroundColor");
             menuItemBlack.Text = Culture.GetText(null, "menuItemBlack");
             menuItemWhite.Text = Culture.GetText(null, "menuItemWhite");
             menuItemGrid.Text = Culture.GetText(null, "menuItemGrid");
