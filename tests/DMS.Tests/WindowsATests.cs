@@ -215,5 +215,28 @@ namespace DMS.Tests
                 }
             }
         }
+
+        [Fact]
+        public void DL160CalibrationQueuesTenthsOfADbAndStoresItButOutOfRangeIsRefused()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id, device_setting) values (5, 'A', 1, 'HW1', '')");
+                using (Form cal = new DeviceClient.DataLogger.DL160S.frm_160_cal(new DMSShare.Data.DAO.DeviceDAO(conn).Get(1)))
+                {
+                    NumericUpDown num = Get<NumericUpDown>(cal, "numCal");
+                    Assert.Throws<ArgumentOutOfRangeException>(() => num.Value = 12.6m);
+                    Assert.Throws<ArgumentOutOfRangeException>(() => num.Value = -12.6m);
+                    num.Value = -3.7m;
+                    bool done = false;
+                    Answering(DBConnUtil.connectionString, () => done);
+                    using (Answer())
+                        Call(cal, "btnOK_Click", null, EventArgs.Empty);
+                    done = true;
+                    Assert.Equal("CALIBRATION DL160SType -37", (string)Sql(conn, "select command_type || ' ' || object_type || ' ' || command from command"));
+                    Assert.Contains("\"Calibration\":-3.7", (string)Sql(conn, "select device_setting from device where device_id = 1"));
+                }
+            }
+        }
     }
 }
