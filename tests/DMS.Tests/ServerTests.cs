@@ -28,7 +28,11 @@ namespace DMS.Tests
             "AB CD 03 00 01 7B -> AB CD 17 00 30 30 30 39 2D 56 43 38 38 30 2D 54 45 53 54 30 30 30 30 31 00 00\n" +
             // DT185 (HID, through the pty peer): 6 record words on 1 page from 2026-12-13 11:00:00 every 60 s: 15.5 16.0 16.5
             "hiduart 0024_T6\n3F 01 04 * -> 00 00 00 00 00 00 00 06 00 01 1A 0C 0D 0B 00 00 00*6 00 3C 00*40\n" +
-            "3F 03 02 00 01 * -> 00 00 00 00 9B 00 A0 00 A5 00 00*54\n";
+            "3F 03 02 00 01 * -> 00 00 00 00 9B 00 A0 00 A5 00 00*54\n" +
+            // VC890: its id, one logged record (DC V, 6 V range, 01.1000 at 2026/12/13 10:15:30); the result frame to the rest.
+            "hiduart VS_C003_T14\nAB CD 03 00 01 7B -> AB CD 17 00 30 30 32 31 2D 56 43 38 39 30 2D 54 45 53 54 30 30 30 30 31 00 00\n" +
+            "AB CD 03 44 01 BF -> AB CD 1E 03 02 30 30 31 2E 31 30 30 30 31 30 3A 31 35 3A 33 30 32 30 32 36 2F 31 32 2F 31 33 06 A8\n" +
+            "AB CD * -> AB CD 04 FF 00 02 7B\n";
         private readonly CommandController _controller = new CommandController();
         private readonly Thread _loop;
         private readonly System.Diagnostics.Process _peer;
@@ -147,6 +151,17 @@ namespace DMS.Tests
                 new SQLiteCommand("update device set device_setting = '{\"IsDisplayReading\":true}' where " + meter, conn).ExecuteNonQuery();
             Assert.Equal(1L, _f.WaitFor("select count(*) > 0 from device_display_reading r join device d on d.device_id = r.device_id " +
                 "where d." + meter + " and r.data like '%\"Function\":\"DCV\"%\"Value1\":\"01.2345\"%'", 1L));
+        }
+
+        [Fact]
+        public void Vc890LogLoadWritesTheFileTheClientReads()
+        {
+            string file = Path.Combine(Path.GetDirectoryName(_f.Devices), "vc890_logNoCompData.txt");
+            long id = _f.Queue("0021-VC890-TEST00001", "68", "VC890", file);
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal("0", _f.WaitFor("select return_val from command where id = " + id, "0"));
+            Assert.Equal("DCV# 1.1# V# 6# -# 13/12/2026 10:15:30\nEnd\n", File.ReadAllText(file));
+            Assert.Contains("VS_C003_T14 AB CD 03 44 01 BF", File.ReadAllText(_f.Devices + ".written"));
         }
 
         [Fact]
