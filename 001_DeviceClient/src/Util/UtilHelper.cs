@@ -176,7 +176,9 @@ namespace DeviceClient.Util
                 // Any start failure, such as a missing file, is swallowed, and the caller gets no
                 // signal.
                 Process p = new Process();
-                p.StartInfo.FileName = app;
+                // The path's own separators, so the started program's folder (where its assemblies
+                // and libraries are found) is the one the path names, not the caller's.
+                p.StartInfo.FileName = app.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 p.Start();
             }
             catch { }

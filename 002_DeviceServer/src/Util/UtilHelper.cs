@@ -40,7 +40,9 @@ namespace DeviceServer.Util
             try
             {
                 Process pr = new Process();
-                pr.StartInfo.FileName = app;
+                // The path's own separators, so the started program's folder (where its assemblies
+                // and libraries are found) is the one the path names, not the caller's.
+                pr.StartInfo.FileName = app.Replace('\\', System.IO.Path.DirectorySeparatorChar);
                 pr.Start();
             }
             catch (Exception ex)
