@@ -113,8 +113,8 @@ namespace DeviceClient
             using (SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
                 ArrayList args = new ArrayList();
-                args.Add("chart_id = " + selected().Chart_id);
-                ChartDetailList = new Chart_detailDAO(conn).Search(args, "line_number") ?? new ArrayList();
+                args.Add("chart_id = @chart_id");
+                ChartDetailList = new Chart_detailDAO(conn).Search(args, "line_number", new SQLiteParameter("@chart_id", selected().Chart_id)) ?? new ArrayList();
             }
             ChartVO = selected();
             this.DialogResult = DialogResult.OK;

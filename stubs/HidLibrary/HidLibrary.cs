@@ -1,4 +1,4 @@
-// Stand-in for the HidLibrary package (Windows setupapi/hid.dll; not served for this use), used by
+// Stand-in for the HidLibrary package (Windows setupapi/hid.dll), which no registry here serves; used by
 // DT185Obj and DT190Obj. Only the members those callers use.
 // HID devices come from a device file the tester writes: the path in the environment variable
 // HIDLIBRARY_DEVICES, else "hid_devices.txt" in the program folder. Each line is

@@ -1,14 +1,13 @@
 namespace DMSShare.Constants
 {
     /// <summary>
-    /// Values of command.result: the client inserts Pending, the server sets Accepted (done),
-    /// Failed, or Running (a logger download still going on).
+    /// Values of command.result: the client inserts Pending, the server sets Accepted (done)
+    /// or Failed.
     /// </summary>
     public enum CommandResult
     {
         Pending = 0,
         Accepted = 1,
-        Failed = 2,
-        Running = 3
+        Failed = 2
     }
 }

@@ -463,7 +463,6 @@ namespace DMSShare.Util
             reading2 = SOUND_DBC,
             C1 = SOUND_DBA,
             C2 = SOUND_DBC,
-            Column3 = APPARENT_POWER,
         }
         #endregion
 

@@ -1083,7 +1083,7 @@ namespace DeviceClient.DataLogger.APPA
                             try
                             {
                                 APPAReading reading = (APPAReading)JsonConvert.DeserializeObject(
-                                    readingVO.Data.ToString(),
+                                    readingVO.Data,
                                 typeof(APPAReading));
                                 lbMainUnit.Text = Culture.GetText(null, reading.MainUnit);
                                 lbUnit1.Text = Culture.GetText(null, reading.Unit1);

@@ -370,8 +370,8 @@ namespace DeviceClient.DataLogger.DL111K {
             oPane.XAxis.Type = AxisType.Date;
 
             this.zedGraphControl.PointDateFormat = "HH:mm:ss";
-            // Lines are always drawn after a redraw, and the two lines below put the menu check
-            // marks back in step with that.
+            // New curves are drawn with lines, and the menu check marks below are put back in
+            // step with that.
 
             // Scales are recalculated only after the curve has been added; calling this earlier
             // would size the axes to an empty pane.

@@ -669,8 +669,8 @@ namespace DeviceClient.DataLogger.DL220THP
             zedGraphControl.GraphPane.XAxis.Type = AxisType.Date;
             zedGraphControl.PointDateFormat = "HH:mm:ss";
             
-            // Lines are switched back on at every rebuild, so the Show/Hide line menu is reset to
-            // match. Symbols already follow the point menu when curves are added.
+            // New curves are drawn with lines, so the Show/Hide line menu is reset to match.
+            // Symbols already follow the point menu when curves are added.
 
             // AxisChange must run after the curves change so the scales fit the new data.
             zedGraphControl.AxisChange();

@@ -656,8 +656,8 @@ namespace DeviceClient.DataLogger.DT185
             int nearestPoint;
             sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
-            // NearnestPoint is -1 when no point is near the cursor, and the title is then left
-            // unchanged.
+            // FindNearestPoint gives -1 when no point is near the cursor, and the title is then
+            // left unchanged.
             if (nearestPoint != -1)
             {
                 PointPair atX = curve[nearestPoint];

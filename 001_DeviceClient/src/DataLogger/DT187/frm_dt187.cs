@@ -449,7 +449,7 @@ namespace DeviceClient.DataLogger.DT187
             myPane.XAxis.Type = AxisType.Date;
             this.zedGraphControl.PointDateFormat = "HH:mm:ss";
 
-            // Every rebuild turns lines back on, so the line menu checks are reset to Show to
+            // New curves are drawn with lines, so the line menu checks are reset to Show to
             // match.
 
             this.zedGraphControl.AxisChange();

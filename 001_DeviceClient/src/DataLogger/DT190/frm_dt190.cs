@@ -652,8 +652,8 @@ namespace DeviceClient.DataLogger.DT190
             int nearestPoint;
             sender.GraphPane.FindNearestPoint(e.Location, curve, out nearestCurve, out nearestPoint);
 
-            // NearnestPoint is -1 when no point is near the cursor, and the title is then left
-            // unchanged.
+            // FindNearestPoint gives -1 when no point is near the cursor, and the title is then
+            // left unchanged.
             if (nearestPoint != -1)
             {
                 PointPair atX = curve[nearestPoint];

@@ -513,7 +513,7 @@ namespace DeviceClient.DataLogger.DT3852
                 if (commandVO == null)
                     break;
 
-                if (commandVO.Result == 1)
+                if (commandVO.Result == (long)DMSShare.Constants.CommandResult.Accepted)
                 {
                     result = true;
                     // "-1" in Return_val is reported as a duplicate; this path returns before the
@@ -525,7 +525,7 @@ namespace DeviceClient.DataLogger.DT3852
                     }
                     break;
                 }
-                else if (commandVO.Result == 2)
+                else if (commandVO.Result == (long)DMSShare.Constants.CommandResult.Failed)
                 {
                     result = false;
                     break;
@@ -1657,7 +1657,7 @@ namespace DeviceClient.DataLogger.DT3852
                         vo = dao.Get((long)vo.id);
                     }
 
-                    if (vo == null || vo.Result == 1)
+                    if (vo == null || vo.Result == (int)DMSShare.Constants.CommandResult.Accepted)
                     {
                         break;
                     }

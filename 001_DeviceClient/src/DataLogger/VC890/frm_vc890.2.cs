@@ -551,7 +551,7 @@ namespace DeviceClient.DataLogger.VC890
                             try
                             {
                                 VC890Reading vc890Reading = (VC890Reading)JsonConvert.DeserializeObject
-                                    (display_readingVO.Data.ToString(), typeof(VC890Reading));
+                                    (display_readingVO.Data, typeof(VC890Reading));
 
                                 ShowDataOnScreen(vc890Reading);
                             }

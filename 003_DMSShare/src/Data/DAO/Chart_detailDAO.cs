@@ -283,8 +283,9 @@ namespace DMSShare.Data.DAO
         /// </summary>
         /// <param name="searchCase">Search conditions.</param>
         /// <param name="orderBy">Order by condition. null if no order by for the search is required. </param>
+        /// <param name="parameters">Values of the @names that the conditions use.</param>
         /// <returns></returns>
-        public System.Collections.ArrayList Search(System.Collections.ArrayList searchCase, string orderBy)
+        public System.Collections.ArrayList Search(System.Collections.ArrayList searchCase, string orderBy, params SQLiteParameter[] parameters)
         {
             DataTable dt = new DataTable();
 
@@ -295,6 +296,7 @@ namespace DMSShare.Data.DAO
                     String sql = DBConnUtil.PrepareQuerySql(searchCase, orderBy, TABLE_NAME);
                     SQLiteCommand sqlCommand = new SQLiteCommand();
                     sqlCommand.CommandText = sql;
+                    sqlCommand.Parameters.AddRange(parameters);
                     sqlCommand.Connection = _conn;
                     SQLiteDataAdapter myAdapter = new SQLiteDataAdapter(sqlCommand);
                     myAdapter.Fill(dt);

@@ -15,20 +15,7 @@ namespace DMSShare.Device.DataLogger
 
         public enum Status
         {
-            HID_UART_SUCCESS = 0x00,
-            HID_UART_DEVICE_NOT_FOUND = 0x01,
-            HID_UART_INVALID_HANDLE = 0x02,
-            HID_UART_INVALID_DEVICE_OBJECT = 0x03,
-            HID_UART_INVALID_PARAMETER = 0x04,
-            HID_UART_INVALID_REQUEST_LENGTH = 0x05,
-            HID_UART_READ_ERROR = 0x10,
-            HID_UART_WRITE_ERROR = 0x11,
-            HID_UART_READ_TIMED_OUT = 0x12,
-            HID_UART_WRITE_TIMED_OUT = 0x13,
-            HID_UART_DEVICE_IO_FAILED = 0x14,
-            HID_UART_DEVICE_ACCESS_ERROR = 0x15,
-            HID_UART_DEVICE_NOT_SUPPORTED = 0x16,
-            HID_UART_UNKNOWN_ERROR = 0xFF
+            HID_UART_SUCCESS = 0x00
         }
 
         // Valid for HidUart_GetString: the serial string, which holds the cable id
