@@ -1,4 +1,4 @@
-// Reader of the device file for the managed stand-ins (WMI, SetupAPI); the format is described in
+// Reader of the device file for the managed stand-in of WMI; the format is described in
 // devfile.h beside this file. Path: environment variable DMS_DEVICE_FILE, else devices.txt beside
 // the program.
 using System;

@@ -1,5 +1,6 @@
-/* Reader of the device file shared by the native device stand-ins (SiUSBXp, and the CP2110
- * HID-to-UART one): the tester lists the devices that are "plugged in" and what each answers.
+/* Reader of the device file shared by the native device stand-ins (SiUSBXp, the CP2110
+ * HID-to-UART one, SetupAPI): the tester lists the devices that are "plugged in" and what each
+ * answers.
  *
  * Path: environment variable DMS_DEVICE_FILE, else "devices.txt" beside the stand-in library
  * (out/DeviceServer/devices.txt). It is read again at every device enumeration, so editing it
@@ -9,6 +10,7 @@
  * Format (one item a line, '#' starts a comment):
  *   <kind> <serial>          a device: kind is usbxpress, hiduart, usbdrive, ...; the serial is the
  *                            string the library reports (its prefix tells the model)
+ *   serial <serial> <port>   a CP210x serial cable and the port it appears as
  *   <request> -> <reply>     a rule of the device above: when the host writes bytes equal to
  *                            <request>, <reply> is queued and the next reads return it; a request
  *                            ending in '*' matches any write that starts with the bytes before it;
@@ -27,7 +29,7 @@
 
 typedef struct { unsigned char *b; int n; } dev_bytes;
 typedef struct { dev_bytes req, reply; int prefix; } dev_rule;
-typedef struct { char kind[32], serial[256]; dev_rule *rules; int nrules; dev_bytes stream; } dev_entry;
+typedef struct { char kind[32], serial[256], port[256]; dev_rule *rules; int nrules; dev_bytes stream; } dev_entry;
 
 static dev_entry *dev_list;
 static int dev_count;
@@ -100,7 +102,7 @@ static int dev_load(const char *kind)
     if (!f)
         return 0;
     while (getline(&line, &cap, f) > 0) {
-        char word[32] = "", name[256] = "";
+        char word[32] = "", name[256] = "", port[256] = "";
         dev_entry *d = dev_count ? &dev_list[dev_count - 1] : NULL;
         if ((hash = strchr(line, '#')))
             *hash = 0;
@@ -121,7 +123,7 @@ static int dev_load(const char *kind)
         } else if (line[strspn(line, " \t")] == '+') {
             if (in_kind && d && d->nrules)
                 parse_hex(strchr(line, '+') + 1, &d->rules[d->nrules - 1].reply, NULL);
-        } else if (sscanf(line, "%31s %255s", word, name) == 2) {
+        } else if (sscanf(line, "%31s %255s %255s", word, name, port) >= 2) {
             in_kind = strcmp(word, kind) == 0;
             if (in_kind) {
                 dev_list = realloc(dev_list, (dev_count + 1) * sizeof(dev_entry));
@@ -129,6 +131,7 @@ static int dev_load(const char *kind)
                 memset(d, 0, sizeof *d);
                 strcpy(d->kind, word);
                 strcpy(d->serial, name);
+                strcpy(d->port, port);
             }
         }
     }
