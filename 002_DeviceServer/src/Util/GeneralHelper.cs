@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using DeviceServer.Properties;
+using DMSShare;
 using DMSShare.Util;
 
 namespace DeviceServer.Util
@@ -16,8 +17,10 @@ namespace DeviceServer.Util
         /// </summary>
         public static bool isUSBDrive(long device_defination_id)
         {
-            // Definition ids of the USB-drive loggers DL-200T, DL-210TH, DL-220THP (USBDriveAdded).
-            if (Array.IndexOf(new long[] { 25, 26, 27 }, device_defination_id) >= 0)
+            // The models USBDriveAdded gives.
+            if (device_defination_id == (long)StaticEnum.DevicesDefination.DL200T ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL210TH ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL220THP )
             {
                 return true;
             }
@@ -33,8 +36,18 @@ namespace DeviceServer.Util
         /// </summary>
         public static bool isUSBXpress(long device_defination_id)
         {
-            // Definition ids USBXPressDeviceAdded gives from the serial prefixes (DevicePrefix).
-            if (Array.IndexOf(new long[] { 1, 2, 4, 5, 12, 14, 15, 16, 18, 22 }, device_defination_id) >= 0)
+            // The models USBXPressDeviceAdded gives from the serial prefixes (DevicePrefix), save
+            // DT185 (0024_): its rows follow the HID path, and this one would mark them disconnected.
+            if (device_defination_id == (long)StaticEnum.DevicesDefination.DL120TH ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL100T ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL180THP ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL160S ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL111K ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL171A ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL171V ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL186 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL178A ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DT187 )
             {
                 return true;
             }
@@ -49,8 +62,19 @@ namespace DeviceServer.Util
         /// </summary>
         public static bool isUSB2COM(long device_defination_id)
         {
-            // Definition ids USB2ComDeviceAdded gives to the CP210x cable devices.
-            if (Array.IndexOf(new long[] { 3, 6, 8, 9, 17, 19, 20, 24, 28, 29 }, device_defination_id) >= 0)
+            // The models USB2ComDeviceAdded gives to the CP210x cables. DT190 is not one: here it is
+            // found on its HID-to-UART cable (HidDeviceAdded), so this list would mark it disconnected.
+            if (device_defination_id == (long)StaticEnum.DevicesDefination.DL140TH ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.SL400 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.APPA503 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.APPA505 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.IXDEBEX ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.PL125T4 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.PL125T2 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DT172 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DT3852 ||
+                device_defination_id == (long)StaticEnum.DevicesDefination.DL8878A
+                )
             {
                 return true;
             }
