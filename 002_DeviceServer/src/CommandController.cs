@@ -1929,9 +1929,8 @@ namespace DeviceServer
                                 {
                                     if (device.Device_defination_id == 10 || device.Device_defination_id == 11)
                                     {
-                                        // Settings are pushed to an open VC880 only while its row
-                                        // reads disconnected. Rows already connected are refreshed
-                                        // in the loop after the scan instead.
+                                        // An open VC880 takes the display, download and skip-repeat
+                                        // flags of its row's setting while the row reads connected.
                                         if (device.Device_hardware_id == hardware_id
                                             && device.Device_status == 1 && device.Device_setting != null
                                             && device.Device_setting != "")
