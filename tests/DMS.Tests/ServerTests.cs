@@ -16,13 +16,13 @@ namespace DMS.Tests
         private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "server-tests-" + Guid.NewGuid().ToString("N"))).FullName;
         public readonly string Db = Path.Combine(Dir, "DMS.sqlite");
         public readonly string Devices = Path.Combine(Dir, "devices.txt");
-        public const string DeviceText =
+        public static readonly string DeviceText =
             "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
-            "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 /tmp/drive\n" +
-            "serial 0005_T5 /dev/ttyUSB5\n" +
+            "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 " + Path.Combine(Dir, "drive") + "\n" +
+            "serial 0005_T5 " + Path.Combine(Dir, "ttyUSB5") + "\n" +
             // VC880 on a CP2110 cable: streams live frames (DC V, 4 V range, "01.2345") and answers the id command.
             "hiduart VS_C002_T7\n-> AB CD 24 01 00 30 30 31 2E 32 33 34 35 20*17 00*7 05 4A\n" +
             "AB CD 03 00 01 7B -> AB CD 17 00 30 30 30 39 2D 56 43 38 38 30 2D 54 45 53 54 30 30 30 30 31 00 00\n" +
@@ -67,24 +67,33 @@ namespace DMS.Tests
             return conn;
         }
 
+        /// <summary>The SQL with its ? parameters taking the values, in order.</summary>
+        public static SQLiteCommand Command(string sql, SQLiteConnection conn, params object[] values)
+        {
+            SQLiteCommand cmd = new SQLiteCommand(sql, conn);
+            foreach (object value in values)
+                cmd.Parameters.Add(new SQLiteParameter { Value = value });
+            return cmd;
+        }
+
         /// <summary>Waits up to 20 s for the query's first value to become the expected one.</summary>
-        public object WaitFor(string sql, object expected)
+        public object WaitFor(string sql, object expected, params object[] values)
         {
             object value = null;
             for (int i = 0; i < 200 && !Equals(value, expected); i++, Thread.Sleep(100))
                 using (SQLiteConnection conn = Open())
-                    value = new SQLiteCommand(sql, conn).ExecuteScalar();
+                    value = Command(sql, conn, values).ExecuteScalar();
             return value;
         }
 
         /// <summary>Queues a command as the client does, and returns its id.</summary>
         public long Queue(string hardwareId, string type, string objectType, string payload)
         {
-            WaitFor("select device_status from device where device_hardware_id = '" + hardwareId + "'", 1L);
+            WaitFor("select device_status from device where device_hardware_id = ?", 1L, hardwareId);
             using (SQLiteConnection conn = Open())
             {
                 CommandVO vo = new CommandVO();
-                vo.Device_id = (long)new SQLiteCommand("select device_id from device where device_hardware_id = '" + hardwareId + "'", conn).ExecuteScalar();
+                vo.Device_id = (long)Command("select device_id from device where device_hardware_id = ?", conn, hardwareId).ExecuteScalar();
                 vo.Command_type = type;
                 vo.Object_type = objectType;
                 vo.Command = payload;
@@ -131,26 +140,28 @@ namespace DMS.Tests
         public void UsbDriveLoggerIsRegisteredWithItsFolder()
         {
             Assert.Equal(27L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '99AA'", 27L));
-            Assert.Equal("/tmp/drive", _f.WaitFor("select device_com_id from device where device_hardware_id = '99AA'", "/tmp/drive"));
+            string drive = Path.Combine(Path.GetDirectoryName(_f.Devices), "drive");
+            Assert.Equal(drive, _f.WaitFor("select device_com_id from device where device_hardware_id = '99AA'", drive));
         }
 
         [Fact]
         public void SerialCableIsRegisteredWithItsPort()
         {
             Assert.Equal(3L, _f.WaitFor("select device_defination_id from device where device_hardware_id = '0005_T5'", 3L));
-            Assert.Equal("/dev/ttyUSB5", _f.WaitFor("select device_com_id from device where device_hardware_id = '0005_T5'", "/dev/ttyUSB5"));
+            string port = Path.Combine(Path.GetDirectoryName(_f.Devices), "ttyUSB5");
+            Assert.Equal(port, _f.WaitFor("select device_com_id from device where device_hardware_id = '0005_T5'", port));
         }
 
         [Fact]
         public void Vc880OnHidUartCableIsRegisteredAndShowsLiveReadings()
         {
-            const string meter = "device_hardware_id = '0009-VC880-TEST00001'";
-            Assert.Equal(10L, _f.WaitFor("select device_defination_id from device where " + meter, 10L));
-            Assert.Equal(1L, _f.WaitFor("select device_status from device where " + meter, 1L));
+            const string meter = "0009-VC880-TEST00001";
+            Assert.Equal(10L, _f.WaitFor("select device_defination_id from device where device_hardware_id = ?", 10L, meter));
+            Assert.Equal(1L, _f.WaitFor("select device_status from device where device_hardware_id = ?", 1L, meter));
             using (SQLiteConnection conn = _f.Open())
-                new SQLiteCommand("update device set device_setting = '{\"IsDisplayReading\":true}' where " + meter, conn).ExecuteNonQuery();
+                ServerFixture.Command("update device set device_setting = '{\"IsDisplayReading\":true}' where device_hardware_id = ?", conn, meter).ExecuteNonQuery();
             Assert.Equal(1L, _f.WaitFor("select count(*) > 0 from device_display_reading r join device d on d.device_id = r.device_id " +
-                "where d." + meter + " and r.data like '%\"Function\":\"DCV\"%\"Value1\":\"01.2345\"%'", 1L));
+                "where d.device_hardware_id = ? and r.data like '%\"Function\":\"DCV\"%\"Value1\":\"01.2345\"%'", 1L, meter));
         }
 
         [Fact]
@@ -158,8 +169,8 @@ namespace DMS.Tests
         {
             string file = Path.Combine(Path.GetDirectoryName(_f.Devices), "vc890_logNoCompData.txt");
             long id = _f.Queue("0021-VC890-TEST00001", "68", "VC890", file);
-            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
-            Assert.Equal("0", _f.WaitFor("select return_val from command where id = " + id, "0"));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
+            Assert.Equal("0", _f.WaitFor("select return_val from command where id = ?", "0", id));
             Assert.Equal("DCV# 1.1# V# 6# -# 13/12/2026 10:15:30\nEnd\n", File.ReadAllText(file));
             Assert.Contains("VS_C003_T14 AB CD 03 44 01 BF", File.ReadAllText(_f.Devices + ".written"));
         }
@@ -168,7 +179,7 @@ namespace DMS.Tests
         public void Dt185GetThroughHidStoresDecodedReadings()
         {
             long id = _f.Queue("0024_T6", "GET", "DT185Type", "");
-            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
             using (SQLiteConnection conn = _f.Open())
                 Assert.Equal("2026-12-13 11:02:00 16.5", new SQLiteCommand(
                     "select record_time || ' ' || col1_reading from device_reading r join device d on d.device_id = r.device_id " +
@@ -180,7 +191,7 @@ namespace DMS.Tests
         {
             long id = _f.Queue("0024_T6", "SET", "DT185Type",
                 "{\"SampleInterval\":60,\"Year\":2026,\"Month\":12,\"Day\":13,\"Hour\":9,\"Minute\":30,\"Second\":0,\"Low_alarm1\":10,\"High_alarm1\":40}");
-            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
             // Time, interval 60 s, then the high/low limits in tenths (400, 100).
             Assert.Contains("0024_T6 3F 13 03 1A 0C 0D 09 1E 00 02 00 3C 00 00 00 00 00 01 90 00 64", File.ReadAllText(_f.Devices + ".written"));
         }
@@ -205,8 +216,8 @@ namespace DMS.Tests
         public void GetStoresDecodedReadings()
         {
             long id = _f.Queue("0017_T1", "GET", "DL111KType", "");
-            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
-            Assert.Equal("4", _f.WaitFor("select return_val from command where id = " + id, "4"));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
+            Assert.Equal("4", _f.WaitFor("select return_val from command where id = ?", "4", id));
             using (SQLiteConnection conn = _f.Open())
                 Assert.Equal("2026-12-13 10:03:00 25.0 77.0", new SQLiteCommand(
                     "select record_time || ' ' || col1_reading || ' ' || col2_reading from device_reading r join device d on d.device_id = r.device_id " +
@@ -219,7 +230,7 @@ namespace DMS.Tests
             DMSShare.Device.DataLogger.DL120THType setting = DMSShare.Device.DataLogger.DL120THObj.DefaultValue("Cellar", 1);
             setting.Logging_name = "Cellar";
             long id = _f.Queue("02_T2", "SET", "DL120THType", Newtonsoft.Json.JsonConvert.SerializeObject(setting));
-            Assert.Equal(1L, _f.WaitFor("select result from command where id = " + id, 1L));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
             Assert.Equal("Cellar", _f.WaitFor("select device_alias from device where device_hardware_id = '02_T2'", "Cellar"));
             string written = File.ReadAllText(_f.Devices + ".written");
             Assert.Contains("02_T2 01 40 00\n02_T2 CE 00 00 00 80 3E", written);
@@ -231,11 +242,11 @@ namespace DMS.Tests
         {
             long id = _f.Queue("0017_SILENT", "GET", "DL111KType", "");
             Thread.Sleep(3000);
-            Assert.Equal(0L, _f.WaitFor("select result from command where id = " + id, 0L));
+            Assert.Equal(0L, _f.WaitFor("select result from command where id = ?", 0L, id));
             // The client's 60 s wait, shortened.
             using (SQLiteConnection conn = _f.Open())
-                new SQLiteCommand("update command set expire_time = datetime('now', 'localtime', '-1 second') where id = " + id, conn).ExecuteNonQuery();
-            Assert.Equal(2L, _f.WaitFor("select result from command where id = " + id, 2L));
+                ServerFixture.Command("update command set expire_time = datetime('now', 'localtime', '-1 second') where id = ?", conn, id).ExecuteNonQuery();
+            Assert.Equal(2L, _f.WaitFor("select result from command where id = ?", 2L, id));
         }
     }
 }
