@@ -11,45 +11,12 @@ using DMSShare.Data.VO;
 using DMSShare.Util;
 using Infragistics.Win.UltraWinExplorerBar;
 using Xunit;
+using static DMS.Tests.TestDatabase;
 
 namespace DMS.Tests
 {
-    // The client's forms reach their database through DBConnUtil's one static connection string.
-    [Collection("DBConnUtil")]
     public class ClientTests
     {
-        // A fresh database from db/DMS.sql, which every client form then opens through DBConnUtil.
-        private static SQLiteConnection UseNewDatabase()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            DBConnUtil.connectionString = "Data Source=" + Path.GetTempFileName();
-            SQLiteConnection conn = new SQLiteConnection(DBConnUtil.connectionString);
-            conn.Open();
-            Sql(conn, File.ReadAllText(Path.Combine(dir, "db", "DMS.sql")));
-            return conn;
-        }
-
-        private static object Sql(SQLiteConnection conn, string sql)
-        {
-            using (SQLiteCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static object Call(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(form, args);
-        }
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         // Answers every message box the code shows while the returned timer runs (the box's modal
         // loop runs the timer).
         private static Timer Answer(DialogResult answer)

@@ -110,10 +110,6 @@ namespace DMS.Tests
         }
     }
 
-    [CollectionDefinition("DBConnUtil")]
-    public class DBConnUtilCollection { }
-
-    [Collection("DBConnUtil")]
     public class ServerTests : IClassFixture<ServerFixture>
     {
         private readonly ServerFixture _f;

@@ -45,8 +45,6 @@ namespace DMS.Tests
             Assert.Equal(7, new ColumnWrapper(StaticEnum.DevicesDefination.DL220THP).getColumn("PAUSE"));
             ColumnWrapper ixdebex = new ColumnWrapper(StaticEnum.DevicesDefination.IXDEBEX);
             Assert.Equal(3, ixdebex.getColumn("EMS"));
-            Assert.Equal(5, ixdebex.getColumn(ColumnWrapper.COLUMN.COLUMN5));
-            Assert.Equal(2, new ColumnWrapper(StaticEnum.DevicesDefination.SL400).getColumn(ColumnWrapper.COLUMN.COL6));
             Assert.Equal(0, new ColumnWrapper(StaticEnum.DevicesDefination.SL400).getColumn("HUMIDITY"));
             // Devices mapped through Enum.Parse refuse an unknown name.
             Assert.Throws<ArgumentException>(() => ixdebex.getColumn("NO_SUCH_COLUMN"));

@@ -11,6 +11,7 @@ using DMSShare.Data.VO;
 using DMSShare.Util;
 using Xunit;
 using ZedGraph;
+using static DMS.Tests.TestDatabase;
 
 namespace DMS.Tests
 {
@@ -18,41 +19,6 @@ namespace DMS.Tests
     // db/DMS.sql. The DeviceServer's side of the command table is played by Answering().
     public class WindowsATests
     {
-        private static SQLiteConnection UseNewDatabase()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            DBConnUtil.connectionString = "Data Source=" + Path.GetTempFileName();
-            SQLiteConnection conn = new SQLiteConnection(DBConnUtil.connectionString);
-            conn.Open();
-            Sql(conn, File.ReadAllText(Path.Combine(dir, "db", "DMS.sql")));
-            // The units the client takes from this database's settings at start (other tests
-            // change them).
-            GlobalVar.TemperatureUnit = "c";
-            GlobalVar.AirPressureUnit = "hPa";
-            return conn;
-        }
-
-        private static object Sql(SQLiteConnection conn, string sql)
-        {
-            using (SQLiteCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                return cmd.ExecuteScalar();
-            }
-        }
-
-        private static object Call(object form, string method, params object[] args)
-        {
-            return form.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, args);
-        }
-
-        private static T Get<T>(object form, string field)
-        {
-            return (T)form.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
-        }
-
         // Closes every message box shown while the timer runs (the box's modal loop runs it).
         private static System.Windows.Forms.Timer Answer()
         {
@@ -89,9 +55,9 @@ namespace DMS.Tests
 
         private static Form Open(SQLiteConnection conn, int definition, string window)
         {
-            Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id, device_com_id) values (" + definition + ", 'A', 1, 'HW1', '" + Path.GetTempPath() + "')");
+            Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id, device_com_id) values (?, 'A', 1, 'HW1', ?)", definition, Path.GetTempPath());
             for (int i = 1; i <= 3; i++)
-                Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading, col2_reading, col3_reading, col4_reading) values (1, datetime('now', 'localtime', '-" + i + " minutes'), datetime('now', 'localtime'), " + (20 + i) + ", 50, 1000, 7)");
+                Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading, col2_reading, col3_reading, col4_reading) values (1, datetime('now', 'localtime', ?), datetime('now', 'localtime'), ?, 50, 1000, 7)", "-" + i + " minutes", 20 + i);
             DeviceVO vo = new DMSShare.Data.DAO.DeviceDAO(conn).Get(1);
             Type type = typeof(DeviceClient.DataLogger.DeviceFormBase).Assembly.GetType("DeviceClient.DataLogger." + window);
             return (Form)Activator.CreateInstance(type, "X - A", vo);

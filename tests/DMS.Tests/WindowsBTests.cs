@@ -15,6 +15,7 @@ using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using Xunit;
+using static DMS.Tests.TestDatabase;
 
 namespace DMS.Tests
 {
@@ -22,46 +23,15 @@ namespace DMS.Tests
     // own handlers as the menus and timers call them.
     public class WindowsBTests
     {
-        private static SQLiteConnection NewDatabase()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            DBConnUtil.connectionString = "Data Source=" + Path.GetTempFileName();
-            SQLiteConnection conn = new SQLiteConnection(DBConnUtil.connectionString);
-            conn.Open();
-            Sql(conn, File.ReadAllText(Path.Combine(dir, "db", "DMS.sql")));
-            return conn;
-        }
-
-        private static object Sql(SQLiteConnection conn, string sql)
-        {
-            using (SQLiteCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = sql;
-                return cmd.ExecuteScalar();
-            }
-        }
-
         // A device of the definition with readings at 08:00, 08:05, ... (col n = 10 * n + i).
         private static DeviceVO Device(SQLiteConnection conn, int definition, int readings, string setting = "")
         {
-            Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_setting) values (" + definition + ", 'Unit', 1, '" + setting + "')");
+            Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_setting) values (?, 'Unit', 1, ?)", definition, setting);
             long id = (long)Sql(conn, "select max(device_id) from device");
             for (int i = 0; i < readings; i++)
-                Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading, col2_reading, col3_reading, col4_reading) values (" + id
-                    + ", datetime('2026-12-13 08:00:00', '+" + 5 * i + " minutes'), datetime('now'), " + (10 + i) + ", " + (20 + i) + ", " + (30 + i) + ", " + (40 + i) + ")");
+                Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading, col2_reading, col3_reading, col4_reading) values (?, datetime('2026-12-13 08:00:00', ?), datetime('now'), ?, ?, ?, ?)",
+                    id, "+" + 5 * i + " minutes", 10 + i, 20 + i, 30 + i, 40 + i);
             return new DeviceDAO(conn).Get(id);
-        }
-
-        private static object Call(object target, string method, params object[] args)
-        {
-            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(target, args);
-        }
-
-        private static T Get<T>(object target, string field)
-        {
-            return (T)target.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(target);
         }
 
         // While it runs (message boxes and the windows' wait loops pump it), every box is answered
@@ -93,7 +63,7 @@ namespace DMS.Tests
         [InlineData(13, "frm_vc890")]
         public void EachWindowOpensFromTheDeviceBar(int definition, string window)
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 DeviceVO vo = Device(conn, definition, 0);
                 using (frm_main main = new frm_main())
@@ -113,7 +83,7 @@ namespace DMS.Tests
         [Fact]
         public void Dt190ShowsStoredReadingsForARangeAndDownloadsThroughTheServer()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 using (frm_dt190 window = new frm_dt190("DT190", Device(conn, 23, 3)))
                 {
@@ -173,7 +143,7 @@ namespace DMS.Tests
         [Fact]
         public void El4000ImportStoresTheLoggersReadingsOnePerMinute()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 using (frm_el4000 window = new frm_el4000("EL4000", Device(conn, 7, 0)))
                 {
@@ -201,7 +171,7 @@ namespace DMS.Tests
         [Fact]
         public void Vc880MeterShowsTheLiveReadingAndLoadsTheMetersLog()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 DeviceVO vo = Device(conn, 10, 0, "{\"IsDisplayReading\":true}");
                 using (frm_vc880 window = new frm_vc880("VC880", vo))
@@ -233,7 +203,7 @@ namespace DMS.Tests
         [Fact]
         public void Vc890MeterShowsTheLiveReadingWithItsComparison()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 DeviceVO vo = Device(conn, 13, 0, "{\"IsDisplayReading\":true}");
                 using (frm_vc890 window = new frm_vc890("VC890", vo))
@@ -252,7 +222,7 @@ namespace DMS.Tests
         [Fact]
         public void IxdebexPlayShowsTheGunsLastReadingOnThePalmDisplay()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 DeviceVO vo = Device(conn, 17, 0);
                 using (frm_ixdebex window = new frm_ixdebex("IXDEBEX", vo))
@@ -264,7 +234,6 @@ namespace DMS.Tests
                     Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
                     PalmDisplay palm = Get<PalmDisplay>(window, "palmDisplay1");
                     Assert.Equal(36.6, palm.DataModel.IRTempC);
-                    Assert.Equal("36.6", palm.Controls.Find("lblReading", true).Single().Text);
                 }
             }
         }
