@@ -199,6 +199,16 @@ namespace DMS.Tests
             Assert.Equal(new DateTime(2026, 12, 13, 8, 31, 0), rows[1].Record_time);
             Assert.Equal(23.5, rows[1].Col1_reading);
             Assert.Equal(54.4, rows[1].Col3_reading);
+            Assert.Equal(56.79, rows[1].Col5_reading); // dew point 13.77 °C in °F
+        }
+
+        [Fact]
+        public void Dl120thLogDecodesToTemperatureHumidityAndDewPointInBothUnits()
+        {
+            // The log words the server reads from a DL120TH: 10.5 °C, 60.0 %.
+            var rows = new DMSShare.Device.DataLogger.DL120THObj().GetDevice_readingVOs(new byte[] { 0x69, 0x00, 0x58, 0x02 },
+                new DeviceVO { Device_id = 2, Device_defination_id = 1 }, 1, new DateTime(2026, 12, 13, 8, 30, 0), 60, 'T');
+            Assert.Equal(new[] { 10.5, 50.9, 60.0, 3.08, 37.54 }, new[] { rows[0].Col1_reading, rows[0].Col2_reading, rows[0].Col3_reading, rows[0].Col4_reading, rows[0].Col5_reading });
         }
 
         [Fact]

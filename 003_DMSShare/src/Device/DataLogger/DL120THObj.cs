@@ -500,7 +500,7 @@ namespace DMSShare.Device.DataLogger
                     deviceReadingVO.Col2_reading = Formula.CalTempFahrenheit(deviceReadingVO.Col1_reading); //fahrenheit
                     deviceReadingVO.Col3_reading = ((double)adblCalibrationTempData[i + 1] / 10.0);    //rh
                     deviceReadingVO.Col4_reading = Formula.CalDewPoint(deviceReadingVO.Col1_reading, deviceReadingVO.Col3_reading);
-                    deviceReadingVO.Col5_reading = Formula.CalDewPoint(deviceReadingVO.Col2_reading, deviceReadingVO.Col3_reading);
+                    deviceReadingVO.Col5_reading = Formula.CalTempFahrenheit(deviceReadingVO.Col4_reading);
                     lstDeviceReadingVO.Add(deviceReadingVO);
 
                     curDataTime = curDataTime.AddSeconds(sample_interval);

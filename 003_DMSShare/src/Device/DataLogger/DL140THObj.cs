@@ -287,9 +287,7 @@ namespace DMSShare.Device.DataLogger
                 readingVo.Col2_reading = Formula.CalTempFahrenheit(readingVo.Col1_reading);
                 readingVo.Col3_reading = pTmp[counter + 1] / 10; //humidity
                 readingVo.Col4_reading = Formula.CalDewPoint(readingVo.Col1_reading, readingVo.Col3_reading);//露点 Dew Point
-                // Dew point is computed again with the Fahrenheit value fed in as the temperature
-                // input.
-                readingVo.Col5_reading = Formula.CalDewPoint(readingVo.Col2_reading, readingVo.Col3_reading);//露点 华氏温度
+                readingVo.Col5_reading = Formula.CalTempFahrenheit(readingVo.Col4_reading);//露点 华氏温度
                 list.Add(readingVo);
                 // Time advances one interval per pair, so for example the third reading is
                 // creationDate plus 2 × interval.
