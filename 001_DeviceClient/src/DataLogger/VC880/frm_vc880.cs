@@ -373,11 +373,11 @@ namespace DeviceClient.DataLogger.VC880
                             string scaleVal = devUnit[1] == "-" ? "" : devUnit[1];
                             string unitVal = devUnit[2] == "-" ? "" : devUnit[2];
                             listViewItem.SubItems.Add(scaleVal + " " + mode + " " + unitVal);
-                            listViewItem.SubItems.Add(GeneralHelper.ToString(doubleTotal));
                             listViewItem.SubItems.Add(GeneralHelper.ToString(doubleCount));
+                            listViewItem.SubItems.Add(GeneralHelper.ToString(doubleTotal));
                             // The divisor is the number of rows loaded, not the number of valid
                             // readings added to doubleSum.
-                            listViewItem.SubItems.Add(GeneralHelper.ToString(doubleSum / _selectedDeviceReadings.Count));
+                            listViewItem.SubItems.Add((doubleSum / _selectedDeviceReadings.Count).ToString("N2"));
                             this.livSummary.Items.Add(listViewItem);
                         }
                     }
