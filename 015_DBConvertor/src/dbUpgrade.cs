@@ -368,7 +368,7 @@ namespace DBConvertor
             cmd_del.ExecuteNonQuery();
 
             string insert_sql = "INSERT INTO system_user "
-                        + " ([su_login_name], [su_password], [su_fullname], [su_expire_date], [su_active], [su_user_manage], [su_device_manage]) VALUES (?, ?, ?, ?, ?, ?, ?)";
+                        + " ([su_id], [su_login_name], [su_password], [su_fullname], [su_expire_date], [su_active], [su_user_manage], [su_device_manage]) VALUES (?, ?, ?, ?, ?, ?, ?, ?)";
 
             SQLiteCommand cmd = new SQLiteCommand("select * from system_user", old_connection);
             SQLiteDataReader dr = cmd.ExecuteReader();
@@ -377,6 +377,7 @@ namespace DBConvertor
                 SQLiteCommand insert_cmd = new_connection.CreateCommand();
                 ArrayList array = new ArrayList();
 
+                array.Add(dr["su_id"]);
                 array.Add(dr["su_login_name"]);
                 array.Add(dr["su_password"]);
                 array.Add(dr["su_fullname"]);

@@ -77,7 +77,7 @@ namespace DMS.Tests
                 "user_device(ud_user_id,ud_device_id)" }.Select(t => "CREATE TABLE " + t + ";"));
             string dir = TempDir(), oldDb = Path.Combine(dir, "old.sqlite"), newDb = Path.Combine(dir, "new.sqlite");
             Sql(newDb, schema + "INSERT INTO setting VALUES ('db_version','2.0'); INSERT INTO system_user (su_login_name) VALUES ('admin');");
-            Sql(oldDb, schema + "INSERT INTO setting VALUES ('db_version','1.0'); INSERT INTO system_user (su_login_name) VALUES ('alice');"
+            Sql(oldDb, schema + "INSERT INTO setting VALUES ('db_version','1.0'); INSERT INTO system_user (su_id,su_login_name) VALUES (5,'alice');"
                 + "INSERT INTO device (device_id,device_alias) VALUES (7,'Fridge'); INSERT INTO email VALUES (3,'ops@example.com');"
                 + "INSERT INTO device_reading (device_id,record_time,col1_reading) VALUES (7,'2026-01-02 03:04:05',4.5);");
             new dbUpgrade().start(oldDb, newDb, new ProgressBar());
@@ -85,7 +85,7 @@ namespace DMS.Tests
             Assert.Equal(4.5, Convert.ToDouble(Sql(newDb, "select col1_reading from device_reading where device_id = 7")));
             Assert.Equal("ops@example.com", Sql(newDb, "select email_address from email where email_id = 3"));
             Assert.Equal("1.0", Sql(newDb, "select group_concat(setting_value) from setting"));
-            Assert.Equal("alice", Sql(newDb, "select group_concat(su_login_name) from system_user"));
+            Assert.Equal("5 alice", Sql(newDb, "select group_concat(su_id || ' ' || su_login_name) from system_user"));
         }
     }
 }
