@@ -18,9 +18,9 @@ namespace IXDEBEX
     /// <summary>
     /// IXDEBEX / DL8878A thermometer on a USB-to-serial cable (port in Device_com_id). The port is
     /// opened only by StartRecording or StartDownloadLogger, so the client can hold one as a
-    /// settings holder. While recording, a timer takes one reading per sampling interval, stores it
-    /// as the live display reading and, while IsDownloadData, as a device_reading row (col1..5 =
-    /// IR C, IR F, EMS, TK C, TK F) until DL8878Data.Samples readings are stored.
+    /// settings holder. While recording, a timer takes one reading per sampling interval and holds
+    /// it as LatestReading; RecordData stores a reading as the live display reading and, unless
+    /// displayOnly, as a device_reading row (col1..5 = IR C, IR F, EMS, TK C, TK F).
     /// The instrument's byte protocol (request frames, reading and memory layouts) is not in the
     /// project's sources: ReadReading and ReadLogger are the two places that need it, and report
     /// nothing until it is known.
@@ -187,11 +187,6 @@ namespace IXDEBEX
             lock (sync)
             {
                 latestReading = reading;
-            }
-            RecordData(reading, !IsDownloadData);
-            if (IsDownloadData && ++DownloadedDataCnt >= DL8878Data.Samples)
-            {
-                IsDownloadData = false;
             }
         }
 
