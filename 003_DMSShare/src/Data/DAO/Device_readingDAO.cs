@@ -748,6 +748,7 @@ namespace DMSShare.Data.DAO
                     {
                         result = rdr.GetInt32(0);
                     }
+                    rdr.Close();
                 }
                 catch (Exception ex)
                 {
