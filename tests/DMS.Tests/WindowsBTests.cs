@@ -94,6 +94,7 @@ namespace DMS.Tests
                     ListView list = Get<ListView>(window, "livDeviceReading");
                     Assert.Equal(new[] { "13-12-2026 08:05:00", "11", "21", "31", "41" }, list.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text));
                     Assert.Equal(2, list.Items.Count);
+                    Assert.Equal("Temperature °C", list.Columns[2].Text);
                     ListViewItem wood = Get<ListView>(window, "livSummary").Items[0];
                     Assert.Equal(new[] { "12", "11", "11.50" }, new[] { wood.SubItems[2].Text, wood.SubItems[3].Text, wood.SubItems[4].Text });
 

@@ -83,12 +83,13 @@ namespace DeviceClient.DataLogger.DT190
                         break;
                     }
 
-                    livDeviceReading.Columns.Add(Culture.GetText(null, columnName) + " " + columnWrapper.getColumnUnit(columnName), 150);
+                    // The texts of its temperature columns carry their unit.
+                    livDeviceReading.Columns.Add(Culture.GetText(null, columnName), 150);
                     // The item text is the untranslated column name and serves as the lookup key
                     // in prepareData. It sits in the zero-width first summary column. Sub-items: 1
                     // label, 2 max, 3 min, 4 average.
                     ListViewItem summaryListViewItem = new ListViewItem(columnName);
-                    summaryListViewItem.SubItems.Add(Culture.GetText(null, columnName) + " " + columnWrapper.getColumnUnit(columnName));
+                    summaryListViewItem.SubItems.Add(Culture.GetText(null, columnName));
                     summaryListViewItem.SubItems.Add("");
                     summaryListViewItem.SubItems.Add("");
                     summaryListViewItem.SubItems.Add("");
