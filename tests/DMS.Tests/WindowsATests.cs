@@ -175,10 +175,14 @@ namespace DMS.Tests
                 string set = (string)Sql(conn, "select command from command where command_type = 'SET' and object_type = 'DL178AType'");
                 Assert.Contains("\"IsRealTime\":true", set);
                 Assert.Contains("\"RealtimeMode\":1", set);
-                CurveItem x = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane.CurveList[0];
+                GraphPane pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
+                CurveItem x = pane.CurveList[0];
                 PointPair peak = Enumerable.Range(0, x.Points.Count).Select(i => x.Points[i]).OrderByDescending(p => p.Y).First();
                 Assert.Equal(8, peak.X, 3);
                 Assert.Equal(1, peak.Y, 3);
+                // The peak is on screen: inside the ranges the axes show.
+                Assert.InRange(peak.X, pane.XAxis.Scale.Min, pane.XAxis.Scale.Max);
+                Assert.InRange(peak.Y, pane.YAxis.Scale.Min, pane.YAxis.Scale.Max);
 
                 using (Answer())
                     Call(form, "menuStopDownload_Click", null, EventArgs.Empty);

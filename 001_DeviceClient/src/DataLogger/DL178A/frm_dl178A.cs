@@ -390,6 +390,9 @@ namespace DeviceClient.DataLogger.DL178A {
       pane.CurveList.Clear();
       pane.Title.Text = this.Text;
       pane.XAxis.Type = AxisType.Linear;
+      // The range left by the date chart is dropped, so the axis scales to the frequencies.
+      pane.XAxis.Scale.MinAuto = true;
+      pane.XAxis.Scale.MaxAuto = true;
       pane.XAxis.Scale.Format = "";
       pane.XAxis.Title.Text = "Hz";
       pane.YAxis.Title.Text = "g";
