@@ -304,6 +304,8 @@ namespace DeviceClient.DataLogger.DL178A {
       }
       dl178AType.IsRealTime = true;
       dl178AType.RealtimeMode = fft ? RealtimeMode.FFT : RealtimeMode.Normal;
+      // NormalRealtime stops when its count reaches SamplingCount; the largest count runs until Stop.
+      dl178AType.SamplingCount = int.MaxValue;
 
       CommandVO commandVO = new CommandVO();
       commandVO.Device_id = _deviceVO.Device_id;
