@@ -200,6 +200,8 @@ namespace DeviceClient.DataLogger.DL178A {
         def = new Device_definationDAO(conn).Get(_deviceVO.Device_defination_id);
       }
 
+      // BeginUpdate and EndUpdate keep the list from laying out again once per added row.
+      livDeviceReading.BeginUpdate();
       livDeviceReading.Items.Clear();
       _selectedDeviceReadings = new List<Device_readingVO>();
       ColumnWrapper cw = new ColumnWrapper(_deviceVO.Device_defination_id);
@@ -241,6 +243,7 @@ namespace DeviceClient.DataLogger.DL178A {
       for (int i = 1; i < livDeviceReading.Columns.Count; i++) {
         UtilHelper.formatListView(livDeviceReading, i);
       }
+      livDeviceReading.EndUpdate();
 
       for (int i = 1; i < 11; i++) {
         string column = def.getColumnName(i);
