@@ -132,7 +132,8 @@ namespace DMS.Tests
                 // One second of samples at 256 Hz: an 8 Hz tone of 1 g on X.
                 DateTime start = DateTime.Now;
                 for (int i = 0; i < 256; i++)
-                    Sql(conn, "insert into device_display_reading(device_id, record_time, data) values (1, '" + start.AddSeconds(i / 256.0).ToString("yyyy-MM-dd HH:mm:ss.fff") + "', '{\"X\":" + Math.Sin(2 * Math.PI * 8 * i / 256).ToString("0.######", System.Globalization.CultureInfo.InvariantCulture) + ",\"Y\":0,\"Z\":1}')");
+                    Sql(conn, "insert into device_display_reading(device_id, record_time, data) values (1, ?, ?)", start.AddSeconds(i / 256.0).ToString("yyyy-MM-dd HH:mm:ss.fff"),
+                        "{\"X\":" + Math.Sin(2 * Math.PI * 8 * i / 256).ToString("0.######", System.Globalization.CultureInfo.InvariantCulture) + ",\"Y\":0,\"Z\":1}");
                 bool done = false;
                 Answering(DBConnUtil.connectionString, () => done);
 
