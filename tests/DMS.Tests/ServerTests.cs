@@ -39,9 +39,7 @@ namespace DMS.Tests
 
         public ServerFixture()
         {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "db/DMS.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            string dir = TestDatabase.Root();
             using (SQLiteConnection conn = new SQLiteConnection("Data Source=" + Db))
             {
                 conn.Open();

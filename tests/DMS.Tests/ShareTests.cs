@@ -10,6 +10,7 @@ using DMSShare.Data.VO;
 using DMSShare.Device.DataLogger;
 using DMSShare.Util;
 using Xunit;
+using static DMS.Tests.TestDatabase;
 
 namespace DMS.Tests
 {
@@ -100,26 +101,10 @@ namespace DMS.Tests
             File.Delete(file);
         }
     
-        // A fresh database built from the schema and seed the build uses (db/DMS.sql).
-        private static SQLiteConnection NewDatabase()
-        {
-            string dir = AppDomain.CurrentDomain.BaseDirectory;
-            while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
-                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
-            SQLiteConnection conn = new SQLiteConnection("Data Source=" + Path.GetTempFileName());
-            conn.Open();
-            using (SQLiteCommand cmd = conn.CreateCommand())
-            {
-                cmd.CommandText = File.ReadAllText(Path.Combine(dir, "db", "DMS.sql"));
-                cmd.ExecuteNonQuery();
-            }
-            return conn;
-        }
-
         [Fact]
         public void DeviceIsStoredOncePerHardwareId()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 DeviceDAO dao = new DeviceDAO(conn);
                 DeviceVO device = new DeviceVO { Device_defination_id = 1, Device_alias = "", Device_status = 1, Device_hardware_id = "DL120-0001", Device_com_id = "", Device_setting = "" };
@@ -139,7 +124,7 @@ namespace DMS.Tests
         [Fact]
         public void ReadingsAreFoundByPeriodWithInclusiveBounds()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 Device_readingDAO dao = new Device_readingDAO(conn);
                 DateTime start = new DateTime(2024, 5, 17, 13, 0, 0);
@@ -158,7 +143,7 @@ namespace DMS.Tests
         [Fact]
         public void CommandQueueCarriesACommandFromClientToServer()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 CommandDAO dao = new CommandDAO(conn);
                 CommandVO sent = dao.Create(new CommandVO { Device_id = 3, Command_type = CommandVO.CommandType.SET, Object_type = "DL120THType", Command = "{}", Return_val = "", Result = 5 });
@@ -179,7 +164,7 @@ namespace DMS.Tests
         [Fact]
         public void SettingIsReadAndReplaced()
         {
-            using (SQLiteConnection conn = NewDatabase())
+            using (SQLiteConnection conn = UseNewDatabase())
             {
                 SettingDAO dao = new SettingDAO(conn);
                 Assert.NotNull(dao.Get("language"));

@@ -11,15 +11,21 @@ namespace DMS.Tests
     // through DBConnUtil's one static connection string, SQL on it, and the forms' own members.
     internal static class TestDatabase
     {
-        public static SQLiteConnection UseNewDatabase()
+        // The repository's root, the first folder above the test binaries that holds db/DMS.sql.
+        public static string Root()
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "db", "DMS.sql")))
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            return dir;
+        }
+
+        public static SQLiteConnection UseNewDatabase()
+        {
             DBConnUtil.connectionString = "Data Source=" + Path.GetTempFileName();
             SQLiteConnection conn = new SQLiteConnection(DBConnUtil.connectionString);
             conn.Open();
-            Sql(conn, File.ReadAllText(Path.Combine(dir, "db", "DMS.sql")));
+            Sql(conn, File.ReadAllText(Path.Combine(Root(), "db", "DMS.sql")));
             // The units the client takes from this database's settings at start (other tests
             // change them).
             GlobalVar.TemperatureUnit = "c";

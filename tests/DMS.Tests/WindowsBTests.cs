@@ -160,13 +160,7 @@ namespace DMS.Tests
 
         private static void Display(SQLiteConnection conn, DeviceVO vo, string json)
         {
-            using (SQLiteCommand cmd = new SQLiteCommand("insert into device_display_reading(device_id, record_time, data) values (@id, @time, @data)", conn))
-            {
-                cmd.Parameters.AddWithValue("@id", vo.Device_id);
-                cmd.Parameters.AddWithValue("@time", DateTime.Now);
-                cmd.Parameters.AddWithValue("@data", json);
-                cmd.ExecuteNonQuery();
-            }
+            Sql(conn, "insert into device_display_reading(device_id, record_time, data) values (?, ?, ?)", vo.Device_id, DateTime.Now, json);
         }
 
         [Fact]
