@@ -245,6 +245,7 @@ namespace DeviceClient.DataLogger.APPA
 
                         fromTime = DateTime.Now;
                         toTime = fromTime;
+                        lastData = false;
                         isLiveData = true;
                         livDeviceReading.Items.Clear();
                         _selectedDeviceReadings = new List<Device_readingVO>();
@@ -1632,6 +1633,7 @@ namespace DeviceClient.DataLogger.APPA
                     apType.IsDisplayReading = true;
                     fromTime = DateTime.Now;
                     toTime = fromTime;
+                    lastData = false;
                     tmrRealTimeDownload.Enabled = true;
                     tmrRealTimeDownload.Start();
                     isLiveData = true;
@@ -1663,6 +1665,7 @@ namespace DeviceClient.DataLogger.APPA
             this.isLiveData = true;
             fromTime = DateTime.Now;
             toTime = fromTime;
+            lastData = false;
             tmrRealTimeDownload.Enabled = true;
             tmrRealTimeDownload.Start();
             livDeviceReading.Items.Clear();
