@@ -264,11 +264,11 @@ namespace DeviceClient.DataLogger.DL111K
                 device_alert = new Device_alertVO();
             }
             // The limits are stored for both units, with slot 0 for Celsius and slot 1 for
-            // Fahrenheit. GlobalVar.TemperatureUnit decides which slot gets the typed text and
+            // Fahrenheit. The unit selected in combUnit decides which slot gets the typed text and
             // which gets the converted value.
             double numLowAlarm = double.Parse(this.numTempLowAlarm.Text);
             double numHighAlarm = double.Parse(this.numTempHighAlarm.Text);
-            if (GlobalVar.TemperatureUnit == "c")
+            if (combUnit.SelectedIndex == 0)
             {
                 device_alert.Device_min[0] = this.numTempLowAlarm.Text;
                 device_alert.Device_max[0] = this.numTempHighAlarm.Text;
