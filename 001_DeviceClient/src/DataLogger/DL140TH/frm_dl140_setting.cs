@@ -406,11 +406,11 @@ namespace DeviceClient.DataLogger.DL140TH
             double maxTemp = double.Parse(numTempHighAlarm.Text);
             double minTemp = double.Parse(numTempLowAlarm.Text);
             // This flag tells the device which temperature limits are negative: 17 when both are,
-            // 1 when only the low one is, and 0 when neither is. If either limit is exactly 0, no
+            // 1 when only the low one is, and 0 when neither is. If the low limit is exactly 0, no
             // branch matches and StatusMaxMin keeps whatever the new object holds.
             if (maxTemp < 0 && minTemp < 0)
                 DL140THData.StatusMaxMin = 17;
-            else if (minTemp < 0 && maxTemp > 0)
+            else if (minTemp < 0 && maxTemp >= 0)
                 DL140THData.StatusMaxMin = 1;
             else if (maxTemp > 0 && minTemp > 0)
                 DL140THData.StatusMaxMin = 0;
