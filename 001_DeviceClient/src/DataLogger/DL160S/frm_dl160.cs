@@ -481,9 +481,15 @@ namespace DeviceClient.DataLogger.DL160S
                                 // constructor set as the item text.
                                 if (item.Text == columnName)
                                 {
-                                    // A column with no valid reading keeps whatever text its
-                                    // summary cells already had.
-                                    if (readingCount[index - 1] <= 0) break;
+                                    // A column with no valid reading has its summary cells
+                                    // cleared.
+                                    if (readingCount[index - 1] <= 0)
+                                    {
+                                        item.SubItems[2].Text = "";
+                                        item.SubItems[3].Text = "";
+                                        item.SubItems[4].Text = "";
+                                        break;
+                                    }
                                     item.SubItems[2].Text = readingMax[index - 1].ToString();
                                     item.SubItems[3].Text = readingMin[index - 1].ToString();
 
