@@ -425,6 +425,8 @@ namespace DeviceClient.DataLogger.DL171A
 
                 double y = 0;
                 double x = 0;
+                ColumnWrapper columnWrapper = new ColumnWrapper(this._deviceVO.Device_defination_id);
+                string columnName = specVO.getColumnName(this.CurrentMeasurementUnit + 1);
 
                 foreach (Device_readingVO deviceReadingVO in deviceReadingVOs)
                 {
@@ -434,7 +436,7 @@ namespace DeviceClient.DataLogger.DL171A
                     XDate time_org = new XDate(time_utc.Year, deviceReadingVO.Record_time.Month, deviceReadingVO.Record_time.Day, deviceReadingVO.Record_time.Hour, deviceReadingVO.Record_time.Minute, deviceReadingVO.Record_time.Second);
 
                     x = (double)time_org;
-                    y = deviceReadingVO.getReading(this.CurrentMeasurementUnit + 1);
+                    y = deviceReadingVO.getReading(columnWrapper.getColumn(columnName));
                     // A stored value of 65537 is left out of the curve, and the hover title shows
                     // it as N/A. Such readings are still listed in the table and still counted in
                     // the summary.
