@@ -58,9 +58,12 @@ namespace DeviceClient.DataLogger.DL171A
                   this.dL171ATypeBindingSource.DataSource = this.Data;
               }
 
-              this.Text = string.Format("{0} - {1} (HW ID:{2})", this.Device.Device_alias, Culture.GetText(null, "SETTING"),this.Device.Device_hardware_id);
-              // The stored alias always overrides the name held in the saved settings.
-              this.Data.LoggerName = this.Device.Device_alias;
+              if (this.Device != null)
+              {
+                  this.Text = string.Format("{0} - {1} (HW ID:{2})", this.Device.Device_alias, Culture.GetText(null, "SETTING"),this.Device.Device_hardware_id);
+                  // The stored alias always overrides the name held in the saved settings.
+                  this.Data.LoggerName = this.Device.Device_alias;
+              }
           }
 
           private void btnDefault_Click(object sender, EventArgs e)
