@@ -49,9 +49,12 @@ namespace DeviceClient.DataLogger.DL186
                 dL186TypeBindingSource.DataSource = Data;
             }
 
-            this.Text = string.Format("{0} - {1} (HW ID:{2})", Device.Device_alias, Culture.GetText(null, "SETTING"), Device.Device_hardware_id);
-            // The stored logger name is always replaced by the device alias.
-            Data.LoggerName = Device.Device_alias;
+            if (Device != null)
+            {
+                this.Text = string.Format("{0} - {1} (HW ID:{2})", Device.Device_alias, Culture.GetText(null, "SETTING"), Device.Device_hardware_id);
+                // The stored logger name is replaced by the device alias.
+                Data.LoggerName = Device.Device_alias;
+            }
         }
 
         private void btnDefault_Click(object sender, EventArgs e)
