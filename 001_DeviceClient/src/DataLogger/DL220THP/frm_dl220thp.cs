@@ -462,13 +462,15 @@ namespace DeviceClient.DataLogger.DL220THP
             pane.Y2Axis.IsVisible = true;
             pane.Y2Axis.MajorTic.IsOpposite = false;
             pane.Y2Axis.MinorTic.IsOpposite = false;
-            pane.Y2Axis.Scale.MinAuto = false;
-            pane.Y2Axis.Scale.MaxAuto = false;
             pane.Y2Axis.Scale.Min = -0.1;
-            // Make the Y axis scale go from 0 to 1 in even steps
+            // Starting values only; AxisChange fits the Y2 scale and steps to the data
             pane.Y2Axis.Scale.Max = 1.1;
             pane.Y2Axis.Scale.MajorStep = 1;
             pane.Y2Axis.Scale.MinorStep = 1;
+            pane.Y2Axis.Scale.MinAuto = true;
+            pane.Y2Axis.Scale.MaxAuto = true;
+            pane.Y2Axis.Scale.MajorStepAuto = true;
+            pane.Y2Axis.Scale.MinorStepAuto = true;
 
             XDate date;
 
