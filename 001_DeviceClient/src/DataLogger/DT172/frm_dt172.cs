@@ -967,6 +967,8 @@ namespace DeviceClient.DataLogger.DT172
                         }
                     }
 
+                    if (vo.getReading(7) != 65537)
+                    {
                     item.SubItems.Add(vo.getReading(7).ToString());
                     if (cnt[4] == 0)
                     {
@@ -978,6 +980,11 @@ namespace DeviceClient.DataLogger.DT172
                     if (maxValue[4] < vo.getReading(7)) { maxValue[4] = vo.getReading(7); }
                     avg[4] = avg[4] + vo.getReading(7);
                     cnt[4]++;
+                    }
+                    else
+                    {
+                        item.SubItems.Add("");
+                    }
                     this.livDeviceReading.Items.Add(item);
                 }
                 DeviceClient.Util.UtilHelper.formatListView(this.livDeviceReading, 1);
@@ -1239,7 +1246,7 @@ namespace DeviceClient.DataLogger.DT172
             if (reading_size == -1)
             {
                 MessageBox.Show(Culture.GetText(null, "CheckDevice"), Culture.GetText(null, "DMS"));
-                return result;
+                return false;
             }
 
             cmdVO = new CommandVO();
@@ -1255,6 +1262,10 @@ namespace DeviceClient.DataLogger.DT172
             // The budget is reading_size × 60000 polls of 100 ms, minus the polls already used.
             // For reading_size 2 that is 120000 polls, about 3.3 hours. When reading_size is 0 the
             // loop never runs and result keeps its READINGSIZE outcome.
+            if (reading_size > 0)
+            {
+                result = false;
+            }
             while (totalWaitingTime < reading_size * 60000)
             {
                 using (SQLiteConnection conn = DBConnUtil.Instance().GetConn())
