@@ -799,9 +799,9 @@ namespace DeviceClient.DataLogger.DT185
 			}
 			else
 			{
-				// Index 0 sends the value as seconds; any other unit is multiplied by 60, so 5
-				// minutes becomes 300. The device setting holds seconds.
-				dt185Data.SampleInterval = ((int)this.numSampleRate.Value) * 60;
+				// Index 0 sends the value as seconds; minutes are multiplied by 60, so 5
+				// minutes becomes 300, and hours by 3600. The device setting holds seconds.
+				dt185Data.SampleInterval = ((int)this.numSampleRate.Value) * (this.cboSampleRate.SelectedIndex == 1 ? 60 : 3600);
 			}
 			if (this.rboLEDFlashCycle10.Checked == true)
 			{
@@ -862,17 +862,23 @@ namespace DeviceClient.DataLogger.DT185
 				{
 					dt185Data.SampleInterval = 1;
 				}
-				// Below 60 seconds the value is shown in seconds, otherwise in whole minutes.
-				// Integer division drops the rest: 300 gives 5 minutes, 90 gives 1 minute.
+				// Below 60 seconds the value is shown in seconds, below an hour in whole minutes,
+				// otherwise in whole hours. Integer division drops the rest: 300 gives 5 minutes,
+				// 90 gives 1 minute, 7200 gives 2 hours.
 				if (dt185Data.SampleInterval < 60)
 				{
 					this.numSampleRate.Value = dt185Data.SampleInterval;
 					this.cboSampleRate.SelectedIndex = 0;
 				}
-				else
+				else if (dt185Data.SampleInterval < 3600)
 				{
 					this.numSampleRate.Value = dt185Data.SampleInterval / 60;
 					this.cboSampleRate.SelectedIndex = 1;
+				}
+				else
+				{
+					this.numSampleRate.Value = dt185Data.SampleInterval / 3600;
+					this.cboSampleRate.SelectedIndex = 2;
 				}
 
 
