@@ -83,6 +83,9 @@ namespace DeviceClient.DataLogger.DT190
             this.timCurrentTimer.Enabled = false;
             btnSetup.Enabled = false;
             CreateSetCommand();
+            if (this.IsDisposed || !this.Visible || this.DialogResult != DialogResult.None) {
+                return;
+            }
             btnSetup.Enabled = true;
             this.timCurrentTimer.Enabled = true;
             this.lb_wait.Visible = false;
