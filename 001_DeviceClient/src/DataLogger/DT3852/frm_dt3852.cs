@@ -1238,7 +1238,7 @@ namespace DeviceClient.DataLogger.DT3852
                 else
                     deviceSetting = DT3852Type.DefaultValue();
 
-                bool isDisplaying = (bool)btn_display.Tag;
+                bool isDisplaying = btn_display.Tag is bool && (bool)btn_display.Tag;
                 isDisplaying = !isDisplaying;
 
                 btn_display.Tag = isDisplaying;
@@ -1537,6 +1537,9 @@ namespace DeviceClient.DataLogger.DT3852
                             if (reading != DMSShare.StaticEnum.Reading.InvalidValue)
                             {
                                 IPointListEdit editPoints = (IPointListEdit)pointToAdd.Points;
+                                DateTime recordTime = readingVO.Record_time;
+                                XDate xValue = new XDate(recordTime.Year, recordTime.Month, recordTime.Day, recordTime.Hour, recordTime.Minute, recordTime.Second);
+                                editPoints.Add(new PointPair(xValue, reading, 1, readingVO));
                                 Console.WriteLine("col=" + c + ",editPoints.Count=" +
                                     editPoints.Count);
                                 if ((editPoints.Count) == 0)
