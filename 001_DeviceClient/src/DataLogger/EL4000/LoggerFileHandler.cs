@@ -38,6 +38,7 @@ namespace DeviceClient.DataLogger.EL4000
 
                 //清除所有資料
                 ListDFH.Clear();
+                ListIFH.Clear();
 
                 //取出在FileName路徑裡的所有檔案
                 System.IO.DirectoryInfo DirInfo = new DirectoryInfo(FileName);
@@ -127,7 +128,7 @@ namespace DeviceClient.DataLogger.EL4000
                                     if (InfoProcessResult.ProcessInfoFile(file.FullName))
                                     {
                                         int compareCount = ListIFH.Count;
-                                        int index = 0;
+                                        int index = compareCount;
                                         for (int ic = 0; ic < compareCount; ic++)
                                         {
                                             // A logger ID already in the list is dropped (index
