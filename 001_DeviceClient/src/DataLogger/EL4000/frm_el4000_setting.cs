@@ -441,6 +441,7 @@ namespace DeviceClient.DataLogger.EL4000
             // 
             this.timCurrentTimer.Enabled = true;
             this.timCurrentTimer.Interval = 1000;
+            this.timCurrentTimer.Tick += new System.EventHandler(this.timCurrentTimer_Tick);
             // 
             // button1
             // 
@@ -529,6 +530,8 @@ namespace DeviceClient.DataLogger.EL4000
                 this.textBoxTariff2.Text = this.textBoxTariff2.Text.Replace('.', float_sign);
 
 
+                this.textBoxTariff1.Text = GeneralHelper.ToDoubleNormal(textBoxTariff1.Text, 0).ToString("0.000");
+                this.textBoxTariff2.Text = GeneralHelper.ToDoubleNormal(textBoxTariff2.Text, 0).ToString("0.000");
                 double dT1 = GeneralHelper.ToDoubleNormal(textBoxTariff1.Text, 0);
                 double dT2 = GeneralHelper.ToDoubleNormal(textBoxTariff2.Text, 0);
 
@@ -642,7 +645,7 @@ namespace DeviceClient.DataLogger.EL4000
 
         private void timCurrentTimer_Tick(object sender, EventArgs e)
         {
-      
+            if (chkUseSystemTime.Checked) dtpCurrentTime.Value = DateTime.Now;
         }
 
         /// <summary>
