@@ -469,6 +469,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
             double[] readingMin = new double[11];
             double[] readingMax = new double[11];
             double[] readingTotal = new double[11];
+            int[] readingCount = new int[11];
             int count = 0;
 
             ColumnWrapper cw = new ColumnWrapper(_deviceVO.Device_defination_id);
@@ -495,7 +496,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
                     if (drVO.getReading(cw.getColumn(columnName)) != 65537)
                     {
                         item.SubItems.Add(drVO.getReading(cw.getColumn(columnName)).ToString());
-                        if (count == 0)
+                        if (readingCount[i - 1] == 0)
                         {
                             readingMin[i - 1] = drVO.getReading(cw.getColumn(columnName));
                             readingMax[i - 1] = drVO.getReading(cw.getColumn(columnName));
@@ -506,6 +507,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
                         if (readingMax[i - 1] < drVO.getReading(cw.getColumn(columnName)))
                             readingMax[i - 1] = drVO.getReading(cw.getColumn(columnName));
                         readingTotal[i - 1] += drVO.getReading(cw.getColumn(columnName));
+                        readingCount[i - 1]++;
                     }
                 }
                 count++;
@@ -538,9 +540,9 @@ namespace DeviceClient.DataLogger.IXDEBEX
                         item.SubItems[2].Text = readingMax[i - 1].ToString();
                         item.SubItems[3].Text = readingMin[i - 1].ToString();
 
-                        if (count > 0)
+                        if (readingCount[i - 1] > 0)
                         {
-                            item.SubItems[4].Text = (readingTotal[i - 1] / count).ToString("N2");
+                            item.SubItems[4].Text = (readingTotal[i - 1] / readingCount[i - 1]).ToString("N2");
                         }
                         break;
                     }
