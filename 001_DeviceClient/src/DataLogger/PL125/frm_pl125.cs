@@ -484,6 +484,7 @@ namespace DeviceClient.DataLogger.PL125
 			// count is not reset, so the polls already spent on READINGSIZE count against this
 			// limit. Example: num_of_rd 2 allows up to 120000 polls in all, 100 ms apart. With
 			// num_of_rd 0 the loop does not run.
+			if (num_of_rd > 0) successful = false;
 			while(count < num_of_rd*60000)
 			{
 
@@ -716,9 +717,9 @@ namespace DeviceClient.DataLogger.PL125
 					}
 				}
 			}
-			// Returning true tells ZedGraph this move is handled, so its own mouse-move handling
-			// is skipped.
-			return true;
+			// Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+			// zoom and pan.
+			return false;
 		}
 		/// <summary>
 		/// Example title for two channels: "Time: 05-03-2020 10:15:00 T1:21.5 T2:N/A". Here N/A
