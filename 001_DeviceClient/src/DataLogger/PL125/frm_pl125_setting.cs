@@ -319,10 +319,15 @@ namespace DeviceClient.DataLogger.PL125
 
             using (var conn = DBConnUtil.Instance().GetConn())
             {
+                if (conn == null)
+                    return;
                 DeviceDAO dDAO = new DeviceDAO(conn);
 
                 //Recheck device status
-                _deviceVO = dDAO.Get(_deviceVO.Device_id);
+                deviceVO = dDAO.Get(_deviceVO.Device_id);
+                if (deviceVO == null)
+                    return;
+                _deviceVO = deviceVO;
             }
 
             if (_deviceVO.Device_status == (int) DeviceStatus.DeviceDisconnect)
