@@ -294,14 +294,6 @@ namespace DeviceClient.DataLogger.SL400
             bool OK = true;
 
             _frm_Time_Range.disableForm(true);
-            // Only slots 0..9 are reset, one per possible column.
-            for (int i = 0; i < REAL_TIME_SHOW_TIME_THRESHOLD; i++)
-            {
-                readingMin[i] = 0;
-                readingMax[i] = 0;
-                readingTotal[i] = 0;
-                readingCount[i] = 0;
-            }
             if (!_frm_Time_Range.IsCancel)
             {
                 fromTime = _frm_Time_Range.FromTime;
@@ -347,6 +339,14 @@ namespace DeviceClient.DataLogger.SL400
                     {
                         livDeviceReading.Items.Clear();
                         _selectedDeviceReadings = new List<Device_readingVO>();
+                        // Only slots 0..9 are reset, one per possible column.
+                        for (int i = 0; i < REAL_TIME_SHOW_TIME_THRESHOLD; i++)
+                        {
+                            readingMin[i] = 0;
+                            readingMax[i] = 0;
+                            readingTotal[i] = 0;
+                            readingCount[i] = 0;
+                        }
 
                         if (!isLiveData)
                         {
@@ -931,7 +931,8 @@ namespace DeviceClient.DataLogger.SL400
                     }
                 }
                 // Restart: every curve is emptied, the window is re-anchored 3 s (2 × 1.5) before
-                // the first new reading and made 30 s wide, and the reading list is emptied.
+                // the first new reading and made 30 s wide, and rows from before this batch are
+                // removed from the reading list.
                 if (resetGraph)
                 {
                     foreach (CurveItem curve in myPane.CurveList)
@@ -949,7 +950,10 @@ namespace DeviceClient.DataLogger.SL400
                     myPane.XAxis.Scale.Min = new XDate(startTime);
                     myPane.XAxis.Scale.Max = new XDate(startTime.AddSeconds(REAL_TIME_INITIAL_PERIOD));
 
-                    this.livDeviceReading.Items.Clear();
+                    while (this.livDeviceReading.Items.Count > lst.Count)
+                    {
+                        this.livDeviceReading.Items.RemoveAt(0);
+                    }
                 }
 
                 foreach (Device_readingVO vo in lst)
