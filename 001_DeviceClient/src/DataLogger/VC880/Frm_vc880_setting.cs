@@ -247,8 +247,11 @@ namespace DeviceClient.DataLogger.VC880
             this.btnSetup.Enabled = false;
             // Unlike a switch, Setup stores the boxes even when both are empty. This clears the
             // limits of the measurement on screen.
-            _daVO.Device_min[_currentMeasurement] = txtLowAlarm.Text;
-            _daVO.Device_max[_currentMeasurement] = txtHighAlarm.Text;
+            if (_currentMeasurement != -1)
+            {
+                _daVO.Device_min[_currentMeasurement] = txtLowAlarm.Text;
+                _daVO.Device_max[_currentMeasurement] = txtHighAlarm.Text;
+            }
 
             /*
              * 更新DB
