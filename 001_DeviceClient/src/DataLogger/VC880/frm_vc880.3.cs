@@ -377,13 +377,44 @@ namespace DeviceClient.DataLogger.VC880
                     pane.XAxis.Scale.Min = (double)(new XDate(VirtulFromTime));
                     pane.XAxis.Scale.Max = ((new XDate(VirtulFromTime.AddSeconds(REAL_TIME_INITIAL_PERIOD)).XLDate));
 
-                    // The statistics are reset together with the cleared curves, so the summary
-                    // matches what the chart shows.
+                    // The statistics are rebuilt from this batch together with the cleared curves,
+                    // so the summary matches what the chart shows.
                     rMin = 0.0;
                     rMax = 0.0;
                     rTotal = 0.0;
                     rCount = 0.0;
-                    livDeviceReading.Items.Clear();
+                    foreach (var batchRec in newReadings)
+                    {
+                        double batchVal = batchRec.getReading(CurrentMeasurementUnit);
+                        if (batchVal != 65537)
+                        {
+                            if (rCount == 0)
+                            {
+                                rMin = batchVal;
+                                rMax = batchVal;
+                            }
+                            if (batchVal < rMin)
+                            {
+                                rMin = batchVal;
+                            }
+                            if (batchVal > rMax)
+                            {
+                                rMax = batchVal;
+                            }
+                            rTotal += batchVal;
+                            rCount += 1;
+                        }
+                    }
+                    while (livDeviceReading.Items.Count > rCount)
+                    {
+                        livDeviceReading.Items.RemoveAt(0);
+                    }
+                    if (rCount > 0 && livSummary.Items.Count > 0)
+                    {
+                        livSummary.Items[0].SubItems[2].Text = GeneralHelper.ToString(rMax);
+                        livSummary.Items[0].SubItems[3].Text = GeneralHelper.ToString(rMin);
+                        livSummary.Items[0].SubItems[4].Text = GeneralHelper.ToString(rTotal / rCount);
+                    }
 
                 }
 
