@@ -135,17 +135,6 @@ namespace DeviceClient.DataLogger.VC880
 
         private void _frm_Time_Range_ConfirmedDateTime(object sender, EventArgs e)
         {
-            // The column set is rebuilt on every confirm, which drops any four limit columns that
-            // a previous load appended.
-            livDeviceReading.Columns.Clear();
-            livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
-
             //Stop realtime thread
             this.tmrRealTimeDownload.Enabled = false;
 
@@ -186,6 +175,14 @@ namespace DeviceClient.DataLogger.VC880
                         isLiveData = true;
 
                         livDeviceReading.Items.Clear();
+                        livDeviceReading.Columns.Clear();
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
                         _selectedDeviceReadings = new List<Device_readingVO>();
                         CreateGraph(_selectedDeviceReadings);
                         // This return skips updateUI and the history-mode label, so the live state
@@ -234,6 +231,16 @@ namespace DeviceClient.DataLogger.VC880
                         rTotal = 0.0;
                         rCount = 0.0;
                         livDeviceReading.Items.Clear();
+                        // The column set is rebuilt whenever the rows are replaced, which drops any
+                        // four limit columns that a previous load appended.
+                        livDeviceReading.Columns.Clear();
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
                         _selectedDeviceReadings = new List<Device_readingVO>();
 
                         if (!_frm_Time_Range.RealTime)
