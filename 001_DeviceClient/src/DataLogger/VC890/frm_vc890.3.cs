@@ -722,6 +722,7 @@ namespace DeviceClient.DataLogger.VC890
             // If the command row could not be created, the user is told and nothing is sent.
             if (commandVO == null)
             {
+                pl_button.Enabled = true;
                 MessageBox.Show(Culture.GetText(null, "FailDevice"), Culture.GetText(null, "DMS"));
                 return false;
             }
@@ -768,6 +769,7 @@ namespace DeviceClient.DataLogger.VC890
                                 commandType == VC890Obj.cmd_Load_Log_NoComp_Data ) &&
                             commandVO.Return_val == VC890Obj.LOAD_DATA_FAIL_TO_SEND_COMMAND.ToString()))
                         {
+                            pl_button.Enabled = true;
                             MessageBox.Show(Culture.GetText(null, "FailDevice"), Culture.GetText(null, "DMS"));
                             return false;
                         }
@@ -865,8 +867,7 @@ namespace DeviceClient.DataLogger.VC890
         /// </summary>
         private bool CreateSetComparisionValueCommand(int highValue,int lowValue, bool isInner)
         {
-            CreateCommand(VC890Obj.cmd_Set_Comp_Mode_All, highValue.ToString() + ";" + lowValue.ToString() + ";" + isInner.ToString());
-            return true;
+            return CreateCommand(VC890Obj.cmd_Set_Comp_Mode_All, highValue.ToString() + ";" + lowValue.ToString() + ";" + isInner.ToString());
         }
 
         private void btnAutoRange_Click(object sender, EventArgs e)
