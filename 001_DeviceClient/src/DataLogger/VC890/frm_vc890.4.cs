@@ -123,9 +123,17 @@ namespace DeviceClient.DataLogger.VC890
             this.Enabled = false;
             CreateCommand(VC890Obj.cmd_get_setting, "", ref strValue);
             // An empty reply leaves the limits and mode unchanged, but the panel is still shown.
+            byte[] response = null;
             if (strValue != "")
             {
-                byte[] response = Convert.FromBase64String(strValue);
+                try
+                {
+                    response = Convert.FromBase64String(strValue);
+                }
+                catch (FormatException) { }
+            }
+            if (response != null && response.Length >= 38)
+            {
                 // The upper limit is read at offset 23 and the lower at offset 30, seven each. The
                 // decimal point is dropped and the digits are right-padded to five, so "1.2"
                 // becomes "12000".
