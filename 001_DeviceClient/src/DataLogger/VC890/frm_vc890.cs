@@ -324,17 +324,20 @@ namespace DeviceClient.DataLogger.VC890
         {
             // Columns are rebuilt on every confirmation so that comparison columns added by an
             // earlier load start fresh.
-            livDeviceReading.Columns.Clear();
-            livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
-            livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
+            if (!_frm_Time_Range.IsCancel)
+            {
+                livDeviceReading.Columns.Clear();
+                livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
+                livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
 
-            //Disable Tmr
-            tmrRealTimeDownload.Enabled = false;
+                //Disable Tmr
+                tmrRealTimeDownload.Enabled = false;
+            }
 
             // The time-range dialog is disabled while loading. Every return path below re-enables
             // it; the live-mode, empty-result and cancel branches each call disableForm(false).
@@ -596,7 +599,10 @@ namespace DeviceClient.DataLogger.VC890
                 updateUI(conn);
                 conn.Close();
             }
-            lblMode.Text = Culture.GetText(this, "lblMode_history");
+            if (!this.isLiveData)
+            {
+                lblMode.Text = Culture.GetText(this, "lblMode_history");
+            }
         }
 
         private void updateUI(SQLiteConnection conn)
