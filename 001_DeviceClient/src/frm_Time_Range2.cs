@@ -69,12 +69,14 @@ namespace DeviceClient
                 }
             }
 
-            // With fewer than two measurements the selector is hidden and index 0 is selected.
+            // With fewer than two measurements the selector is hidden and index 0 is selected
+            // when there is one.
             if (cboMeasurement.Items.Count < 2)
             {
                 lblMeasurement.Visible = false;
                 cboMeasurement.Visible = false;
-                cboMeasurement.SelectedIndex = 0;
+                if (cboMeasurement.Items.Count > 0)
+                    cboMeasurement.SelectedIndex = 0;
             }
             
         }
@@ -138,7 +140,8 @@ namespace DeviceClient
         {
             // If the index changes, SelectedIndexChanged replaces the labels with the dates for
             // the first measurement.
-            cboMeasurement.SelectedIndex = 0;
+            if (cboMeasurement.Items.Count > 0)
+                cboMeasurement.SelectedIndex = 0;
         }
 
         private void btnCancel_Click(object sender, EventArgs e)
