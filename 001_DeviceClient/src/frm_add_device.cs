@@ -349,10 +349,19 @@ namespace DeviceClient
                     // preselects the detected unit's definition.
                     _deviceVO = (DeviceVO)_searchResult[0];
                     Device_definationVO definationvo = definationDAO.Get((_searchResult[0] as DeviceVO).Device_defination_id);
-                    // Type id N selects combo index N-1, so this holds only while the series list,
-                    // sorted by name, shows type ids 1, 2, 3 and so on in that order. Setting the
-                    // index refills the model list at once, before the next line runs.
-                    combType.SelectedIndex = int.Parse(definationvo.Df_device_type.ToString()) - 1;
+                    // The series list is sorted by name, so the detected type id is looked up in
+                    // the list kept in Tag. Setting the index refills the model list at once,
+                    // before the next line runs.
+                    ArrayList types = (ArrayList)combType.Tag;
+                    int typeId = int.Parse(definationvo.Df_device_type.ToString());
+                    for (int i = 0; types != null && i < types.Count; i++)
+                    {
+                        if (((Device_typeVO)types[i]).Device_type_id == typeId)
+                        {
+                            combType.SelectedIndex = i;
+                            break;
+                        }
+                    }
                     // On a DropDownList combo, setting Text selects the item with the same name,
                     // which fires the model handler.
                     combModel.Text = definationvo.Df_device_name;
