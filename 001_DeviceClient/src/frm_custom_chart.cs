@@ -221,6 +221,7 @@ namespace DeviceClient
             else
             {
      
+                storeEditorValues();
                 BtnStep.Text = Culture.GetText(this, "BtnStep");
                 gb_data.Visible = false;
                 gb_device.Visible = true;
@@ -255,12 +256,13 @@ namespace DeviceClient
             ArrayList arr = (ArrayList)lstDevice.Tag;
             DeviceVO vo = (DeviceVO)arr[lstDevice.SelectedIndex];
             Device_definationVO defVO = (Device_definationVO)lstColumn.Tag;
+            int column = selectedColumnSlot(defVO);
 
 
             foreach (Chart_detailVO chartVO in chartDetailList)
             {
                 // Adding the same device and column pair twice is ignored without notice.
-                if (chartVO.Device_id == vo.Device_id && chartVO.Device_column == lstColumn.SelectedIndex + 1)
+                if (chartVO.Device_id == vo.Device_id && chartVO.Device_column == column)
                 {
                     return;
                 }
@@ -270,13 +272,24 @@ namespace DeviceClient
             // Line numbers are 1-based positions at the moment of adding.
             chartDetailVO.Line_number = lstSelectedColumn.Items.Count + 1;
             chartDetailVO.Device_id = vo.Device_id;
-            chartDetailVO.Device_column = lstColumn.SelectedIndex + 1;
+            chartDetailVO.Device_column = column;
             chartDetailVO.Partent_line_number = 0;
             chartDetailVO.Color = "";
 
             chartDetailList.Add(chartDetailVO);
 
-            lstSelectedColumn.Items.Add(vo.Device_alias + " - " + Culture.GetText(null, defVO.getColumnName(lstColumn.SelectedIndex + 1)));
+            lstSelectedColumn.Items.Add(vo.Device_alias + " - " + Culture.GetText(null, defVO.getColumnName(column)));
+        }
+
+        private int selectedColumnSlot(Device_definationVO defVO)
+        {
+            int index = -1;
+            for (int j = 1; j <= 60; j++)
+            {
+                if (defVO.getColumnName(j) != "") index++;
+                if (index == lstColumn.SelectedIndex) return j;
+            }
+            return lstColumn.SelectedIndex + 1;
         }
 
         private void init_selectedColumn(System.Data.SQLite.SQLiteConnection conn)
@@ -293,7 +306,7 @@ namespace DeviceClient
                 lstSelectedColumn.Items.Clear();
                 foreach (Chart_detailVO vo in array)
                 {
-                    ArrayList aDeviceVO =  (ArrayList)lstDevice.Tag;
+                    ArrayList aDeviceVO =  (ArrayList)lstDevice.Tag ?? new ArrayList();
                     DeviceVO devVO = null;
                     foreach(DeviceVO v in aDeviceVO)
                     {
@@ -323,10 +336,13 @@ namespace DeviceClient
             // the order matters to keep both lists aligned.
             chartDetailList.RemoveAt(lstSelectedColumn.SelectedIndex);
             lstSelectedColumn.Items.RemoveAt(lstSelectedColumn.SelectedIndex);
+            for (int i = 0; i < chartDetailList.Count; i++)
+                ((Chart_detailVO)chartDetailList[i]).Line_number = i + 1;
         }
 
         private void initChartDetail()
         {
+            previousIndex = -1;
             lvChartDetail.Items.Clear();
             Hashtable ht = new Hashtable();
             using (System.Data.SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
@@ -389,6 +405,7 @@ namespace DeviceClient
                     }
                     else
                     {
+                        vo.Partent_line_number = 0;
                         ht.Add(defVO.getColumnName(vo.Device_column), vo.Line_number);
                     }
 
@@ -408,8 +425,8 @@ namespace DeviceClient
 
         /// <summary>
         /// Writes the editor values back into the previously selected row before loading the new
-        /// one, so edits to a row are stored in its Chart_detailVO only once another row is
-        /// selected. This relies on list view item i and chartDetailList[i] being the same line,
+        /// one, so edits to a row are stored in its Chart_detailVO once another row is
+        /// selected, the page is left or the chart is saved. This relies on list view item i and chartDetailList[i] being the same line,
         /// which holds because initChartDetail adds items in list order.
         /// </summary>
         private void lvChartDetail_SelectedIndexChanged(object sender, EventArgs e)
@@ -557,6 +574,17 @@ namespace DeviceClient
 
         }
 
+        private void storeEditorValues()
+        {
+            if (previousIndex == -1) return;
+            Chart_detailVO old = (Chart_detailVO)chartDetailList[previousIndex];
+            old.Axis = rbY1.Checked ? 0 : 1;
+            old.Axis_max = txtAxisMax.Text;
+            old.Axis_min = txtAxisMin.Text;
+            old.Color = lblColor.Text.Substring(1);
+            old.Align_zero = chk_align_zero.Checked ? 1 : 0;
+        }
+
         private void save()
         {
              // If the user never reached the second step, initChartDetail still has to run so
@@ -564,6 +592,10 @@ namespace DeviceClient
              if (step == 0)
             {
                 initChartDetail();
+            }
+            else
+            {
+                storeEditorValues();
             }
             using (System.Data.SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
             {
