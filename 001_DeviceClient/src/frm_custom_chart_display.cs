@@ -112,10 +112,12 @@ namespace DeviceClient
         private void btnConfiguration_Click(object sender, EventArgs e)
         {
             frm_custom_chart frm = new frm_custom_chart(null);
-            frm.ShowDialog();
-            chartVO = frm.ChartVO;
-            chartList = (Chart_detailVO[])frm.ChartDetailList.ToArray(typeof(Chart_detailVO));
-            DrawChart();
+            if (frm.ShowDialog() == DialogResult.OK)
+            {
+                chartVO = frm.ChartVO;
+                chartList = (Chart_detailVO[])frm.ChartDetailList.ToArray(typeof(Chart_detailVO));
+                this.frm_custom_chart_display_Load(sender, e);
+            }
         }
 
         /// <summary>
@@ -493,7 +495,7 @@ namespace DeviceClient
                 }
 
 
-                if(chartDetail.Align_zero == 1)
+                if(chartDetail.Align_zero == 1 && yAxis != null)
                 {
                     yAxis.Scale.Min = 0;
                 }
