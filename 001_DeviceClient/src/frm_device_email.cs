@@ -209,8 +209,8 @@ namespace DeviceClient
             /**** 温度会根据设置判断是否新建数据 ****/
             if (tx_min1.Visible && tx_min1.Text != "")
             {
-                // Both limits are parsed as soon as tx_min1 has text, so a non-numeric entry in
-                // either box throws here, before anything is written.
+                // Both limits are parsed as soon as tx_min1 has text. btnOK_Click checks that
+                // both boxes hold numbers before anything is written.
                 double temp_min = Double.Parse(tx_min1.Text);
                 double temp_max = Double.Parse(tx_max1.Text);
                 // Slot 0 holds Celsius and slot 1 Fahrenheit. The text is kept as typed in the
@@ -251,6 +251,17 @@ namespace DeviceClient
             }            
         }
 
+        private bool alert_input_valid()
+        {
+            double value;
+            if (!(_deviceVO.Device_defination_id == 1 || _deviceVO.Device_defination_id == 2 || _deviceVO.Device_defination_id == 3)
+                || !tx_min1.Visible || tx_min1.Text == "")
+            {
+                return true;
+            }
+            return Double.TryParse(tx_min1.Text, out value) && Double.TryParse(tx_max1.Text, out value);
+        }
+
         private void btnCancel_Click(object sender, EventArgs e)
         {
             this.Close();
@@ -258,8 +269,13 @@ namespace DeviceClient
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            // E-mail links are saved before the alert levels. If save_alert throws, the links have
-            // already been replaced.
+            // The limits are checked first, because the e-mail links are saved before the alert
+            // levels.
+            if (!alert_input_valid())
+            {
+                MessageBox.Show(DeviceClient.Util.Culture.GetText(this, "INVALID_ALERT"), DeviceClient.Util.Culture.GetText(null, "DMS"));
+                return;
+            }
             using (System.Data.SQLite.SQLiteConnection conn = DMSShare.Data.DBConnUtil.Instance().GetConn())
             {
                 // 保存
