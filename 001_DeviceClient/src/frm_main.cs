@@ -985,6 +985,7 @@ namespace DeviceClient
                 {
                     if (_conn == null)
                     {
+                        this.ti_timer.Enabled = true;
                         return;
                     }
                     // Order matters. Icons are refreshed against the cached Tag values first, then
