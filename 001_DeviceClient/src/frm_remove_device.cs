@@ -96,7 +96,7 @@ namespace DeviceClient {
 			boolResult = deleteAction(deviceVO.Device_id);
 			if (boolResult) {
 				lstDevice_Refresh();
-				_deletedDevices[deviceVO.Device_id] = deviceVO;
+				_deletedDevices[deviceVO.Device_id] = new DeviceVO { Device_id = deviceVO.Device_id, Device_alias = deviceVO.Device_alias };
                 MessageBox.Show(Culture.GetText(this, "lblMessageRemoved"), Culture.GetText(null, "DMS"));
 			}else{
                 MessageBox.Show(Culture.GetText(this, "lblMessageFailed"), Culture.GetText(null, "DMS"), MessageBoxButtons.OK, MessageBoxIcon.Error);
@@ -154,10 +154,11 @@ namespace DeviceClient {
 
 				// Each deletion opens its own connection; a failed delete is ignored and the loop
 				// goes on.
-				deleteAction(lngId);
+				if (deleteAction(lngId)) {
+					_deletedDevices[lngId] = new DeviceVO { Device_id = lngId, Device_alias = strName };
+				}
 			}
 			lstDevice_Refresh();
-			_deletedDevices[deviceVO.Device_id] = deviceVO;
 			MessageBox.Show(Culture.GetText(this, "lblMessageRemoved"), Culture.GetText(null, "DMS"));
 		}
     }
