@@ -234,6 +234,7 @@ namespace DeviceClient
             catch
             {
                 MessageBox.Show(Util.Culture.GetText(this, "INVALID_PORT"), Util.Culture.GetText(null, "DMS"));
+                return;
             }
 
             using (System.Data.SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
@@ -366,6 +367,8 @@ namespace DeviceClient
         private void btnOK_Click(object sender, EventArgs e)
         {
             save_setting();
+            int savedPort;
+            if (!int.TryParse(tx_server_port.Text, out savedPort)) return;
             // The restart message appears only when the web port differs from the one loaded or
             // last saved. old_port is updated afterwards, so saving again without a change shows
             // the plain message.
@@ -405,17 +408,18 @@ namespace DeviceClient
             {
                 //1) kill process
                 this.Cursor = Cursors.WaitCursor;
+                bool killFailed = false;
                 try
                 {
-                    // Failures while killing either process are ignored, so the wait and restart
-                    // still run.
+                    // Failures while killing either process do not stop the restart, but the wait
+                    // below is skipped.
                     Util.UtilHelper.killProcess("DeviceServer");
                     Util.UtilHelper.killProcess("UltiDevCassinWebServer2a");
                 }
-                catch { }
+                catch { killFailed = true; }
                 // Pumps window messages while waiting, so the dialog keeps repainting until no
                 // DeviceServer process is counted.
-                while (Util.UtilHelper.countApp("DeviceServer") != 0)
+                while (!killFailed && Util.UtilHelper.countApp("DeviceServer") != 0)
                 {
                     Application.DoEvents();
                 }
