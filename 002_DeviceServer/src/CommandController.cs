@@ -731,9 +731,14 @@ namespace DeviceServer
                 {
                     foreach (CommandVO command in commandQueue)
                     {
-                        // A command whose device row no longer exists gives a null deviceVO, and
-                        // the Device_alias use below then throws out of the whole batch.
+                        // A command whose device row no longer exists gives a null deviceVO; such
+                        // a command is marked as failed and the batch moves on.
                         DeviceVO deviceVO = deviceDAO.Get(command.Device_id);
+                        if (deviceVO == null)
+                        {
+                            FailCommand(command, conn);
+                            continue;
+                        }
 
                         // Commands expiring exactly now are still run.
                         if (command.Expire_time >= DateTime.Now)
@@ -1259,6 +1264,16 @@ namespace DeviceServer
                         DMSShare.Device.DataLogger.DL178AObj objDL178 = (DMSShare.Device.DataLogger.DL178AObj)obj;
                         objDL178.Dispose();
                     }
+                    else if (obj.Device_defination_id == 17 || obj.Device_defination_id == 29) // IXDEBEX
+                    {
+                        IXDEBEX.DL8878Obj objIXDEBEX = (IXDEBEX.DL8878Obj)obj;
+                        objIXDEBEX.Dispose();
+                    }
+                    else if (obj.Device_defination_id == 28) // DT3852
+                    {
+                        DT3852.DT3852Obj dt3852 = (DT3852.DT3852Obj)obj;
+                        dt3852.Close();
+                    }
                     RemoveDevice(obj);
                     return true;
                 }
@@ -1684,6 +1699,16 @@ namespace DeviceServer
                                 {
                                     DMSShare.Device.DataLogger.SL400Obj objSL400 = (DMSShare.Device.DataLogger.SL400Obj)obj;
                                     objSL400.Close();
+                                }
+                                if (device.Device_defination_id == 17 || device.Device_defination_id == 29)
+                                {
+                                    IXDEBEX.DL8878Obj objIXDEBEX = (IXDEBEX.DL8878Obj)obj;
+                                    objIXDEBEX.Dispose();
+                                }
+                                if (device.Device_defination_id == 28)
+                                {
+                                    DT3852.DT3852Obj objDT3852 = (DT3852.DT3852Obj)obj;
+                                    objDT3852.Close();
                                 }
                                 if (device.Device_defination_id == 8 || device.Device_defination_id == 9)
                                 {
