@@ -277,7 +277,7 @@ namespace DeviceServer.Controller
                 {
                     track *= System.Math.Pow(10, 6);
                 }
-                else if (appaObj.APPAReading.MainUnit.Contains("KMΩ"))
+                else if (appaObj.APPAReading.MainUnit.Contains("KΩ"))
                 {
                     track *= System.Math.Pow(10, 3);
                 }
