@@ -75,11 +75,14 @@ namespace DeviceServer.Controller
                     Device_readingDAO drDao = new Device_readingDAO(conn);
                     System.Data.SQLite.SQLiteTransaction tSQL = null;
                     tSQL = conn.BeginTransaction();
-                    foreach (Device_readingVO drVO in reading)
+                    using (tSQL)
                     {
-                        drDao.Create(drVO);                
+                        foreach (Device_readingVO drVO in reading)
+                        {
+                            drDao.Create(drVO);                
+                        }
+                        tSQL.Commit();
                     }
-                    tSQL.Commit();
 
                 UpdateCommand(command, conn, "1");
                 return true;
