@@ -256,8 +256,8 @@ namespace DeviceServer.Controller
 
         /// <summary>
         /// Requests pages numbered from 1 and copies each reply into place at pageNumber*252. The
-        /// buffer is sized to totalBytes, so a last page longer than the remainder goes out of
-        /// range.
+        /// buffer is sized to totalBytes, so bytes of a last page beyond the remainder are
+        /// dropped.
         /// </summary>
         private byte[] GetDeviceData(int hUSBDevice, DeviceVO deviceVO, int TotalBlocks, int PlusData, DL178AObj dl111KObj, long totalBytes)
         {
@@ -296,7 +296,7 @@ namespace DeviceServer.Controller
                             return null;
                         }
 
-                        for (int i = 0; i < readdedByte; i++)
+                        for (int i = 0; i < readdedByte && (pageNumber * 252) + i < downloadDataBuffer.Length; i++)
                         {
                             downloadDataBuffer[(pageNumber * 252) + i] = dataBuffer[i];
                         }
@@ -408,9 +408,9 @@ namespace DeviceServer.Controller
                 isDone = UpdateCommand(command, conn);
                 // An empty Command string skips the device row update and is logged as a failure,
                 // even though the command was already marked done.
-                if (isDone && !string.IsNullOrEmpty(command.Command))
+                if (isDone && !string.IsNullOrEmpty(command.Command) && DL178AObj.DL178AData != null)
                 {
-                    // Throws NullReferenceException when SetDeviceSetting returned null.
+                    // A null result from SetDeviceSetting skips this branch.
                     isDone = UpdateDevice(command.Command, DL178AObj.DL178AData.LoggerName, device, conn);
                     if (isDone)
                     {
