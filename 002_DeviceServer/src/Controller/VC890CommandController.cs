@@ -602,6 +602,12 @@ namespace DeviceServer.Controller
                                     hasError = vc890Obj.SendCommand(VC890Obj.cmd_battery_save_deactivate, 255);
                                 }
 
+                                if (!hasError)
+                                {
+                                    FailCommand(command, conn);
+                                    return;
+                                }
+
                                 if (bytes[5] == 0x30)
                                 {
                                     hasError = vc890Obj.SendCommand(VC890Obj.cmd_battery_alkaline, 255);
