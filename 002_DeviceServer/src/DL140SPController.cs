@@ -155,6 +155,7 @@ namespace DeviceServer
                     }
                     return true;
                 }
+                System.Windows.Forms.Application.DoEvents();
             }
             return false;
         }
