@@ -25,7 +25,13 @@ namespace DeviceServer
 
         private static ILog _logger2 = LoggerManager.Instance().GetLogger(typeof(DL160SCommandController));
 
-        private static double lastReading = 0;
+        private static Dictionary<long, double> lastReadings = new Dictionary<long, double>();
+
+        private static double GetLastReading(DeviceVO deviceVO)
+        {
+            double value;
+            return lastReadings.TryGetValue(deviceVO.Device_id, out value) ? value : 0;
+        }
 
         private static int numOfZero = 0;
 
@@ -102,14 +108,14 @@ namespace DeviceServer
 
                     if (result != 0)
                     {
-                        lastReading = result;
+                        lastReadings[deviceVO.Device_id] = result;
                         numOfZero = 0;
                         return result;
                     }
                     else
                     {
-                        if (lastReading != 0)
-                            result = lastReading;
+                        if (GetLastReading(deviceVO) != 0)
+                            result = GetLastReading(deviceVO);
                         
                         numOfZero++;
 
@@ -137,7 +143,7 @@ namespace DeviceServer
                 }
             }
 
-            return lastReading;
+            return GetLastReading(deviceVO);
         }
 
         public static void GetRealTimeData(SQLiteConnection conn, DL160SObj dl60SObj, bool needSkip, ArrayList readTimeBuffer)
@@ -166,10 +172,11 @@ namespace DeviceServer
                 if (!needSkip)
                 {
                     result = GetValue(ref hUSBDevice, bytesout, deviceVO);
+                    dl60SObj.USBX_DeviceID = hUSBDevice;
                 }
                 else
                 {
-                    result = lastReading;
+                    result = GetLastReading(deviceVO);
                 }
                 needSkip = false;
 
@@ -476,7 +483,14 @@ namespace DeviceServer
             {
                 dl60SObj.DL160SData = this.SetDeviceSetting(baseObj.USBX_DeviceID, command);
 
-                result = UpdateCommand(command, conn);
+                if (dl60SObj.DL160SData != null || command.Result != 0)
+                {
+                    result = UpdateCommand(command, conn);
+                }
+                else
+                {
+                    FailCommand(command, conn);
+                }
 
                 if (result && !String.IsNullOrEmpty(command.Command))
                 {
@@ -737,7 +751,10 @@ namespace DeviceServer
 
                 packetByte = deviceSettingObj.ToPacketByte();
 
-                SetDeviceSetting(packetByte, hUSBDevice);
+                if (!SetDeviceSetting(packetByte, hUSBDevice))
+                {
+                    return null;
+                }
 
                 return deviceSettingObj.DL160SData;
             }
