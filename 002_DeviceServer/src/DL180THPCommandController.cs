@@ -68,9 +68,9 @@ namespace DeviceServer
             status = SiUSBXpController.SI_GetNumDevices(ref lpwNumDevices);
             deviceVO = deviceDAO.Get(command.Device_id);
 
-            // If no product string matches, status keeps the last value from SI_GetProductString.
-            // A successful read on another device therefore passes the FT_OK check below with
-            // hUSBDevice still 0.
+            // The FT_OK check below is accepted only when a product string matched and the
+            // device was opened.
+            bool found = false;
             for (int i = 0; i < lpwNumDevices; i++)
             {
                 _logger.Debug("START SI_GetProductString index=" + i + ", deviceName" + deviceName + ", dwFlags=" + SiUSBXp.SI_RETURN_SERIAL_NUMBER);
@@ -87,6 +87,7 @@ namespace DeviceServer
                         status = SiUSBXpController.SI_GetNumDevices(ref lpwModelNumber);
                         _logger.Debug("END SI_GetNumDevices device_num=" + lpwModelNumber);
                         _logger.Debug("START SI_Open index=" + i + ", hUSBDevice=" + hUSBDevice);
+                        found = true;
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
                         _logger.Debug("END SI_Open index=" + i + ", hUSBDevice=" + hUSBDevice);   
                         break;
@@ -94,7 +95,7 @@ namespace DeviceServer
                 }
             }
 
-            if (status == SiUSBXp.FT_OK)
+            if (found && status == SiUSBXp.FT_OK)
             {
                 //Get Device Setting
                 
@@ -226,6 +227,7 @@ namespace DeviceServer
             status = SiUSBXpController.SI_GetNumDevices(ref lpwNumDevices);
             deviceVO = deviceDAO.Get(command.Device_id);
 
+            bool found = false;
             for (int i = 0; i < lpwNumDevices; i++)
             {
                 status = SiUSBXpController.SI_GetProductString(i, deviceName, 0);
@@ -236,18 +238,26 @@ namespace DeviceServer
                     {
                         status = SiUSBXpController.SI_GetNumDevices(ref lpwModelNumber);
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
 
                         break;
                     }
                 }
             }
 
-            if (status == SiUSBXp.FT_OK)
+            if (found && status == SiUSBXp.FT_OK)
             {
                 //Set Device Setting
                 dl180THPObj.DL180THPData = SetDeviceSetting(hUSBDevice, command);
 
-                islogged = UpdateCommand(command, conn);
+                if (dl180THPObj.DL180THPData != null || command.Result != (int)DMSShare.Constants.CommandResult.Pending)
+                {
+                    islogged = UpdateCommand(command, conn);
+                }
+                else
+                {
+                    FailCommand(command, conn);
+                }
 
                 // The device row is updated only when the command row was updated and the command
                 // carries JSON. The alias already stored is kept as the name.
@@ -428,6 +438,7 @@ namespace DeviceServer
                 byte[] DeviceSetting = null;
                 int lpdwBytesWritten = 0, lpdwBytesReturned = 0;
                 byte[] InputData = new byte[3];
+                bool acknowledged = false;
 
                 //Deserizalize
                 dl180THPObj.DL180THPData = (DL180THPType)JsonConvert.DeserializeObject(commandVO.Command, typeof(DL180THPType));
@@ -446,20 +457,23 @@ namespace DeviceServer
                     {
                         int setBufferSize = 64;
                         lpdwBytesWritten = 0;
-                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref DeviceSetting, setBufferSize, ref lpdwBytesWritten) == true)
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref DeviceSetting, setBufferSize, ref lpdwBytesWritten) == true && lpdwBytesWritten == setBufferSize)
                         {
-                            // Waits until the logger replies with 0xFF. There is no timeout or
-                            // retry limit, so a logger that never acknowledges keeps this thread
-                            // here forever.
+                            // Waits until the logger replies with 0xFF. A read that fails or
+                            // times out ends the wait with no setting returned.
                             while (InputData[0] != 0xFF)
                             {
-                                SiUSBXpController.DeviceRead(hUSBDevice, ref InputData, 1, ref lpdwBytesReturned);
+                                if (SiUSBXpController.DeviceRead(hUSBDevice, ref InputData, 1, ref lpdwBytesReturned) == false)
+                                {
+                                    return null;
+                                }
                             }
+                            acknowledged = true;
                         }
                     }
                 }
 
-                return dl180THPObj.DL180THPData;
+                return acknowledged ? dl180THPObj.DL180THPData : null;
             }
 
             return null;
