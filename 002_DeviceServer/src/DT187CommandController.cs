@@ -63,8 +63,9 @@ namespace DeviceServer
             DeviceDAO deviceDAO = new DeviceDAO(conn);
             DeviceVO device = deviceDAO.Get(command.Device_id);
 
-            // ret keeps the result of the last driver call, so if no product string matches, the
-            // check below depends on the last SI_GetProductString result.
+            // ret keeps the result of the last driver call, so the check below also requires that
+            // a product string matched.
+            bool matched = false;
             ret = SiUSBXpController.SI_GetNumDevices(ref numDevs);
 
             for (int index = 0; index <= numDevs - 1; index++)
@@ -83,11 +84,14 @@ namespace DeviceServer
                     // an earlier exchange are not read as the reply.
                     ret = SiUSBXpController.SI_FlushBuffers(hUSBDevice, 1, 1);
                     SiUSBXpController.SI_SetTimeouts(3000, 3000);
+                    matched = true;
                     break;
                 }
             }
             // The device is closed further down whether or not this block runs.
-            if (ret == 0)
+            try
+            {
+            if (matched && ret == 0)
             {
                 int TotalBlocks = 0;
                 int PlusData = 0;
@@ -151,6 +155,8 @@ namespace DeviceServer
 
                     // Get Device Data
                     byte[] byteData = GetDeviceData(hUSBDevice, TotalBlocks, TotalPages);
+                    if (byteData == null)
+                        status = "-1";
 
                     if (byteData != null)
                     {
@@ -219,9 +225,17 @@ namespace DeviceServer
                             // Wrapping all inserts in one transaction means either all of them are
                             // committed or none are, and it avoids a commit per row.
                             trans = conn.BeginTransaction();
-                            foreach (Device_readingVO vot in listDevice_readingVO)
+                            try
                             {
-                                dao.Create(vot);
+                                foreach (Device_readingVO vot in listDevice_readingVO)
+                                {
+                                    dao.Create(vot);
+                                }
+                            }
+                            catch
+                            {
+                                trans.Rollback();
+                                throw;
                             }
                             _logger.Info(string.Format("Finish insert record.."));
 
@@ -229,6 +243,16 @@ namespace DeviceServer
                         }
                     }
                 }
+            }
+            else
+            {
+                status = "-1";
+            }
+            }
+            catch (Exception ex)
+            {
+                status = "-1";
+                _logger.Error("Process Device Get Command failed.", ex);
             }
             ret = SiUSBXpController.SI_Close(hUSBDevice);
             // Timeouts are reset to 0 and 0 after closing.
@@ -281,13 +305,16 @@ namespace DeviceServer
             // last probe's result.
             if (ret == 0)
             {
-                // The result is null when command.Result is not 0, and it is dereferenced below
-                // when the command text is not empty.
+                // The result is null when command.Result is not 0 or a write failed, and it is used
+                // below only when it is not null.
                 DT187Type dt187Type = SetDeviceSetting(hUSBDevice, command);
 
-                result = UpdateCommand(command, conn);
+                if (command.Result == 0 && dt187Type == null)
+                    FailCommand(command, conn);
+                else
+                    result = UpdateCommand(command, conn);
 
-                if (result && !string.IsNullOrEmpty(command.Command))
+                if (result && dt187Type != null && !string.IsNullOrEmpty(command.Command))
                 {
                     result = UpdateDevice(command.Command, dt187Type.LoggerName, deviceVO, conn);
 
@@ -336,8 +363,7 @@ namespace DeviceServer
             GetSetting[2] = 1;
             TotalBytesWritten = 0;
 
-            // If the write fails, the all-zero buffer is returned, not null, so the caller still
-            // parses it.
+            // If the write or either read fails, null is returned.
             if (SiUSBXpController.DeviceWrite(hUSBDevice, ref GetSetting, 3, ref TotalBytesWritten))
             {
                 Thread.Sleep(250);
@@ -366,6 +392,10 @@ namespace DeviceServer
                 {
                     return null;
                 }
+            }
+            else
+            {
+                return null;
             }
             return AllReceiveData;
         }
@@ -422,7 +452,19 @@ namespace DeviceServer
                         Thread.Sleep(1000);
                         int method = SiUSBXpController.SI_Read(hUSBDevice, ref ReceiveData[k * (15 * BlockBuf)], LastSize, ref TotalBytesReceived, 0);
                         _logger.Info("Status = " + method);
+                        if (method != 0)
+                        {
+                            return null;
+                        }
                     }
+                    else
+                    {
+                        return null;
+                    }
+                }
+                else
+                {
+                    return null;
                 }
             }
             return ReceiveData;
@@ -457,11 +499,12 @@ namespace DeviceServer
                     {
                         int SentBytes = 64;
                         TotalBytesWritten = 0;
-                        SiUSBXpController.DeviceWrite(hUSBDevice, ref ByteData, SentBytes, ref TotalBytesWritten);
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref ByteData, SentBytes, ref TotalBytesWritten) && TotalBytesWritten == SentBytes)
+                            return (DT187Type)obj;
                     }
                 }
-                // The deserialized settings are returned even if a write failed.
-                return (DT187Type)obj;
+                // Null is returned if a write failed or was incomplete.
+                return null;
             }
             else
                 return null;
