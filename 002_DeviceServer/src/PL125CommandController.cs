@@ -144,10 +144,14 @@ namespace DeviceServer
 
                 Thread.Sleep(1000);
                 pl125.PortClose();
-            }
 
-            // The command is marked successful with "1" even when the port did not open.
-            UpdateCommand(command, conn, "1");
+                // The command is marked successful with "1" once the settings have been sent.
+                UpdateCommand(command, conn, "1");
+            }
+            else
+            {
+                FailCommand(command, conn);
+            }
 
             return (true);
         }
