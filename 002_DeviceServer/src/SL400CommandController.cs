@@ -122,8 +122,10 @@ namespace DeviceServer
                     Response("Get setting command received!");
 
                     // SettingCommand is raised and the 500 ms pause is taken before the logger is
-                    // accessed. The flag is not cleared if an exception occurs before the reset.
+                    // accessed. The flag is cleared even if an exception occurs.
                     sl400Obj.SettingCommand = true;
+                    try
+                    {
                     System.Threading.Thread.Sleep(500);
                     SL400Type setting = sl400Obj.getSetting();
                     if (setting != null)
@@ -135,7 +137,11 @@ namespace DeviceServer
                     {
                         FailCommand(command, conn);
                     }
-                    sl400Obj.SettingCommand = false;
+                    }
+                    finally
+                    {
+                        sl400Obj.SettingCommand = false;
+                    }
                     Response("Get setting command processed!");
                 }
                 else if (command.Command_type == "SET")
@@ -143,6 +149,8 @@ namespace DeviceServer
                     Response("Get setting command received!");
                     SL400Type setting = (SL400Type)JsonConvert.DeserializeObject(command.Command, typeof(SL400Type));
                     sl400Obj.SettingCommand = true;
+                    try
+                    {
                     System.Threading.Thread.Sleep(500);
 
                     if (sl400Obj.setSetting(setting))
@@ -153,7 +161,11 @@ namespace DeviceServer
                     {
                         FailCommand(command, conn);
                     }
-                    sl400Obj.SettingCommand = false;
+                    }
+                    finally
+                    {
+                        sl400Obj.SettingCommand = false;
+                    }
                     Response("Get setting command processed!");
                 }
                 else if(command.Command_type == "RECORD")
