@@ -200,7 +200,14 @@ namespace DeviceServer
                 // after each return.
                 while (!stop)
                 {
-                    cmdController.processCommands();
+                    try
+                    {
+                        cmdController.processCommands();
+                    }
+                    catch (Exception ex)
+                    {
+                        _logger.Error(ex);
+                    }
                 }
             }
             catch (Exception ex)
