@@ -83,16 +83,22 @@ namespace DMSShare.Data.DAO
             {
                 try
                 {
-                    // Replacement is a delete followed by an insert, with no transaction around
-                    // them. If the insert fails, the old row is already gone.
-                    String sql = "delete from device_alert where device_id = " + vo.Device_id;
-                    SQLiteCommand command = _conn.CreateCommand();
-                    command.CommandText = sql;
-                    command.ExecuteNonQuery();
-                    // The return value of Create is ignored, so Update returns true even when the
-                    // insert fails.
-                    Create(vo);
-                    return true;
+                    // Replacement is a delete followed by an insert inside one transaction. If the
+                    // insert fails, the transaction is disposed without commit and the old row stays.
+                    using (SQLiteTransaction tx = _conn.BeginTransaction())
+                    {
+                        String sql = "delete from device_alert where device_id = " + vo.Device_id;
+                        SQLiteCommand command = _conn.CreateCommand();
+                        command.CommandText = sql;
+                        command.ExecuteNonQuery();
+                        // Update returns false when the insert fails.
+                        if (!Create(vo))
+                        {
+                            return false;
+                        }
+                        tx.Commit();
+                        return true;
+                    }
                 }
                 catch (Exception e)
                 {
