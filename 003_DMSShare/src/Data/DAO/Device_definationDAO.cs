@@ -74,8 +74,9 @@ namespace DMSShare.Data.DAO
 					adapter = new SQLiteDataAdapter(command);
 					adapter.Fill(dt);
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					logger.Error("Get", e);
 				}
 
 				// Only the first row is used; if several rows share the same df_id, the rest are
