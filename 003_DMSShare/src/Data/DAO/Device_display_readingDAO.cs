@@ -249,9 +249,9 @@ namespace DMSShare.Data.DAO
           SQLiteCommand command = new SQLiteCommand();
           ArrayList searchCase = new ArrayList();
           searchCase.Clear();
-          // Minute precision, e.g. 2024-03-01 08:15. This equals a stored value only if
-          // record_time was saved without seconds.
-          searchCase.Add(String.Format("record_time = '{0}'", record_time.ToString("yyyy-MM-dd HH:mm")));
+          // Minute precision, e.g. 2024-03-01 08:15. The row found is the first one whose
+          // record_time text begins with that value.
+          searchCase.Add(String.Format("record_time LIKE '{0}%'", record_time.ToString("yyyy-MM-dd HH:mm")));
           var sql = DBConnUtil.PrepareQuerySql(searchCase, null, TABLE_NAME);
           command.CommandText = sql;
           command.Connection = _conn;
