@@ -126,9 +126,9 @@ namespace DMSShare.Data.DAO
 
                     searchCase.Clear();
                     searchCase.Add(String.Format("device_id = '{0}'", device_id));
-                    // record_time is formatted with the default DateTime.ToString of the current
-                    // culture. The match depends on the stored text having that same form.
-                    searchCase.Add(String.Format("record_time = '{0}'", record_time));
+                    // record_time is formatted to whole seconds in the same text form as the
+                    // stored value.
+                    searchCase.Add(String.Format("record_time = '{0}'", record_time.ToString("yyyy-MM-dd HH:mm:ss")));
                     searchCase.Add(String.Format("record_time_microsec = '{0}'", mircosec));
 
                     string SearchSql = DBConnUtil.PrepareQuerySql(searchCase, null, TABLE_NAME);
@@ -161,9 +161,8 @@ namespace DMSShare.Data.DAO
         {
             if (_conn != null && vos != null) 
             {
+                System.Data.SQLite.SQLiteTransaction dbTrans = null;
                 try {
-
-                    System.Data.SQLite.SQLiteTransaction dbTrans;
                     // All deletes and inserts of the list run in this one transaction, and nothing
                     // is committed until every item has been inserted.
                     dbTrans = _conn.BeginTransaction();
@@ -272,6 +271,10 @@ namespace DMSShare.Data.DAO
                 }
                 catch (Exception e) {
                     logger.Error(e.ToString(), e);
+                }
+                finally {
+                    if (dbTrans != null)
+                        dbTrans.Dispose();
                 }
             }
             return false;
@@ -682,8 +685,8 @@ namespace DMSShare.Data.DAO
 
                     searchCase.Clear();
                     // Only minutes are formatted, and no device filter is applied. The row found
-                    // is the first one whose record_time text equals that value, for any device.
-                    searchCase.Add(String.Format("record_time = '{0}'", record_time.ToString("yyyy-MM-dd HH:mm")));
+                    // is the first one whose record_time text begins with that value, for any device.
+                    searchCase.Add(String.Format("record_time LIKE '{0}%'", record_time.ToString("yyyy-MM-dd HH:mm")));
 
                     string SearchSql = DBConnUtil.PrepareQuerySql(searchCase, null, TABLE_NAME);
                     cmd.CommandText = SearchSql;
