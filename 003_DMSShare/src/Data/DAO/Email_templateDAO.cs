@@ -77,21 +77,45 @@ namespace DMSShare.Data.DAO
 		/// <returns></returns>
 		public bool Update(Email_templateVO vo) {
 			if (_conn != null && vo != null) {
+				bool inSavepoint = false;
 				try 
 				{
 					SQLiteCommand cmd = _conn.CreateCommand();
+					cmd.CommandText = "SAVEPOINT email_template_update";
+					cmd.ExecuteNonQuery();
+					inSavepoint = true;
+					cmd = _conn.CreateCommand();
 					// Replaces instead of updating: any row for the language is deleted and a new
 					// one inserted, so a language with no row gets one.
 					cmd.CommandText = "delete from email_template where email_language = @lang";
 					// A null language is bound as the empty string.
 					cmd.Parameters.AddWithValue("@lang", vo.Languge ?? "");
 					cmd.ExecuteNonQuery();
-					this.Create(vo);
+					if (!this.Create(vo)) 
+					{
+						throw new Exception("Insert failed");
+					}
+					cmd = _conn.CreateCommand();
+					cmd.CommandText = "RELEASE email_template_update";
+					cmd.ExecuteNonQuery();
 					return true;
 				}
 				catch (Exception e) 
 				{
 					logger.Error(e.ToString(), e);
+					if (inSavepoint) 
+					{
+						try 
+						{
+							SQLiteCommand rb = _conn.CreateCommand();
+							rb.CommandText = "ROLLBACK TO email_template_update; RELEASE email_template_update";
+							rb.ExecuteNonQuery();
+						}
+						catch (Exception re) 
+						{
+							logger.Error(re.ToString(), re);
+						}
+					}
 				}
 			}
 			return false;
