@@ -59,24 +59,32 @@ namespace DMSShare.Data.DAO
         {
             if (_conn != null && vo != null)
             {
+                SQLiteTransaction trans = null;
                 try
                 {
+                    trans = _conn.BeginTransaction();
                     SQLiteCommand cmme = _conn.CreateCommand();
                     // An update is done as a delete followed by an insert, so any duplicate rows
-                    // with this name are removed too. The two steps do not run in a transaction.
+                    // with this name are removed too. The two steps run in one transaction.
                     cmme.CommandText = @"Delete from setting where setting_name = @setting_name";
                     cmme.Parameters.AddWithValue("@setting_name", vo.Setting_name ?? String.Empty);
                     cmme.ExecuteNonQuery();
 
-                    // The result of Create is ignored, so true is returned even when the insert
-                    // fails and the setting is left deleted.
-                    this.Create(vo);
+                    // When the insert fails the delete is rolled back and false is returned.
+                    if (!this.Create(vo))
+                    {
+                        trans.Rollback();
+                        return false;
+                    }
 
+                    trans.Commit();
                     return true;
                 }
                 catch (Exception e)
                 {
                     logger.Error(e.ToString(), e);
+                    if (trans != null)
+                        trans.Dispose();
                 }
             }
 
