@@ -1189,9 +1189,7 @@ namespace DMSShare.Data.VO
         }
 
         /// <summary>
-        /// Copies only the device id, both times and columns 1–10. Record_time_microsec and columns
-        /// 11–60 are left at their defaults (0) in the copy, so they must be copied separately if
-        /// needed.
+        /// Copies the device id, both times, Record_time_microsec and columns 1–60.
         /// </summary>
         public Device_readingVO Clone()
         {
@@ -1200,6 +1198,7 @@ namespace DMSShare.Data.VO
                 Device_id = this._device_id,
                 Download_time = this._download_time,
                 Record_time = this._record_time,
+                Record_time_microsec = this._record_time_mircosec,
                
                 Col1_reading = this._col1_reading,
                 Col2_reading = this._col2_reading,
@@ -1210,7 +1209,57 @@ namespace DMSShare.Data.VO
                 Col7_reading = this._col7_reading,
                 Col8_reading = this._col8_reading,
                 Col9_reading = this._col9_reading,
-                Col10_reading = this._col10_reading
+                Col10_reading = this._col10_reading,
+                Col11_reading = this._col11_reading,
+                Col12_reading = this._col12_reading,
+                Col13_reading = this._col13_reading,
+                Col14_reading = this._col14_reading,
+                Col15_reading = this._col15_reading,
+                Col16_reading = this._col16_reading,
+                Col17_reading = this._col17_reading,
+                Col18_reading = this._col18_reading,
+                Col19_reading = this._col19_reading,
+                Col20_reading = this._col20_reading,
+                Col21_reading = this._col21_reading,
+                Col22_reading = this._col22_reading,
+                Col23_reading = this._col23_reading,
+                Col24_reading = this._col24_reading,
+                Col25_reading = this._col25_reading,
+                Col26_reading = this._col26_reading,
+                Col27_reading = this._col27_reading,
+                Col28_reading = this._col28_reading,
+                Col29_reading = this._col29_reading,
+                Col30_reading = this._col30_reading,
+                Col31_reading = this._col31_reading,
+                Col32_reading = this._col32_reading,
+                Col33_reading = this._col33_reading,
+                Col34_reading = this._col34_reading,
+                Col35_reading = this._col35_reading,
+                Col36_reading = this._col36_reading,
+                Col37_reading = this._col37_reading,
+                Col38_reading = this._col38_reading,
+                Col39_reading = this._col39_reading,
+                Col40_reading = this._col40_reading,
+                Col41_reading = this._col41_reading,
+                Col42_reading = this._col42_reading,
+                Col43_reading = this._col43_reading,
+                Col44_reading = this._col44_reading,
+                Col45_reading = this._col45_reading,
+                Col46_reading = this._col46_reading,
+                Col47_reading = this._col47_reading,
+                Col48_reading = this._col48_reading,
+                Col49_reading = this._col49_reading,
+                Col50_reading = this._col50_reading,
+                Col51_reading = this._col51_reading,
+                Col52_reading = this._col52_reading,
+                Col53_reading = this._col53_reading,
+                Col54_reading = this._col54_reading,
+                Col55_reading = this._col55_reading,
+                Col56_reading = this._col56_reading,
+                Col57_reading = this._col57_reading,
+                Col58_reading = this._col58_reading,
+                Col59_reading = this._col59_reading,
+                Col60_reading = this._col60_reading
                
             };
         }
