@@ -225,9 +225,12 @@ namespace DMSShare.Device.DataLogger
             try
             {
                 _serialPort.Open();
+                return true;
             }
-            catch (Exception)
-            { }
+            catch (Exception ex)
+            {
+                logger.Error(ex, ex);
+            }
             return false;
         }
         public void Close()
