@@ -520,7 +520,7 @@ namespace DMSShare.Device.DataLogger
             {
                 if (strTempUnit == "f")
                 {
-                    reading.Col1_reading = reading.Col2_reading * 9 / 5 + 32;
+                    reading.Col1_reading = reading.Col2_reading;
                 }
 
                 tempLn= 0.66077 + 7.5 * (reading.Col1_reading * 10 / 10) / (237.3 + reading.Col1_reading * 10 / 10) + (Math.Log10(reading.Col2_reading * 10 / 10) - 2);
