@@ -39,12 +39,12 @@ namespace DMSShare.Device.DataLogger
         /// <returns></returns>
         public static String GetRectime(int sample_num_total, int sample_interval)
         {
-            int totalsecond = sample_num_total * sample_interval;
+            long totalsecond = (long)sample_num_total * sample_interval;
             String recTime = String.Empty;
-            int day = totalsecond / 86400;
-            int hour = (totalsecond % 86400) / 3600;
-            int minute = (totalsecond % 3600) / 60;
-            int second = (totalsecond % 60);
+            long day = totalsecond / 86400;
+            long hour = (totalsecond % 86400) / 3600;
+            long minute = (totalsecond % 3600) / 60;
+            long second = (totalsecond % 60);
             if (day >= 1)
             {
                 recTime += String.Format(" {0} DAY", day);
@@ -423,8 +423,8 @@ namespace DMSShare.Device.DataLogger
                 byteReturn[35 + j] = (byte)Convert.ToChar(_DL120THData.Logging_name.Substring(j, 1));
             }
 
-            // Notused must be a digit character, or int.Parse throws.
-            tempByte = BitConverter.GetBytes(int.Parse(_DL120THData.Notused.ToString()));
+            // A digit character in Notused is written as its numeric value; any other character is written as its code.
+            tempByte = BitConverter.GetBytes((_DL120THData.Notused >= '0' && _DL120THData.Notused <= '9') ? int.Parse(_DL120THData.Notused.ToString()) : (int)_DL120THData.Notused);
             byteReturn[51] = tempByte[0];
             tempByte = BitConverter.GetBytes(_DL120THData.Low_alarm2);
             byteReturn[52] = tempByte[0];
