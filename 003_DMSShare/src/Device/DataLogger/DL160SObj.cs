@@ -247,9 +247,9 @@ namespace DMSShare.Device.DataLogger
         }
 
         /// <summary>
-        /// Adds the dew point to each reading in place and returns the same list. For "f" it first
-        /// overwrites Col1 with Col2 converted from Celsius to Fahrenheit; the dew point is then
-        /// worked out from that Fahrenheit value and Col2 used as humidity.
+        /// Adds the dew point to each reading in place and returns the same list. The dew point is
+        /// worked out from the Celsius Col1 with Col2 used as humidity; for "f" Col1 is then
+        /// converted from Celsius to Fahrenheit.
         /// </summary>
         public List<Device_readingVO> GetTempUnitDeviceReading(List<Device_readingVO> deviceReadingVOs, string strTempUnit)
         {
@@ -257,14 +257,14 @@ namespace DMSShare.Device.DataLogger
             {
                 if (strTempUnit == "f")
                 {
-                    deviceReadingVO.Col1_reading = deviceReadingVO.Col2_reading * 9 / 5 + 32;
-
                     // Uses a Magnus-type form with 7.5 and 237.3, taking Col1 as the temperature
                     // and Col2 as relative humidity in percent. The * 10 / 10 terms do not change
                     // the value. A humidity of 0 or less gives a non-finite log.
                     double d1 = 0.66077 + 7.5 * (deviceReadingVO.Col1_reading * 10 / 10) / (237.3 + (deviceReadingVO.Col1_reading * 10 / 10)) + ((Math.Log10(deviceReadingVO.Col2_reading * 10 / 10)) - 2);
                     double d2 = (d1 - 0.66077) * 237.3 / (8.16077 - d1) * 10;
                     deviceReadingVO.Col3_reading = System.Math.Round(d2 / 10, 2);
+
+                    deviceReadingVO.Col1_reading = deviceReadingVO.Col1_reading * 9 / 5 + 32;
                 }
                 else
                 {
