@@ -382,6 +382,7 @@ namespace DMSShare.Device.DataLogger
 
 
 
+        [field: NonSerialized]
         public event PropertyChangedEventHandler PropertyChanged;
         protected virtual void NotifyPropertyChanged(string propertyName)
         {
