@@ -301,26 +301,16 @@ namespace DMSShare.Device.DataLogger
         }
 
        /// <summary>
-       /// m_LogBuf holds triples of (pressure, temperature, humidity). The loop bound Count - 1
-       /// stops before a trailing partial triple.
+       /// m_LogBuf holds triples of (pressure, temperature, humidity). The loop bound Count - 2
+       /// stops before a trailing partial triple. The logger records pressure in hPa whatever
+       /// airPressureUnit is, so Col4 takes it as it is and Col5 to Col7 are derived from it.
        /// </summary>
        public List<Device_readingVO> GetDevice_readingVOs(System.Collections.Generic.List<double> m_LogBuf, DeviceVO deviceVO, DateTime creationDate, int sample_interval, string airPressureUnit)
        {
            List<Device_readingVO> deviceReadingVOs = new List<Device_readingVO>();
            DateTime dateTime = creationDate;
-           double airPressureConvert;
-           switch (airPressureUnit)
-           {
-               // This divisor turns a logged pressure into hPa. The Col5 to Col7 readings are then
-               // derived from that hPa value.
-               case "PSI": airPressureConvert = 68.97f; break;
-               case "hPa": airPressureConvert = 1; break;
-               case "kPa": airPressureConvert = 10; break;
-               case "Bar": airPressureConvert = 1000; break;
-               default: airPressureConvert = 1; break;
-           }
 
-           for (int i = 0; i < m_LogBuf.Count - 1; i += 3)
+           for (int i = 0; i < m_LogBuf.Count - 2; i += 3)
            {
                Device_readingVO deviceReadingVO = new Device_readingVO();
                deviceReadingVO.Device_id = deviceVO.Device_id;
@@ -333,7 +323,7 @@ namespace DMSShare.Device.DataLogger
                if (deviceReadingVO.Col1_reading != 0 || deviceReadingVO.Col3_reading != 0)
                {
                    double airPressure_temp = m_LogBuf[i];
-                   deviceReadingVO.Col4_reading = airPressure_temp / airPressureConvert;
+                   deviceReadingVO.Col4_reading = airPressure_temp;
                    deviceReadingVO.Col5_reading = deviceReadingVO.Col4_reading / 10;//kpa
                    deviceReadingVO.Col6_reading = deviceReadingVO.Col4_reading / 1000;//bar
                    deviceReadingVO.Col7_reading = deviceReadingVO.Col4_reading / 68.97;//psi
