@@ -23,6 +23,8 @@ namespace DMSShare.Device.DataLogger
 
         private ArrayList _loggerPoll = new ArrayList();
 
+        private readonly object _receiveLock = new object();
+
         private SerialPort _serialPort = new SerialPort();
 
         private SL400Type sl400Type = new SL400Type();
@@ -201,6 +203,7 @@ namespace DMSShare.Device.DataLogger
 
         private void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
+            lock (_receiveLock)
             try
             {
                 // Any byte at all counts as a sign the meter is alive. The getSetting, powerOff,
