@@ -359,7 +359,7 @@ namespace DMSShare.Device.DataLogger
         public int Load_Log_Comp_Data_Command()
         {
             _vc880Reading.GetLogDataCOMP().Clear();
-            _vc880Reading.GetLogDataNoCOMP().Rows.Clear();
+            _vc880Reading.GetLogDataCOMP().Rows.Clear();
             
             _vc880Reading.GetLogDataCOMP().Columns.Clear();
             _vc880Reading.GetLogDataCOMP().Columns.Add("Function");
