@@ -1366,6 +1366,7 @@ namespace DMSShare.Device.DataLogger
             _logDataNoCOMP.Columns.Add("Value");
             _logDataNoCOMP.Columns.Add("Unit");
             _logDataNoCOMP.Columns.Add("Range");
+            _logDataNoCOMP.Columns.Add("Sub Mode");
         }
 
         private static string ToDisplayUnitString(string unit, string function, string mode, string subValueUnit)
@@ -1881,7 +1882,18 @@ namespace DMSShare.Device.DataLogger
                     }
                 case "VC880_FUNCTION_DCV":
                     {
-                        if (mode == mode_NA)
+                        if (unit == "mV")
+                        {
+                            if (mode == mode_NA)
+                            {
+                                return 7;
+                            }
+                            else if (mode == "Δ")
+                            {
+                                return 8;
+                            }
+                        }
+                        else if (mode == mode_NA)
                         {
                             return 5;
                         }
