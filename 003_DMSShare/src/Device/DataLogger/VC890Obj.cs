@@ -357,13 +357,13 @@ namespace DMSShare.Device.DataLogger
                     (byte)dataList[count] == _header[0] &&
                     (byte)dataList[(count + 1)] == _header[1])
                 {
-                    int dataLength = (byte)dataList[2];
+                    int dataLength = (byte)dataList[count + 2];
                     if (dataList.Count >= (count + dataLength + 3))
                     {
-                        byte[] result = new byte[dataList.Count];
+                        byte[] result = new byte[dataList.Count - count];
                         for (int i = count; i < dataList.Count; i++)
                         {
-                            result[i] = (byte)dataList[i];
+                            result[i - count] = (byte)dataList[i];
                         }
 
                         FlushBuffer();
@@ -660,7 +660,7 @@ namespace DMSShare.Device.DataLogger
         public int Load_Log_Comp_Data_Command()
         {
             _vc890Reading.GetLogDataCOMP().Clear();
-            _vc890Reading.GetLogDataNoCOMP().Rows.Clear();
+            _vc890Reading.GetLogDataCOMP().Rows.Clear();
             _vc890Reading.GetLogDataCOMP().Columns.Clear();
             _vc890Reading.GetLogDataCOMP().Columns.Add("Function");
             _vc890Reading.GetLogDataCOMP().Columns.Add("Reading");
