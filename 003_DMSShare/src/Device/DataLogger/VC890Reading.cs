@@ -1242,7 +1242,7 @@ namespace DMSShare.Device.DataLogger
         #region DataLogger related Function
 
         /// <summary>
-        /// Resets the comparator table to seven columns. Rows are removed as well as the schema.
+        /// Resets the comparator table to eight columns. Rows are removed as well as the schema.
         /// </summary>
         public void ClearLogDataComp()
         {
@@ -1255,10 +1255,11 @@ namespace DMSShare.Device.DataLogger
             _logDataCOMP.Columns.Add("Min/Max Value");
             _logDataCOMP.Columns.Add("Judge Mode");
             _logDataCOMP.Columns.Add("Judge Result");
+            _logDataCOMP.Columns.Add("Time");
         }
 
         /// <summary>
-        /// Resets the table without a comparator to four columns, removing rows and schema.
+        /// Resets the table without a comparator to six columns, removing rows and schema.
         /// </summary>
         public void ClearLogDataNoComp()
         {
@@ -1269,6 +1270,8 @@ namespace DMSShare.Device.DataLogger
             _logDataNoCOMP.Columns.Add("Value");
             _logDataNoCOMP.Columns.Add("Unit");
             _logDataNoCOMP.Columns.Add("Range");
+            _logDataNoCOMP.Columns.Add("Sub Mode");
+            _logDataNoCOMP.Columns.Add("Time");
         }
 
         /// <summary>
@@ -1655,6 +1658,11 @@ namespace DMSShare.Device.DataLogger
                     break;
 
                 case "VC880_FUNCTION_DCV":
+                    if (unit == "mV")
+                    {
+                        if (mode == mode_NA) return 7;
+                        if (mode == "Δ") return 8;
+                    }
                     if (mode == mode_NA) return 5;
                     if (mode == "Δ") return 6;
                     break;
