@@ -122,8 +122,12 @@ namespace DeviceServer
         public static extern int SI_FlushBuffers(int cyHandle, byte transmit, byte receive);
 
         //Sleep function
-        [DllImport("SiUSBXp.dll", EntryPoint = "Sleep")]
-        public static extern void Sleep(Int64 dwMilliseconds);
+        [DllImport("kernel32.dll", EntryPoint = "Sleep")]
+        private static extern void NativeSleep(uint dwMilliseconds);
+        public static void Sleep(Int64 dwMilliseconds)
+        {
+            NativeSleep((uint)dwMilliseconds);
+        }
         /// <summary>
         /// Amount must not exceed Buffer.Length, or the loop throws IndexOutOfRangeException.
         /// </summary>
