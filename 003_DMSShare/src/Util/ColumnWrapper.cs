@@ -530,7 +530,7 @@ namespace DMSShare.Util
             else if (_deviceDefID == 15)
             {
                 // DL171V
-                return getColumn_DL171A(dataColumn);
+                return getColumn_DL171V(dataColumn);
             }
             else if (_deviceDefID == 16)
             {
@@ -623,12 +623,12 @@ namespace DMSShare.Util
             }
             else if (_deviceDefID == 14)
             {
-                // Ids 14 and 15 both use the DL171A table, so they resolve only CURRENT_MA.
+                // Id 14 uses the DL171A table, so it resolves only CURRENT_MA.
                 return getColumn_DL171A(dataColumn);
             }
             else if (_deviceDefID == 15)
             {
-                return getColumn_DL171A(dataColumn);
+                return getColumn_DL171V(dataColumn);
             }
             else if (_deviceDefID == 16)
             {
