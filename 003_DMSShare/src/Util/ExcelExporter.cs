@@ -209,8 +209,8 @@ namespace DMSShare.Util
                 tableEle.AppendChild(tbodyEle);
 
 
-                // Every subitem up to the column count is written, hidden columns included; the
-                // header row leaves hidden columns out.
+                // Every subitem up to the column count is written except those of hidden columns,
+                // which the header row leaves out as well.
                 foreach (ListViewItem item in gItemList.Items)
                 {
                     tableTREle = myXmlDoc.CreateElement("TR");
@@ -221,7 +221,7 @@ namespace DMSShare.Util
                     foreach (ListViewItem.ListViewSubItem subItem in item.SubItems)
                     {
                         // Subitems beyond the number of columns are skipped.
-                        if (c < gItemList.Columns.Count)
+                        if (c < gItemList.Columns.Count && gItemList.Columns[c].Width > 0)
                         {
                             XmlElement tdRowEle = myXmlDoc.CreateElement("TD");
 
