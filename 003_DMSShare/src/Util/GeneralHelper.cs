@@ -70,8 +70,8 @@ namespace DMSShare.Util
             {
                 //2000.01 2000,01 强制类型转换
                 CultureInfo culture = new CultureInfo("en-US");
-                double d = Double.Parse(value, culture);
-                return d.ToString();
+                double d = Double.Parse(value.Replace(',', '.'), culture);
+                return d.ToString(culture);
             }
             catch { }
             return value;
@@ -262,7 +262,7 @@ namespace DMSShare.Util
 
         public static string fromColor(Color color)
         {
-            return ColorTranslator.ToHtml(color).Substring(1);
+            return BitConverter.ToString(new byte[] { color.R, color.G, color.B }).Replace("-", "");
         }
 
         public static void checkColor(Label label)
