@@ -84,6 +84,12 @@ namespace DMSShare.Util
             {
                 return;
             }
+            Hierarchy hierarchy = (Hierarchy)log4net.LogManager.GetRepository();
+            IAppender oldAppender = hierarchy.Root.RemoveAppender("RollingLogFileAppender");
+            if (oldAppender != null)
+            {
+                oldAppender.Close();
+            }
             new LoggerManager();
         }
 
