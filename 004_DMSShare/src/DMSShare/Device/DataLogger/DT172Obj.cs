@@ -291,6 +291,7 @@ namespace DMSShare.Device.DataLogger
             {
                 commandDownloadInfo[i] = 0;
             }
+            _messagePoll.Clear();
             sendCommand(commandDownloadInfo);
             if (!waitMessage(4))
             {
