@@ -190,11 +190,12 @@ namespace DT3852
             {
                 byte count=2;
 
-                // A byte that is not a header is dropped, but the code byte is still read from
-                // index 1 in the same pass, so resync can take several passes.
+                // A byte that is not a header is dropped and the buffer is checked again from the
+                // start, so a code byte is only read after a header.
                 if ((byte)_messagePoll[0] != (byte)0xA5)
                 {
                     _messagePoll.RemoveAt(0);
+                    continue;
                 }
 
 
@@ -227,7 +228,7 @@ namespace DT3852
                         }
                         // Bytes are BCD, so the hex text is read as decimal: 0x17 gives "17", i.e.
                         // 17. The hour has 8 subtracted, so 0x17 displays as 09.
-                        int hr = Convert.ToInt32(((byte)_messagePoll[2]).ToString("X2")) - 8;
+                        int hr = (Convert.ToInt32(((byte)_messagePoll[2]).ToString("X2")) - 8 + 24) % 24;
                         int mi = Convert.ToInt32(((byte)_messagePoll[3]).ToString("X2"));
                         int sec = Convert.ToInt32(((byte)_messagePoll[4]).ToString("X2"));
                         _dt3852Type.Time = string.Format("{0}:{1}:{2}", hr.ToString().PadLeft(2, '0'), mi.ToString().PadLeft(2, '0'), sec.ToString().PadLeft(2, '0'));
@@ -336,7 +337,7 @@ namespace DT3852
 
         /// <summary>
         /// Runs on a thread-pool thread when fired by SerialPort and on the caller's thread when
-        /// called through DataReceive; both paths share the same unsynchronised buffer.
+        /// called through DataReceive; both paths share the same buffer under a lock.
         /// </summary>
         private void _serialPort_DataReceived(object sender, SerialDataReceivedEventArgs e)
         {
@@ -344,6 +345,7 @@ namespace DT3852
             {
                 // Keeps reading until the port is empty so bytes that arrive during decoding are
                 // also handled.
+                lock (_messagePoll)
                 while (_serialPort.IsOpen && _serialPort.BytesToRead > 0)
                 {
                     _connected = true;
