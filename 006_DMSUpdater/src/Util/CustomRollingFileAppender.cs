@@ -43,15 +43,15 @@ namespace DMSUpdater.Util
             // Matches the live log and its dated copies, because they share its name as a prefix.
             FileInfo[] filesInDir = fi.Directory.GetFiles(fi.Name + "*");
 
-            if (filesInDir.Length <= m_maxBackupIndex)
+            if (filesInDir.Length <= m_maxBackupIndex + 1)
                 return;
 
             //sort files by filename
             Array.Sort(filesInDir, delegate(FileInfo x, FileInfo y) { return x.Name.CompareTo(y.Name); });
 
-            //now we only have files with same prefix, count should be at least m_maxBackupIndex+1
+            //now we only have files with same prefix, count should be at least m_maxBackupIndex+2
 
-            int filesLeftToDelete = filesInDir.Length - this.m_maxBackupIndex;
+            int filesLeftToDelete = filesInDir.Length - this.m_maxBackupIndex - 1;
 
             for (int i = 0; i < filesInDir.Length; i++)
             {
