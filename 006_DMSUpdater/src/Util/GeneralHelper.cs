@@ -41,9 +41,10 @@ namespace DMSUpdater.Util
             {
                 result = result.Remove(result.Length - 1);
             }
-            if (result.EndsWith("."))
+            string sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (result.EndsWith(sep, StringComparison.Ordinal))
             {
-                result = result.Remove(result.Length - 1);
+                result = result.Remove(result.Length - sep.Length);
             }
 
 
