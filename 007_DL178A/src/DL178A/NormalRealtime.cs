@@ -197,7 +197,7 @@ namespace DL178A
 
         /// <summary>
         /// Drains the queue from the front in order; an item is removed only after its insert
-        /// succeeds, so a failing insert is retried.
+        /// succeeds, so a failing insert stays queued and is retried by the next writer run.
         /// </summary>
         private void WriteData()
         {
@@ -232,6 +232,10 @@ namespace DL178A
                             ReadingList.RemoveAt(0);
                         }
                         GeneralHelper.LogInfo("Time: " + Device_readingVO.Record_time.ToString("yyyy-MM-dd hh:mm:ss.fff"));
+                    }
+                    else
+                    {
+                        break;
                     }
                 }
                 conn.Close();
