@@ -152,6 +152,7 @@ namespace DMSShare.Device.DataLogger
                 {
                     Console.WriteLine(e.Message);
                     Console.WriteLine(e.StackTrace);
+                    isRealTime = false;
                     result = false;
                 }
             }
