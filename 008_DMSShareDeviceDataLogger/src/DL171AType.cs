@@ -156,9 +156,9 @@ namespace DMSShare.Device.DataLogger
 
             unsafe
             {
-                // A null loggerName makes GetBytes throw. Names longer than 16 bytes are cut at
+                // A null loggerName is sent as an empty name. Names longer than 16 bytes are cut at
                 // 16, which can split a multi-byte UTF-8 character.
-                byte[] array_loggerName = Encoding.UTF8.GetBytes(this.loggerName);
+                byte[] array_loggerName = Encoding.UTF8.GetBytes(this.loggerName ?? String.Empty);
                 int array_loggerNamecount = array_loggerName.Length;
                 array_loggerNamecount = array_loggerNamecount > 16 ? 16 : array_loggerNamecount;
                 Marshal.Copy(array_loggerName, 0, (IntPtr)data.logging_name, array_loggerNamecount);
@@ -195,8 +195,8 @@ namespace DMSShare.Device.DataLogger
                 // All 16 bytes are decoded, so a short name keeps trailing '\0' characters.
                 LoggerName = Encoding.UTF8.GetString(logname);
             }
-            // A value other than 0x01 leaves Mode unchanged, because the setter ignores false.
-            IsManualMode = (oStruct.notused == 0x01);
+            // A value other than 0x01 selects Instant mode.
+            Mode = (oStruct.notused == 0x01) ? SelectMode.Manual : SelectMode.Instant;
         }
 
         public IEnumerable<KeyValuePair<String, int>> GetSampleRateSelection() {
