@@ -292,6 +292,7 @@ namespace DMSShare.Device.DataLogger
                 command[i] = 0x00;
             }
 
+            clearBuffer();
             sendCommand(command);
 
             // The header needs 11 bytes: page size at 2–3, record count at 5–6, total byte count
@@ -617,12 +618,12 @@ namespace DMSShare.Device.DataLogger
                         {
 
                             // In Fahrenheit mode the raw value fills the even column and the odd
-                            // column gets the formula result, so Col1/Col2 hold their roles
-                            // swapped relative to Celsius mode.
+                            // column gets its Celsius value, so the columns mean the same as in
+                            // Celsius mode.
                             if (dataT1 != 50000 && dataT1 != -15536)
                             {
                                 vo.Col2_reading = dataT1 / 10.0;
-                                vo.Col1_reading = Formula.CalTempFahrenheit(vo.Col2_reading);
+                                vo.Col1_reading = Formula.CalTempCelsius(vo.Col2_reading);
                             }
                             else
                             {
@@ -633,7 +634,7 @@ namespace DMSShare.Device.DataLogger
                             if (dataT2 != 50000 && dataT2 != -15536)
                             {
                                 vo.Col4_reading = dataT2 / 10.0;
-                                vo.Col3_reading = Formula.CalTempFahrenheit(vo.Col4_reading);
+                                vo.Col3_reading = Formula.CalTempCelsius(vo.Col4_reading);
                             }
                             else
                             {
@@ -644,7 +645,7 @@ namespace DMSShare.Device.DataLogger
                             if (dataT3 != 50000 && dataT3 != -15536)
                             {
                                 vo.Col6_reading = dataT3 / 10.0;
-                                vo.Col5_reading = Formula.CalTempFahrenheit(vo.Col6_reading);
+                                vo.Col5_reading = Formula.CalTempCelsius(vo.Col6_reading);
                             }
                             else
                             {
@@ -655,7 +656,7 @@ namespace DMSShare.Device.DataLogger
                             if (dataT4 != 50000 && dataT4 != -15536)
                             {
                                 vo.Col8_reading = dataT4 / 10.0;
-                                vo.Col7_reading = Formula.CalTempFahrenheit(vo.Col8_reading);
+                                vo.Col7_reading = Formula.CalTempCelsius(vo.Col8_reading);
                             }
                             else
                             {
@@ -717,7 +718,7 @@ namespace DMSShare.Device.DataLogger
                             if (dataT1 != 50000 && dataT1 != -15536)
                             {
                                 vo.Col2_reading = dataT1 / 10.0;
-                                vo.Col1_reading = Formula.CalTempFahrenheit(vo.Col2_reading);
+                                vo.Col1_reading = Formula.CalTempCelsius(vo.Col2_reading);
                             }
                             else
                             {
@@ -728,7 +729,7 @@ namespace DMSShare.Device.DataLogger
                             if (dataT2 != 50000 && dataT2 != -15536)
                             {
                                 vo.Col4_reading = dataT2 / 10.0;
-                                vo.Col3_reading = Formula.CalTempFahrenheit(vo.Col4_reading);
+                                vo.Col3_reading = Formula.CalTempCelsius(vo.Col4_reading);
                             }
                             else
                             {
