@@ -135,6 +135,8 @@ namespace DMSShare.Device.DataLogger
                 byte[] num = BitConverter.GetBytes(i);
                 WriteCommand(0x02, num);
                 bytes = ReceiveMessage();
+                if (bytes == null || bytes.Length < 64)
+                    break;
                 // Each block holds ten readings of six bytes from index 4: moisture, temperature,
                 // third value.
                 for (int t = 0; t < 10; t++)
@@ -171,7 +173,8 @@ namespace DMSShare.Device.DataLogger
 
         private byte[] ReceiveMessage()
         {
-            // Waits at most 10 ms; a timeout can give null, which DownloadData does not check.
+            // Waits at most 10 ms; a timeout can give null. DownloadData checks for that on blocks
+            // but not on the header.
             HidDeviceData inData = hidDevice.Read(10);
             if (inData.Data != null)
             {
