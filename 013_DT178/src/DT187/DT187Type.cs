@@ -161,7 +161,7 @@ namespace DT187
         {
             // Fields not set here keep their zero defaults. LoggerName stays null.
             DT187Type dt187 = new DT187Type();
-            dt187.Year = (byte)(DateTime.Now.Year);
+            dt187.Year = DateTime.Now.Year;
             dt187.Month = (byte)(DateTime.Now.Month);
             dt187.Day = (byte)(DateTime.Now.Day);
             dt187.Hour = (byte)(DateTime.Now.Hour);
