@@ -519,7 +519,7 @@ namespace DMSShare.Device.DataLogger
             Byte ledCycle = (Byte)((LEDFlashCycle & 0x1F) | ((maxFlashInterval << 5) & 0xFF) | (IsLEDFlash ? 0x80 : 0x00));
             st.PacketType = ledCycle;
 
-            Byte[] nameBytes = Encoding.UTF8.GetBytes(LoggerName);
+            Byte[] nameBytes = Encoding.UTF8.GetBytes(LoggerName ?? String.Empty);
             int nameLength = nameBytes.Length;
             if (nameLength > 16) nameLength = 16;
             // At most 16 bytes are copied, matching the fixed logging_name buffer. A longer UTF-8
@@ -558,9 +558,8 @@ namespace DMSShare.Device.DataLogger
             // The full 16 bytes are decoded, so a name shorter than 16 bytes keeps its trailing
             // zero bytes as characters in the string.
             LoggerName = Encoding.UTF8.GetString(name);
-            // Setting IsManualMode to false does nothing, so a packet with instant mode leaves
-            // whatever mode the object already had (instant after the constructor).
-            IsManualMode = (oStruct.notused & 0x0F) == 1;
+            // A low nibble of 1 in notused means manual mode; any other value means instant mode.
+            Mode = (oStruct.notused & 0x0F) == 1 ? SelectMode.Manual : SelectMode.Instant;
         }
         #endregion
     }
