@@ -113,9 +113,10 @@ namespace DBConvertor
                 MessageBox.Show(Language.GetString("error_migrate", culture), "Jalrenia");
                 try
                 {
-                    // The current database is deleted and the new file, holding whatever rows were
-                    // copied before the error, takes its name.
-                    File.Delete(current_db);
+                    // The current database is kept as the backup and the new file, holding whatever
+                    // rows were copied before the error, takes its name.
+                    File.Delete(Application.StartupPath + "\\dms.backup.sqlite");
+                    File.Move(current_db, Application.StartupPath + "\\dms.backup.sqlite");
                     File.Move(empty_db, current_db);
                 }
                 catch (Exception ex2)
