@@ -424,9 +424,8 @@ namespace DBConvertor
                 for (int iIndex = 0; iIndex < al.Count; iIndex++)
                 {
                     object value;
-                    // A null entry is sent as an empty string. Database nulls arrive as DBNull,
-                    // whose ToString is empty, so they reach the last branch and are also sent as
-                    // "".
+                    // A null entry is sent as an empty string. Database nulls arrive as DBNull
+                    // and are sent as a database null.
                     if (al[iIndex] == null) {
                         value = "";
                     }
@@ -446,7 +445,7 @@ namespace DBConvertor
                         // 12:30:45.678 is stored as 12:30:45.
                         value = ToSqlString((DateTime)al[iIndex]);
                     }
-                    else if(al[iIndex].ToString() == "NULL"){
+                    else if(al[iIndex] is DBNull || al[iIndex].ToString() == "NULL"){
                         value = DBNull.Value;
                     }
                     else if (al[iIndex].GetType() == typeof(bool))
@@ -495,11 +494,11 @@ namespace DBConvertor
             String strFormatDt = "";
             if (!showMilliseconds)
             {
-                strFormatDt = dt.ToString("yyyy-MM-dd HH:mm:ss");
+                strFormatDt = dt.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture);
             }
             else
             {
-                strFormatDt = dt.ToString("yyyy-MM-dd HH:mm:ss.fff");
+                strFormatDt = dt.ToString("yyyy-MM-dd HH:mm:ss.fff", CultureInfo.InvariantCulture);
             }
             return strFormatDt;
         }
