@@ -209,5 +209,86 @@ namespace DMS.Tests
                 }
             }
         }
+
+        [Fact]
+        public void AppaLiveViewStartedAgainShowsOnlyRowsDownloadedFromThen()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id) values (8, 'A', 1, 'HW1')");
+                Sql(conn, "insert into device_display_reading(device_id, record_time, data) values (1, datetime('now', 'localtime'), '{\"Measurement\":0}')");
+                Form form = new DeviceClient.DataLogger.APPA.frm_appa("X - A", new DMSShare.Data.DAO.DeviceDAO(conn).Get(1));
+                ListView list = Get<ListView>(form, "livDeviceReading");
+                // A live reading downloaded one second after the live view starts; the view's
+                // window trails the newest download by two seconds, so the tick waits for that.
+                Func<DateTime, object> reading = time => Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading) values (1, ?, ?, 230)", time.ToString("yyyy-MM-dd HH:mm:ss"), time.ToString("yyyy-MM-dd HH:mm:ss"));
+
+                DateTime first = DateTime.Now;
+                Call(form, "btn_back_realtime_Click", null, EventArgs.Empty);
+                reading(first.AddSeconds(1));
+                Thread.Sleep(3200);
+                Call(form, "tmrRealTimeDownload_Tick", null, EventArgs.Empty);
+                Assert.Equal(1, list.Items.Count);
+
+                // Downloaded after that tick but before the view is started again.
+                reading(first.AddSeconds(2));
+                DateTime second = DateTime.Now;
+                Call(form, "btn_back_realtime_Click", null, EventArgs.Empty);
+                reading(second.AddSeconds(1));
+                Thread.Sleep(3200);
+                Call(form, "tmrRealTimeDownload_Tick", null, EventArgs.Empty);
+                Assert.Equal(second.AddSeconds(1).ToString("dd-MM-yyyy HH:mm:ss"), string.Join(",", list.Items.Cast<ListViewItem>().Select(item => item.Text)));
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void AlarmLimitsAreSavedInTheUnitTheyAreTypedInAndANegativeLowLimitIsFlagged()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id) values (12, 'K', 1, 'HW1')");
+                Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id) values (3, 'T', 1, 'HW2')");
+                // The program shows Celsius; the DL111K's own alarm unit is set to Fahrenheit.
+                using (Form setting = new DeviceClient.DataLogger.DL111K.frm_dl111k_setting("K", new DMSShare.Data.DAO.DeviceDAO(conn).Get(1)))
+                {
+                    Get<ComboBox>(setting, "combUnit").SelectedIndex = 1;
+                    Get<NumericUpDown>(setting, "numTempLowAlarm").Value = 32;
+                    Get<NumericUpDown>(setting, "numTempHighAlarm").Value = 212;
+                    Call(setting, "updateAlert", conn);
+                }
+                Assert.Equal("0 100 32 212", (string)Sql(conn, "select device_col1_min || ' ' || device_col1_max || ' ' || device_col2_min || ' ' || device_col2_max from device_alert where device_id = 1"));
+
+                using (Form setting = new DeviceClient.DataLogger.DL140TH.frm_dl140_setting("T", new DMSShare.Data.DAO.DeviceDAO(conn).Get(2)))
+                {
+                    Get<NumericUpDown>(setting, "numTempLowAlarm").Value = -5;
+                    Get<NumericUpDown>(setting, "numTempHighAlarm").Value = 0;
+                    Assert.Equal(1, ((DMSShare.Device.DataLogger.DL140THType)Call(setting, "DL140FromValue")).StatusMaxMin);
+                }
+            }
+        }
+
+        [Fact]
+        public void DL160SummaryIsEmptiedForAColumnWithNoValidReadingInTheNewRange()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Form form = Open(conn, 5, "DL160S.frm_dl160");
+                Form range = Get<Form>(form, "_frm_Time_Range");
+                Call(range, "OnLoad", EventArgs.Empty);
+                Call(range, "btnConfirm_Click", null, EventArgs.Empty);
+                ListViewItem dbc = Get<ListView>(form, "livSummary").Items[1];
+                Assert.Equal("50", dbc.SubItems[2].Text);
+
+                // Two days back: dBA was read, dBC was not (65537).
+                Sql(conn, "insert into device_reading(device_id, record_time, download_time, col1_reading, col2_reading) values (1, datetime('now', 'localtime', '-2 days'), datetime('now', 'localtime'), 40, 65537)");
+                Get<DateTimePicker>(range, "dtp_from").Value = DateTime.Now.AddDays(-3);
+                Get<DateTimePicker>(range, "dtp_to").Value = DateTime.Now.AddDays(-1);
+                Call(range, "btnConfirm_Click", null, EventArgs.Empty);
+                Assert.Equal(1, Get<ListView>(form, "livDeviceReading").Items.Count);
+                Assert.Equal("", dbc.SubItems[2].Text + dbc.SubItems[3].Text + dbc.SubItems[4].Text);
+                form.Dispose();
+            }
+        }
     }
 }
