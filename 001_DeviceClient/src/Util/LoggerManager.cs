@@ -100,16 +100,16 @@ namespace DeviceClient.Util
             DirectoryInfo logFileInfo = curLogFileInfo.Directory;
             FileInfo[] logFiles = logFileInfo.GetFiles(curLogFileInfo.Name + "*");
 
-            if (logFiles.Length <= m_maxBackupIndex)
+            if (logFiles.Length <= m_maxBackupIndex + 1)
                 return;
 
             // The yyyyMMdd suffix makes name order match date order, so the oldest backups come
             // first.
             Array.Sort(logFiles, delegate(FileInfo x, FileInfo y) { return x.Name.CompareTo(y.Name); });//按文件名排序
 
-            // The count includes the live file; with 9 matches and a limit of 6, the three oldest
-            // backups go, leaving 6 files.
-            int removeNum = logFiles.Length - m_maxBackupIndex;//计算需删除的副本数量
+            // The count includes the live file, which is not a backup; with 9 matches and a limit
+            // of 6, the two oldest backups go, leaving 6 backups.
+            int removeNum = logFiles.Length - m_maxBackupIndex - 1;//计算需删除的副本数量
 
             //删除最旧的副本
             int i = 0;
