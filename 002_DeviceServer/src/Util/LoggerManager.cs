@@ -34,8 +34,8 @@ namespace DeviceServer.Util
             rollingAppender.RollingStyle = RollingFileAppender.RollingMode.Date;
             rollingAppender.DatePattern = "yyyyMMdd";
             rollingAppender.Layout = new PatternLayout("[%date{yyyy MM dd HH:mm:ss:ff}] %-5level% %type%:line %line -- %message%newline");
-            // This is the custom property read by HouseKeep. It caps the number of files matching
-            // the log name at 6, counting the current file.
+            // This is the custom property read by HouseKeep. It caps the number of backups beside
+            // the current file at 6.
             rollingAppender.MaxBackupIndex = 6;
             rollingAppender.ActivateOptions();
             log4net.Appender.FileAppender.LockingModelBase lockingModel = null;
@@ -104,16 +104,16 @@ namespace DeviceServer.Util
             FileInfo mainFileName = new FileInfo(base.File);
             // Matches DeviceServer.log and every file whose name begins with it.
             FileInfo[] fileInfoList = mainFileName.Directory.GetFiles(mainFileName.Name + "*");
-            if (fileInfoList.Length <= m_maxBackupIndex)
+            if (fileInfoList.Length <= m_maxBackupIndex + 1)
             {
                 return;
             }
 
             // A name sort puts the yyyyMMdd suffixes oldest first. The current file is skipped, so
-            // only the oldest backups are deleted. Example: 8 files with a limit of 6 deletes the
+            // only the oldest backups are deleted. Example: 9 files with a limit of 6 deletes the
             // 2 oldest.
             Array.Sort(fileInfoList, delegate(FileInfo x, FileInfo y) { return x.Name.CompareTo(y.Name); });
-            int numberOfFilesToDelete = fileInfoList.Length - m_maxBackupIndex;
+            int numberOfFilesToDelete = fileInfoList.Length - m_maxBackupIndex - 1;
 
             for (int i = 0; i < fileInfoList.Length; i++)
             {
