@@ -87,5 +87,59 @@ namespace DMS.Tests
             Assert.Equal("1.0", Sql(newDb, "select group_concat(setting_value) from setting"));
             Assert.Equal("5 alice", Sql(newDb, "select group_concat(su_id || ' ' || su_login_name) from system_user"));
         }
+
+        [Fact]
+        public void Upgrade_UnderAThaiCulture_KeepsTheStoredDates()
+        {
+            string dir = TempDir(), oldDb = Path.Combine(dir, "old.sqlite"), newDb = Path.Combine(dir, "new.sqlite");
+            string schema = File.ReadAllText(Path.Combine(TestDatabase.Root(), "db", "DMS.sql"));
+            Sql(newDb, schema);
+            Sql(oldDb, schema + "INSERT INTO device (device_id,device_defination_id,device_alias) VALUES (7,3,'Fridge');"
+                + "INSERT INTO device_reading (device_id,record_time,download_time) VALUES (7,'2026-01-02 03:04:05','2026-01-03 00:00:00');");
+            // Thai Windows formats dates in the Buddhist calendar, 543 years ahead.
+            System.Globalization.CultureInfo culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("th-TH");
+            try { new dbUpgrade().start(oldDb, newDb, new ProgressBar()); }
+            finally { System.Threading.Thread.CurrentThread.CurrentCulture = culture; }
+            Assert.Equal("2026-01-02 03:04:05", Sql(newDb, "select record_time || '' from device_reading where device_id = 7"));
+        }
+
+        [Fact]
+        public void FailedMigration_KeepsTheOldDatabaseAsTheBackup()
+        {
+            string dir = TempDir(), oldDb = Path.Combine(dir, "dms.sqlite"), newDb = Path.Combine(dir, "dms.blank.sqlite"), cwd = Environment.CurrentDirectory;
+            string backup = Path.Combine(Application.StartupPath, "dms.backup.sqlite");
+            // An older database without the alert table stops the copy after the devices.
+            Sql(newDb, "CREATE TABLE device(device_id,device_defination_id,device_alias,device_status,device_hardware_id,device_com_id,device_setting);");
+            Sql(oldDb, "CREATE TABLE device(device_id,device_defination_id,device_alias,device_status,device_hardware_id,device_com_id,device_setting);"
+                + "INSERT INTO device (device_id,device_alias) VALUES (7,'Fridge'); CREATE TABLE old_only(x);");
+            DBConvertor.frm_main form = new DBConvertor.frm_main();
+            typeof(DBConvertor.frm_main).GetField("current_db", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, oldDb);
+            typeof(DBConvertor.frm_main).GetField("empty_db", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(form, newDb);
+            // The error box is closed by a timer that its modal loop runs.
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().ToList())
+                    if (box.GetType().Name == "MessageBoxForm")
+                        box.DialogResult = DialogResult.OK;
+            };
+            Environment.CurrentDirectory = dir;
+            answer.Start();
+            try
+            {
+                typeof(DBConvertor.frm_main).GetMethod("ti_init_Tick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+                Assert.True(File.Exists(Path.Combine(dir, "migrate_error.txt")));
+                Assert.Equal(0L, Sql(oldDb, "select count(*) from sqlite_master where name = 'old_only'"));
+                Assert.Equal(1L, Sql(backup, "select count(*) from sqlite_master where name = 'old_only'"));
+                Assert.Equal("Fridge", Sql(backup, "select device_alias from device where device_id = 7"));
+            }
+            finally
+            {
+                answer.Stop();
+                Environment.CurrentDirectory = cwd;
+                File.Delete(backup);
+            }
+        }
     }
 }
