@@ -285,6 +285,7 @@ namespace DeviceServer
 
             deviceVO = dao.Get(command.Device_id);
 
+            bool matched = false;
             for (int index = 0; index <= numDevs - 1; index++)
             {
                 // Get the device's serial number
@@ -297,13 +298,13 @@ namespace DeviceServer
 
                     // Open device
                     ret = SiUSBXpController.SI_Open(index, ref hUSBDevice);
+                    matched = true;
                     break;
                 }
             }
 
-            // ret is the result of SI_Open only when a product string matched. Otherwise it is the
-            // last probe's result.
-            if (ret == 0)
+            // ret is the result of SI_Open when a product string matched.
+            if (matched && ret == 0)
             {
                 // The result is null when command.Result is not 0 or a write failed, and it is used
                 // below only when it is not null.
