@@ -57,6 +57,7 @@ namespace DeviceServer
 
             // The devices are scanned by index for a product string that equals the stored
             // hardware id. A null deviceVO throws here once at least one product string is read.
+            bool found = false;
             for (Int32 i = 0; i <= NumDevices - 1; i++)
             {
                 Ret = SiUSBXpController.SI_GetProductString(i, DeviceName, 0);
@@ -66,17 +67,18 @@ namespace DeviceServer
                     {
                         // The loop leaves Ret holding the status of the last call it made. If no
                         // device matches, that is the last product-string status, so the check
-                        // below can pass with hUSBDevice still 0.
+                        // below also requires a match.
                         Ret = SiUSBXpController.SI_GetNumDevices(ref DevStatus);
                         Ret = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
                         break;
                     }
                 }
             }
 
-            // A zero Ret is the only test of whether a device was opened before the settings
-            // request is sent.
-            if (Ret == 0)
+            // A match and a zero Ret show that a device was opened before the settings request
+            // is sent.
+            if (found && Ret == 0)
             {
                 Int32 TotalBlocks = 0;
 
@@ -206,6 +208,7 @@ namespace DeviceServer
             Ret = SiUSBXpController.SI_GetNumDevices(ref NumDevices);
             deviceVO = deviceDAO.Get(command.Device_id);
 
+            bool found = false;
             for (Int32 i = 0; i <= NumDevices - 1; i++)
             {
                 Ret = SiUSBXpController.SI_GetProductString(i, DeviceName, 0);
@@ -215,12 +218,13 @@ namespace DeviceServer
                     {
                         Ret = SiUSBXpController.SI_GetNumDevices(ref DevStatus);
                         Ret = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
                         break;
                     }
                 }
             }
 
-            if (Ret == 0)
+            if (found && Ret == 0)
             {
                 dl120THObj.DL120THData = SetDeviceSetting(hUSBDevice, command);
 
