@@ -55,12 +55,13 @@ namespace DeviceServer
             int status = 0;
             bool bStatus = false;
 
-            // If no device matches, status keeps the result of the last product-string call, so a
-            // zero status does not prove a device was opened.
+            // If no device matches, status keeps the result of the last product-string call, so
+            // the check below also requires a match.
             status = SiUSBXpController.SI_GetNumDevices(ref dwDevNum);
             deviceVO = deviceDAO.Get((long)command.Device_id);
             // deviceVO comes from the database and is dereferenced here, so a command for an
             // unknown device id throws.
+            bool found = false;
             for (int i = 0; i <= dwDevNum - 1; i++)
             {
                 status = SiUSBXpController.SI_GetProductString(i, buf, 0);
@@ -70,12 +71,13 @@ namespace DeviceServer
                     {
                         status = SiUSBXpController.SI_GetNumDevices(ref numDevices);
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
                         break;
                     }
                 }
             }
 
-            if (status == 0)
+            if (found && status == 0)
             {
 
                 int TotalBlocks = 0;
@@ -197,6 +199,7 @@ namespace DeviceServer
             bool bStatus = false;
             status = SiUSBXpController.SI_GetNumDevices(ref dwDevNum);
             deviceVO = deviceDAO.Get((long)command.Device_id);
+            bool found = false;
             for (int i = 0; i <= dwDevNum - 1; i++)
             {
                 status = SiUSBXpController.SI_GetProductString(i, buf, 0);
@@ -206,11 +209,12 @@ namespace DeviceServer
                     {
                         status = SiUSBXpController.SI_GetNumDevices(ref numDevices);
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
                         break;
                     }
                 }
             }
-            if (status == 0)
+            if (found && status == 0)
             {
                 // SetDeviceSetting returns null when the command's Result is non-zero, and
                 // Logging_name is then read from it.
