@@ -64,6 +64,7 @@ namespace DMSShare.Device.DataLogger
             ret = SiUSBXpController.SI_GetNumDevices(ref lpdwNumDevices);
             dvo = dDao.Get(command.Device_id);
 
+            bool found = false;
             for (int i = 0; i < lpdwNumDevices; i++)
             {
                 ret = SiUSBXpController.SI_GetProductString(i, lpDevInfo, 0);
@@ -72,12 +73,13 @@ namespace DMSShare.Device.DataLogger
                 {
                     ret = SiUSBXpController.SI_GetNumDevices(ref dwFlags);
                     ret = SiUSBXpController.SI_Open(i, ref dwID);
+                    found = true;
                     break;
                 }
             }
 
 
-            if (ret == 0)
+            if (found && ret == 0)
             {
                 int TotalBlocks = 0;
                 int PlusData = 0;
@@ -216,6 +218,7 @@ namespace DMSShare.Device.DataLogger
             ret = SiUSBXpController.SI_GetNumDevices(ref lpdwNumDevices);
             dvo = dDao.Get(command.Device_id);
 
+            bool found = false;
             for (int i = 0; i < lpdwNumDevices; i++)
             {
                 ret = SiUSBXpController.SI_GetProductString(i, lpDevInfo, 0);
@@ -224,12 +227,13 @@ namespace DMSShare.Device.DataLogger
                 {                    
                     ret = SiUSBXpController.SI_GetNumDevices(ref dwFlags);
                     ret = SiUSBXpController.SI_Open(i, ref dwID);
+                    found = true;
                     break;
                 }
             }
 
 
-            if (ret == 0)
+            if (found && ret == 0)
             {
                 dl186Obj.DL186Data = SetDeviceSetting(dwID, command);
                 retVal = UpdateCommand(command, conn);
