@@ -70,6 +70,7 @@ namespace DMSShare.Device.DataLogger
 
             // Opens the first device whose serial number equals Device_hardware_id and stops
             // searching there.
+            bool found = false;
             for (int iIndex = 0; iIndex <= lpdwPID - 1; iIndex++)
             {
                 status = SiUSBXpController.SI_GetProductString(iIndex, sbSerialNumber, SiUSBXpController.SI_RETURN_SERIAL_NUMBER);       // get product serial number
@@ -78,11 +79,12 @@ namespace DMSShare.Device.DataLogger
                     // Open Device
                     status = SiUSBXpController.SI_GetNumDevices(ref dwNumDevices);
                     status = SiUSBXpController.SI_Open(iIndex, ref hUSBDevice);
+                    found = true;
                     break;
                 }
             }
 
-            if (status == SiUSBXpController.SI_SUCCESS)
+            if (found && status == SiUSBXpController.SI_SUCCESS)
             {
                 int TotalBlocks = 0, PlusData = 0, totalData = 0;
                 GeneralHelper.LogInfo("Start Get Setting");
@@ -226,6 +228,7 @@ namespace DMSShare.Device.DataLogger
 
             deviceVO = deviceDAO.Get(command.Device_id);
 
+            bool found = false;
             for (int iIndex = 0; iIndex <= lpdwPID - 1; iIndex++)
             {
                 status = SiUSBXpController.SI_GetProductString(iIndex, sbSerialNumber, SiUSBXpController.SI_RETURN_SERIAL_NUMBER);       // get product serial number
@@ -234,11 +237,12 @@ namespace DMSShare.Device.DataLogger
                     // Open Device
                     status = SiUSBXpController.SI_GetNumDevices(ref dwNumDevices);
                     status = SiUSBXpController.SI_Open(iIndex, ref hUSBDevice);
+                    found = true;
                     break;
                 }
             }
 
-            if (status == SiUSBXpController.SI_SUCCESS)
+            if (found && status == SiUSBXpController.SI_SUCCESS)
             {
                 dl171AObj.DL171AData = SetDeviceSetting(hUSBDevice, command);
                 bResult = UpdateCommand(command, conn);
