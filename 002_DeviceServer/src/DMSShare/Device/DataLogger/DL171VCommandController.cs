@@ -56,6 +56,7 @@ namespace DMSShare.Device.DataLogger
             status = SiUSBXpController.SI_GetNumDevices(ref lpwNumDevices);
             deviceVO = deviceDAO.Get(command.Device_id);
 
+            bool found = false;
             for (int i = 0; i < lpwNumDevices; i++)
             {
                 status = SiUSBXpController.SI_GetProductString(i, deviceName, 0);
@@ -66,12 +67,13 @@ namespace DMSShare.Device.DataLogger
                     {
                         status = SiUSBXpController.SI_GetNumDevices(ref lpwModelNumber);
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
                         break;
                     }
                 }
             }
 
-            if (status == SiUSBXp.FT_OK)
+            if (found && status == SiUSBXp.FT_OK)
             {
                 //Get Device Setting
                 int TotalBlocks = 0, size = 0, totalData = 0;
@@ -198,6 +200,7 @@ namespace DMSShare.Device.DataLogger
             status = SiUSBXpController.SI_GetNumDevices(ref lpwNumDevices);
             deviceVO = deviceDAO.Get(command.Device_id);
 
+            bool found = false;
             for (int i = 0; i < lpwNumDevices; i++)
             {
                 status = SiUSBXpController.SI_GetProductString(i, deviceName, 0);
@@ -208,13 +211,14 @@ namespace DMSShare.Device.DataLogger
                     {
                         status = SiUSBXpController.SI_GetNumDevices(ref lpwModelNumber);
                         status = SiUSBXpController.SI_Open(i, ref hUSBDevice);
+                        found = true;
 
                         break;
                     }
                 }
             }
 
-            if (status == SiUSBXp.FT_OK)
+            if (found && status == SiUSBXp.FT_OK)
             {
                 //Set Device Setting
                 dl171VObj.DL171VData = SetDeviceSetting(hUSBDevice, command);
