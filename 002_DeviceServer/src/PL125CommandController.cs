@@ -173,9 +173,13 @@ namespace DeviceServer
 
                 Thread.Sleep(1000);
                 pl125.PortClose();
-            }
 
-            UpdateCommand(command, conn, "1");
+                UpdateCommand(command, conn, "1");
+            }
+            else
+            {
+                FailCommand(command, conn);
+            }
 
             return (true);
         }
