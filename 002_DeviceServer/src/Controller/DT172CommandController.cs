@@ -109,9 +109,13 @@ namespace DeviceServer.Controller
             {
                 dt172Obj.SetData(dSetting);
                 dt172Obj.PortClose();
+
+                UpdateCommand(command, conn, "1");
             }
-            // Marked "1" whether or not the port opened.
-            UpdateCommand(command, conn, "1");
+            else
+            {
+                FailCommand(command, conn);
+            }
             return true;
         }
     }
