@@ -21,6 +21,7 @@ namespace DMS.Tests
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
+            "usbxpress 0004_T8\n0E 40 00 ->\n" + // DL180THP that takes a settings packet but never acknowledges it
             "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 " + Path.Combine(Dir, "drive") + "\n" +
             "serial 0005_T5 " + Path.Combine(Dir, "ttyUSB5") + "\n" +
             // VC880 on a CP2110 cable: streams live frames (DC V, 4 V range, "01.2345") and answers the id command.
@@ -239,6 +240,32 @@ namespace DMS.Tests
             string written = File.ReadAllText(_f.Devices + ".written");
             Assert.Contains("02_T2 01 40 00\n02_T2 CE 00 00 00 80 3E", written);
             Assert.Contains("43 65 6C 6C 61 72", written); // "Cellar"
+        }
+
+        [Fact]
+        public void CommandForADeletedDeviceFailsAndLaterCommandsStillRun()
+        {
+            long orphan;
+            using (SQLiteConnection conn = _f.Open())
+            {
+                CommandVO vo = new CommandVO();
+                vo.Device_id = 9999;
+                vo.Command_type = "GET";
+                vo.Object_type = "DL111KType";
+                vo.Command = "";
+                orphan = new CommandDAO(conn).Create(vo).id;
+            }
+            long id = _f.Queue("0017_T1", "GET", "DL111KType", "");
+            Assert.Equal(2L, _f.WaitFor("select result from command where id = ?", 2L, orphan));
+            Assert.Equal(1L, _f.WaitFor("select result from command where id = ?", 1L, id));
+        }
+
+        [Fact]
+        public void Dl180thpSetThatTheLoggerNeverAcknowledgesFails()
+        {
+            long id = _f.Queue("0004_T8", "SET", "DL180THPType",
+                Newtonsoft.Json.JsonConvert.SerializeObject(DMSShare.Device.DataLogger.DL180THPObj.DefaultValue()));
+            Assert.Equal(2L, _f.WaitFor("select result from command where id = ?", 2L, id));
         }
 
         [Fact]
