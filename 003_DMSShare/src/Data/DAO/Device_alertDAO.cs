@@ -129,8 +129,9 @@ namespace DMSShare.Data.DAO
 					adapter = new SQLiteDataAdapter(command);
 					adapter.Fill(dt);
 				}
-				catch (Exception)
+				catch (Exception e)
 				{
+					logger.Error("Get", e);
 				}
 
 				if (dt.Rows != null && dt.Rows.Count > 0)
