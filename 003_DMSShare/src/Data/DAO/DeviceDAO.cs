@@ -201,8 +201,9 @@ namespace DMSShare.Data.DAO
                     SQLiteDataAdapter adapter = new SQLiteDataAdapter(command);
                     adapter.Fill(dt);
                 }
-                catch (Exception)
+                catch (Exception exception)
                 {
+                    logger.Error("Get", exception);
                 }
                 if ((dt.Rows != null) && (dt.Rows.Count > 0))
                 {
