@@ -68,20 +68,28 @@ namespace DMSUpdater.Data.DAO
         {
             if (_conn != null && vo != null)
             {
-
+                SQLiteTransaction trans = null;
                 try
                 {
+                    trans = _conn.BeginTransaction();
                     SQLiteCommand cmd = _conn.CreateCommand();
                     cmd.CommandText = "Delete from setting where setting_name = @setting_name";
                     cmd.Parameters.AddWithValue("@setting_name", vo.Setting_name ?? "");
                     cmd.ExecuteNonQuery();
 
-                    Create(vo);
+                    if (!Create(vo))
+                    {
+                        trans.Rollback();
+                        return false;
+                    }
+                    trans.Commit();
                     return true;
                 }
                 catch (Exception e)
                 {
                     logger.Error(e.ToString(), e);
+                    if (trans != null)
+                        trans.Dispose();
                 }
 
 
