@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
 using System.Windows.Forms;
@@ -49,6 +50,20 @@ namespace DMS.Tests
             Assert.Equal(0, new ColumnWrapper(StaticEnum.DevicesDefination.SL400).getColumn("HUMIDITY"));
             // Devices mapped through Enum.Parse refuse an unknown name.
             Assert.Throws<ArgumentException>(() => ixdebex.getColumn("NO_SUCH_COLUMN"));
+        }
+
+        [Fact]
+        public void Dl171vMapsItsVoltageColumn()
+        {
+            ColumnWrapper dl171v = new ColumnWrapper(StaticEnum.DevicesDefination.DL171V);
+            Assert.Equal(1, dl171v.getColumn(ColumnWrapper.COLUMN.VOLTAGE));
+            Assert.Equal(1, dl171v.getColumn("VOLTAGE"));
+        }
+
+        [Fact]
+        public void DecimalCommaBecomesADecimalPoint()
+        {
+            Assert.Equal("2000.01", GeneralHelper.ToDoubleString("2000,01"));
         }
 
         private static ListView Readings()
@@ -172,6 +187,44 @@ namespace DMS.Tests
                 Assert.True(dao.Update(new SettingVO { Setting_name = "housekeeping", Setting_value = "60" }));
                 Assert.Equal("60", dao.Get("housekeeping").Setting_value);
                 Assert.Null(dao.Get("no_such_setting"));
+            }
+        }
+
+        [Fact]
+        public void StoredReadingsAreFoundAndARefusedBatchLeavesNoOpenTransaction()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            using (SQLiteConnection other = new SQLiteConnection(DMSShare.Data.DBConnUtil.connectionString))
+            {
+                Device_readingDAO dao = new Device_readingDAO(conn);
+                DateTime time = new DateTime(2024, 5, 17, 13, 45, 9);
+                Assert.True(dao.CreateWithMicroSec(new Device_readingVO { Device_id = 7, Record_time = time, Record_time_microsec = 500, Col1_reading = 20 }, time));
+                Assert.True(dao.RecordExist(7, time, 500));
+
+                // A batch holding a reading dated 1990 is refused whole; what follows is stored.
+                List<Device_readingVO> batch = new List<Device_readingVO> {
+                    new Device_readingVO { Device_id = 7, Record_time = time.AddSeconds(1) },
+                    new Device_readingVO { Device_id = 7, Record_time = new DateTime(1990, 1, 1) } };
+                Assert.False(dao.Create(batch, time));
+                Assert.True(dao.Create(new Device_readingVO { Device_id = 7, Record_time = time.AddSeconds(2) }, time));
+                other.Open();
+                Assert.Equal(2L, Sql(other, "select count(*) from device_reading where device_id = 7"));
+            }
+        }
+
+        [Fact]
+        public void AlertLimitsStayWhenTheirReplacementFails()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Device_alertDAO dao = new Device_alertDAO(conn);
+                Device_alertVO alert = new Device_alertVO { Device_id = 4 };
+                alert.Device_max[0] = "30";
+                Assert.True(dao.Create(alert));
+
+                // Limits for two columns only cannot fill the sixty of a row.
+                Assert.False(dao.Update(new Device_alertVO { Device_id = 4, Device_min = new string[2], Device_max = new string[2], Device_alert = new int[2] }));
+                Assert.Equal("30", dao.Get(4).Device_max[0]);
             }
         }
     }
