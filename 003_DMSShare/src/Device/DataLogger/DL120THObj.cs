@@ -557,7 +557,7 @@ namespace DMSShare.Device.DataLogger
             {
                 if (strTempUnit == StaticEnum.TemperatureUnit.Fahrenheit)
                 {
-                    deviceReadingVO.Col1_reading = deviceReadingVO.Col2_reading * 9d / 5d + 32;
+                    deviceReadingVO.Col1_reading = deviceReadingVO.Col2_reading;
                 }
 
                 // Recomputes Col3 from Col1 and Col2 using the Magnus constants 7.5 and 237.3. A
