@@ -346,7 +346,7 @@ namespace DMSShare.Device.DataLogger
                //CalRHDewPoint
                if (strTempUnit == "f")
                {
-                   deviceReadingVO.Col1_reading = deviceReadingVO.Col2_reading * 9.0 / 5 + 32;
+                   deviceReadingVO.Col1_reading = deviceReadingVO.Col2_reading;
                }
 
                // The "* 10 / 10" terms leave the value unchanged. Constants 7.5 and 237.3 are the
