@@ -306,7 +306,7 @@ namespace DMSShare.Device.DataLogger
             foreach (Device_readingVO vo in deviceReadingVOs)
             {
                 if (strTempUnit == "f")
-                    vo.Col1_reading = vo.Col2_reading * 9 / 5 + 32;
+                    vo.Col1_reading = vo.Col2_reading;
 
                 M = 0.66077 + 7.5 * (vo.Col1_reading * 10 / 10) / (237.3 + vo.Col1_reading * 10 / 10) + (Math.Log10(vo.Col2_reading * 10 / 10) - 2);
                 T = (M - 0.66077) * 237.3 / (8.16077 - M) * 10;
