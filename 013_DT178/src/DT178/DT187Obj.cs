@@ -81,13 +81,12 @@ namespace DT178
         /// <returns></returns>
         public static string GetRectime(int sample_num_total, int sample_interval)
         {
-            // The product is computed in int.
-            int totalSecond = sample_num_total * sample_interval;
+            long totalSecond = (long)sample_num_total * sample_interval;
             string result = string.Empty;
-            int day = totalSecond / (60 * 60 * 24);
-            int hour = (totalSecond % (60 * 60 * 24)) / (60 * 60);
-            int minute = (totalSecond % (60 * 60)) / 60;
-            int second = totalSecond % 60;
+            long day = totalSecond / (60 * 60 * 24);
+            long hour = (totalSecond % (60 * 60 * 24)) / (60 * 60);
+            long minute = (totalSecond % (60 * 60)) / 60;
+            long second = totalSecond % 60;
             if (day >= 1)
             {
                 result = result + string.Format(@" {0} DAY", day);
