@@ -209,6 +209,16 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dl180thpLogKeepsPressureInHpaWhateverTheUnitShown()
+        {
+            // A triple as the server decodes it from a DL180THP: 1013.25 hPa, 21.5 °C, 45.0 %.
+            var rows = new DMSShare.Device.DataLogger.DL180THPObj().GetDevice_readingVOs(new System.Collections.Generic.List<double> { 1013.25, 21.5, 45.0 },
+                new DeviceVO { Device_id = 4 }, new DateTime(2026, 12, 13, 8, 30, 0), 60, "kPa");
+            Assert.Equal(1013.25, rows[0].Col4_reading);
+            Assert.Equal(101.325, rows[0].Col5_reading, 3);
+        }
+
+        [Fact]
         public void Dl120thLogDecodesToTemperatureHumidityAndDewPointInBothUnits()
         {
             // The log words the server reads from a DL120TH: 10.5 °C, 60.0 %.

@@ -39,6 +39,16 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dl120thSettingsReadFromLoggerAreWrittenBackAndLongRecordingsTimed()
+        {
+            // The logger sends the start mode as byte 2, which is written back as it came.
+            byte[] packet = new DL120THObj { DL120THData = DL120THObj.DefaultValue("Cellar", 2) }.ToPacketByte();
+            Assert.Equal(packet, new DL120THObj { DL120THData = new DL120THObj(packet).DL120THData }.ToPacketByte());
+            // 32000 points every 24 hr, both offered by the settings form.
+            Assert.Equal("32000 DAYS", DL120THObj.GetRectime(32000, 86400));
+        }
+
+        [Fact]
         public void ColumnWrapperMapsNamesToDeviceColumns()
         {
             Assert.Equal(3, new ColumnWrapper(StaticEnum.DevicesDefination.DL120TH).getColumn(ColumnWrapper.DATACOLUMN.HUMIDITY));
