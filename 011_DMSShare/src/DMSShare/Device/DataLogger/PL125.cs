@@ -922,9 +922,8 @@ namespace DMSShare.Device.DataLogger
         public static PL125Type DefaultValue()
         {
             PL125Type type = new PL125Type();
-            // The byte cast keeps only the low 8 bits of the year before storing it in a UInt16,
-            // so the value is not the two-digit year.
-            type.Year = (byte)DateTime.Now.Year;
+            // The year is held as an offset from 2000, e.g. 2024 becomes 24.
+            type.Year = (byte)(DateTime.Now.Year - 2000);
             type.Month = (byte)DateTime.Now.Month;
             type.Day = (byte)DateTime.Now.Day;
             type.Hour = (byte)DateTime.Now.Hour;
