@@ -194,10 +194,9 @@ namespace DMSShare.Device.DataLogger
             byte mPacketType = (byte)(((LEDFlashCycle & 0x1f) | ((sampleType << 5) & 0xff) | (IsLEDFlash ? 0x80 : 0x00)) & 0xff);//LEDFlashType
 
             oStruct.PacketType = mPacketType;
-            // LoggerName must be non-null, because Encoding.GetBytes throws on null and the
-            // constructors never set it. Names longer than 16 UTF-8 bytes are cut at 16, which can
-            // split a multi-byte character.
-            byte[] nameBytes = Encoding.UTF8.GetBytes(LoggerName);
+            // A null LoggerName is sent as an empty name. Names longer than 16 UTF-8 bytes are cut
+            // at 16, which can split a multi-byte character.
+            byte[] nameBytes = Encoding.UTF8.GetBytes(LoggerName ?? String.Empty);
             int realNameBytesLength = nameBytes.Length;
             realNameBytesLength = realNameBytesLength > 16 ? 16 : realNameBytesLength;
 
@@ -232,9 +231,8 @@ namespace DMSShare.Device.DataLogger
             // All 16 bytes are decoded, so a shorter name keeps trailing '\0' characters.
             LoggerName = Encoding.UTF8.GetString(nameBytes);
 
-            // Any low nibble other than 1 leaves the mode unchanged, because IsManualMode's setter
-            // acts only on true.
-            this.IsManualMode = ((oStruct.notused & 0x0f) == 0x01);
+            // A low nibble of 1 means manual start; any other value means instant start.
+            this.Mode = ((oStruct.notused & 0x0f) == 0x01) ? SelectMode.Manual : SelectMode.Instant;
         }
         public IEnumerable<KeyValuePair<string, int>> GetSampleRateSelection()
         {
