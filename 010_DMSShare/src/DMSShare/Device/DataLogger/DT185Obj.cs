@@ -123,6 +123,8 @@ namespace DMSShare.Device.DataLogger
                 var para = System.BitConverter.GetBytes(j);
                 WriteCommand(0x02, para);
                 RecvData = ReceiveMessage();
+                if (RecvData == null || RecvData.Length < 64)
+                    break;
 
                 // Each page holds 30 readings of two bytes each, starting at offset 4.
                 for (int k = 0; k < 30; k++)
