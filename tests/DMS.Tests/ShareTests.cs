@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Data.SQLite;
 using System.IO;
+using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Xml;
 using DMSShare;
@@ -236,6 +237,37 @@ namespace DMS.Tests
                 Assert.False(dao.Update(new Device_alertVO { Device_id = 4, Device_min = new string[2], Device_max = new string[2], Device_alert = new int[2] }));
                 Assert.Equal("30", dao.Get(4).Device_max[0]);
             }
+        }
+
+        [Fact]
+        public void DefaultLoggerSettingsBuildAPacketAndReadInstantModeBack()
+        {
+            // Default in the settings dialogs leaves the logger name unset; each packet marks
+            // instant start, read here by a setting that was in manual mode.
+            DL186Type dl186 = new DL186Type { IsManualMode = true };
+            dl186.FromStruct(new DL186Type().ToStruct());
+            Assert.True(dl186.IsInstantMode);
+            DL171AType dl171a = new DL171AType { IsManualMode = true };
+            dl171a.FromStruct(new DL171AType().ToStruct());
+            Assert.True(dl171a.IsInstantMode);
+            DL171VType dl171v = new DL171VType { IsManualMode = true };
+            dl171v.FromStruct(new DL171VType().ToStruct());
+            Assert.True(dl171v.IsInstantMode);
+        }
+
+        [Fact]
+        public void Pl125FahrenheitRecordsFillTheCelsiusColumns()
+        {
+            // Mono's SerialPort stops the constructor (ReceivedBytesThreshold), so the download's
+            // parsing runs on an object made without it: a two-probe logger storing Fahrenheit,
+            // from 2026-12-13 10:00:00 every 60 s, then 77.0 °F and a probe without a reading.
+            PL125Obj pl125 = (PL125Obj)FormatterServices.GetUninitializedObject(typeof(PL125Obj));
+            var page = new List<byte> { 0xAA, 0, 0x3C, 0, 0, 0, 10, 13, 12, 26, 0x02, 0x03, 0x50, 0xC3 };
+            Device_readingVO vo = ((List<Device_readingVO>)Call(pl125, "ParseRecord", page, false))[0];
+            Assert.Equal(new DateTime(2026, 12, 13, 10, 0, 0), vo.Record_time);
+            Assert.Equal(25.0, vo.Col1_reading);
+            Assert.Equal(77.0, vo.Col2_reading);
+            Assert.Equal(65537, vo.Col3_reading);
         }
     }
 }
