@@ -592,6 +592,10 @@ namespace DeviceClient.DataLogger.DT185
 			this.timCurrentTimer.Enabled = false;
 			this.btnSetup.Enabled = false;
 			this.CreateSetCommand();
+			if (this.IsDisposed || !this.Visible || this.DialogResult != DialogResult.None)
+			{
+				return;
+			}
 			this.btnSetup.Enabled = true;
 			this.timCurrentTimer.Enabled = true;
 			lb_wait.Visible = false;
