@@ -1544,7 +1544,7 @@ namespace DeviceClient.DataLogger.DT172
                     }
                 }
             }
-            return true;
+            return false;
         }
 
         /// <summary>
