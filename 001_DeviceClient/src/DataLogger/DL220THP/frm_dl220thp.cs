@@ -156,9 +156,9 @@ namespace DeviceClient.DataLogger.DL220THP
                 }
             }
 
-            // Returning true tells ZedGraph the move is handled, so its own mouse-move processing
-            // is skipped.
-            return true;
+            // Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+            // zoom and pan.
+            return false;
         }
 
         /// <summary>
