@@ -348,7 +348,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
             }
 
             // Returning false indicates to keep processing this event.
-            return true;
+            return false;
         }
 
         internal string prepareAxisTitle2(long device_defination, XDate xDate, Device_readingVO drVO)
