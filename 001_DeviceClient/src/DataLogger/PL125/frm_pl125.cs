@@ -469,7 +469,7 @@ namespace DeviceClient.DataLogger.PL125
 			// A size of -1 stops before GET is sent.
 			if (num_of_rd == -1){
 				MessageBox.Show(DeviceClient.Util.Culture.GetText(null, "CheckDevice"), DeviceClient.Util.Culture.GetText(null, "DMS"));
-				return successful;
+				return false;
 			}
 			cmdVO = new CommandVO();
 			cmdVO.Device_id = DeviceVO.Device_id;
