@@ -136,7 +136,10 @@ namespace DeviceClient.DataLogger.VC880
         private void _frm_Time_Range_ConfirmedDateTime(object sender, EventArgs e)
         {
             //Stop realtime thread
-            this.tmrRealTimeDownload.Enabled = false;
+            if (!_frm_Time_Range.IsCancel)
+            {
+                this.tmrRealTimeDownload.Enabled = false;
+            }
 
             // The range form stays disabled while data loads. Every exit path below enables it
             // again.
@@ -400,14 +403,17 @@ namespace DeviceClient.DataLogger.VC880
                 else
                 {
                     // A cancelled dialog changes no data, but the UI is still refreshed below and
-                    // the label switches to history mode.
+                    // the label switches to history mode unless live data is running.
                     _frm_Time_Range.disableForm(false);
                 }
 
                 updateUI(conn);
                 conn.Close();
             }
-            this.lblMode.Text = Culture.GetText(this, "lblMode_history");
+            if (!this.isLiveData)
+            {
+                this.lblMode.Text = Culture.GetText(this, "lblMode_history");
+            }
         }
 
         private void updateUI(SQLiteConnection conn)
