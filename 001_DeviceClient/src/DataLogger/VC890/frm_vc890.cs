@@ -322,19 +322,8 @@ namespace DeviceClient.DataLogger.VC890
 
         void _frm_Time_Range_ConfirmedDateTime(object sender, EventArgs e)
         {
-            // Columns are rebuilt on every confirmation so that comparison columns added by an
-            // earlier load start fresh.
             if (!_frm_Time_Range.IsCancel)
             {
-                livDeviceReading.Columns.Clear();
-                livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
-                livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
-
                 //Disable Tmr
                 tmrRealTimeDownload.Enabled = false;
             }
@@ -430,6 +419,16 @@ namespace DeviceClient.DataLogger.VC890
                         rTotal = 0;
                         rCount = 0;
                         livDeviceReading.Items.Clear();
+                        // Columns are rebuilt whenever the rows are replaced so that comparison
+                        // columns added by an earlier load start fresh.
+                        livDeviceReading.Columns.Clear();
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 120);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "FUNCTION"), 80);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "READING"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "UNIT"), 50);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_range"), 60);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "frm_vc880_subValue"), 70);
+                        livDeviceReading.Columns.Add(Culture.GetText(null, "MODE"), 50);
                         _selectedDeviceReadings = new List<Device_readingVO>();
 
                         if (!_frm_Time_Range.RealTime)
