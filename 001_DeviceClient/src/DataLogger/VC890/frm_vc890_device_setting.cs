@@ -294,9 +294,14 @@ namespace DeviceClient.DataLogger.VC890
 
             if (returnValue != "")
             {
-                byte[] data = Convert.FromBase64String(returnValue);
+                byte[] data = new byte[0];
+                try
+                {
+                    data = Convert.FromBase64String(returnValue);
+                }
+                catch (FormatException) { }
                 // Offsets up to 43 are read, so the reply must hold at least 44 bytes. A shorter
-                // or empty reply leaves the designer defaults.
+                // or empty reply, or one that is not Base64, leaves the designer defaults.
                 if (data.Length > 43)
                 {
                     if (data[43] == '0')
