@@ -6,6 +6,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using DeviceClient;
+using DeviceClient.DataLogger.DT185;
 using DeviceClient.DataLogger.DT190;
 using DeviceClient.DataLogger.EL4000;
 using DeviceClient.DataLogger.IXDEBEX;
@@ -139,6 +140,42 @@ namespace DMS.Tests
             // Without an info file the folder is not a logger card.
             File.Delete(Path.Combine(folder, "a0000000.txt"));
             Assert.False(new LoggerFileHandler().ProcessFile(folder));
+        }
+
+        [Fact]
+        public void El4000InfoFilesOfTheFolderLastReadAreListedInLoggerOrder()
+        {
+            LoggerFileHandler files = new LoggerFileHandler();
+            Assert.True(files.ProcessFile(LoggerFolder()));
+            string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+            Directory.CreateDirectory(folder);
+            // .txt files are read before .bin files, so logger 1 comes in first.
+            foreach (string name in new[] { "b0000000.txt", "c0000000.bin" })
+                File.WriteAllText(Path.Combine(folder, name), "INFO:logger");
+            Assert.True(files.ProcessFile(folder));
+            Assert.Equal(new[] { 1, 2 }, files.ListIFH.Select(i => i.LoggerID));
+        }
+
+        [Fact]
+        public void Dt185SettingSendsAnHourIntervalInSecondsAndShowsItInHoursAgain()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                DeviceVO vo = Device(conn, 21, 0);
+                using (frm_dt185_setting setting = new frm_dt185_setting("DT185", vo))
+                {
+                    Get<ComboBox>(setting, "cboSampleRate").SelectedIndex = 2;
+                    Get<NumericUpDown>(setting, "numSampleRate").Value = 2;
+                    global::DT185.DT185Type sent = (global::DT185.DT185Type)Call(setting, "FromValue");
+                    Assert.Equal(7200, sent.SampleInterval);
+                    vo.Device_setting = Newtonsoft.Json.JsonConvert.SerializeObject(sent);
+                }
+                using (frm_dt185_setting setting = new frm_dt185_setting("DT185", vo))
+                {
+                    Assert.Equal(2, Get<ComboBox>(setting, "cboSampleRate").SelectedIndex);
+                    Assert.Equal(2, Get<NumericUpDown>(setting, "numSampleRate").Value);
+                }
+            }
         }
 
         [Fact]
