@@ -228,9 +228,10 @@ namespace DeviceServer
             {
                 dl120THObj.DL120THData = SetDeviceSetting(hUSBDevice, command);
 
-                // The command is updated once the device has opened, even when SetDeviceSetting
-                // returned null.
-                ret = UpdateCommand(command, conn);
+                if (dl120THObj.DL120THData != null || command.Result != 0)
+                    ret = UpdateCommand(command, conn);
+                else
+                    FailCommand(command, conn);
 
                 if (ret && !string.IsNullOrEmpty(command.Command))
                 {
@@ -455,20 +456,21 @@ namespace DeviceServer
                     {
                         dwBytesToWrite = 64;
                         ulBytesWritten = 0;
-                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref pbyBufferTmp, dwBytesToWrite, ref ulBytesWritten))
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref pbyBufferTmp, dwBytesToWrite, ref ulBytesWritten) && ulBytesWritten == dwBytesToWrite)
                         {
-                            // The device is read one byte at a time until it answers 255, or a
-                            // read fails.
+                            // The device is read one byte at a time until it answers 255. A read
+                            // that fails ends the wait with no setting returned.
                             while (setupCommand[0] != 255)
                             {
                                 if (!SiUSBXpController.DeviceRead(hUSBDevice, ref setupCommand, 1, ref ulBytesRead))
-                                    break;
+                                    return null;
                             }
+                            return dl120THObj.DL120THData;
                         }
                     }
                 }
 
-                return dl120THObj.DL120THData;
+                return null;
             }
             else
             {
