@@ -219,7 +219,10 @@ namespace DeviceServer
                 // SetDeviceSetting returns null when the command's Result is non-zero, and
                 // Logging_name is then read from it.
                 dl111KObj.DL111KData = SetDeviceSetting(hUSBDevice, command);
-                bStatus = UpdateCommand(command, conn);
+                if (dl111KObj.DL111KData != null || command.Result != 0)
+                    bStatus = UpdateCommand(command, conn);
+                else
+                    FailCommand(command, conn);
                 if (bStatus && !String.IsNullOrEmpty(command.Command))
                 {
                     bStatus = UpdateDevice(command.Command, dl111KObj.DL111KData.Logging_name, deviceVO, conn);
@@ -388,10 +391,10 @@ namespace DeviceServer
                     {
                         settingVOSize = 20;
                         numByteWritten = 0;
-                        SiUSBXpController.DeviceWrite(hUSBDevice, ref outBufV1, settingVOSize, ref numByteWritten);
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref outBufV1, settingVOSize, ref numByteWritten) && numByteWritten == settingVOSize)
+                            return dl111KObj.DL111KData;
                     }
                 }
-                return dl111KObj.DL111KData;
             }
             return null;
         }
