@@ -245,7 +245,14 @@ namespace DMSShare.Device.DataLogger
             if (found && status == SiUSBXpController.SI_SUCCESS)
             {
                 dl171AObj.DL171AData = SetDeviceSetting(hUSBDevice, command);
-                bResult = UpdateCommand(command, conn);
+                if (dl171AObj.DL171AData != null || command.Result != 0)
+                {
+                    bResult = UpdateCommand(command, conn);
+                }
+                else
+                {
+                    FailCommand(command, conn);
+                }
                 // The device record is updated only when the command update succeeded and the
                 // command text is non-empty.
                 if (bResult && !string.IsNullOrEmpty(command.Command))
@@ -444,7 +451,7 @@ namespace DMSShare.Device.DataLogger
                         int dataSize = 64;
                         dwBytesWritten = 0;
 
-                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref data, dataSize, ref dwBytesWritten))
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref data, dataSize, ref dwBytesWritten) && dwBytesWritten == dataSize)
                         {
                             Thread.Sleep(250);
 
@@ -452,11 +459,10 @@ namespace DMSShare.Device.DataLogger
                             // The one-byte status reply is printed to the console and not checked.
                             SiUSBXpController.DeviceRead(hUSBDevice, ref Response, 1, ref dwBytesRead);
                             Console.WriteLine("Setting Return Status: " + BitConverter.ToString(Response));
+                            return dl171AObj.DL171AData;
                         }
                     }
                 }
-                // Returns the deserialized settings whether or not the writes succeeded.
-                return dl171AObj.DL171AData;
             }
             return null;
         }
