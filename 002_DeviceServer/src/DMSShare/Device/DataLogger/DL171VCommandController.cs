@@ -223,7 +223,14 @@ namespace DMSShare.Device.DataLogger
                 //Set Device Setting
                 dl171VObj.DL171VData = SetDeviceSetting(hUSBDevice, command);
 
-                islogged = UpdateCommand(command, conn);
+                if (dl171VObj.DL171VData != null || command.Result != (int)DMSShare.Constants.CommandResult.Pending)
+                {
+                    islogged = UpdateCommand(command, conn);
+                }
+                else
+                {
+                    FailCommand(command, conn);
+                }
 
                 if (islogged == true && !string.IsNullOrEmpty(command.Command))
                 {
@@ -449,7 +456,7 @@ namespace DMSShare.Device.DataLogger
                     {
                         int setBufferSize = 64;
                         lpdwBytesWritten = 0;
-                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref deviceSetting, setBufferSize, ref lpdwBytesWritten) == true)
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref deviceSetting, setBufferSize, ref lpdwBytesWritten) == true && lpdwBytesWritten == setBufferSize)
                         {
                             Thread.Sleep(250);
                             byte[] inputdata1 = new byte[1];
@@ -458,11 +465,10 @@ namespace DMSShare.Device.DataLogger
                             // the console and does not change the result.
                             SiUSBXpController.DeviceRead(hUSBDevice, ref inputdata1, 1, ref lpdwBytesReturned);
                             Console.WriteLine("Setting Return Status: " + BitConverter.ToString(inputdata1));
+                            return dl171VObj.DL171VData;
                         }
                     }
                 }
-
-                return dl171VObj.DL171VData;
             }
 
             return null;
