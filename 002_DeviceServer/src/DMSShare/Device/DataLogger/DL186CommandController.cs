@@ -236,7 +236,14 @@ namespace DMSShare.Device.DataLogger
             if (found && ret == 0)
             {
                 dl186Obj.DL186Data = SetDeviceSetting(dwID, command);
-                retVal = UpdateCommand(command, conn);
+                if (dl186Obj.DL186Data != null || command.Result != 0)
+                {
+                    retVal = UpdateCommand(command, conn);
+                }
+                else
+                {
+                    FailCommand(command, conn);
+                }
 
                 // The device row is updated only when the command update succeeded and Command is
                 // non-empty. It uses the logger name from the settings just sent.
@@ -429,8 +436,8 @@ namespace DMSShare.Device.DataLogger
         /// <summary>
         /// Acts only when commandVO.Result is 0 and returns null otherwise. It deserializes the
         /// settings JSON, then sends the header {1, 64, 0} followed by the 64-byte packet. The
-        /// 1-byte status reply is only printed, and the deserialized settings are returned either
-        /// way.
+        /// 1-byte status reply is only printed. The deserialized settings are returned only when
+        /// both writes were complete, and null otherwise.
         /// </summary>
         private DL186Type SetDeviceSetting(int hUSBDevice, CommandVO commandVO)
         {
@@ -468,12 +475,13 @@ namespace DMSShare.Device.DataLogger
                         int data_length = 64;
                         lpdwBytesTransferred = 0;
 
-                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref bData, data_length, ref lpdwBytesTransferred) == true)
+                        if (SiUSBXpController.DeviceWrite(hUSBDevice, ref bData, data_length, ref lpdwBytesTransferred) == true && lpdwBytesTransferred == data_length)
                         {
                             System.Threading.Thread.Sleep(250);
                             byte[] TempBuffer = new byte[1];
                             SiUSBXpController.DeviceRead(hUSBDevice, ref TempBuffer, 1, ref dwBytesRead);
                             Console.WriteLine("Setting Return Status: " + BitConverter.ToString(TempBuffer));
+                            return dl186Obj.DL186Data;
                         }
 
 
@@ -481,7 +489,6 @@ namespace DMSShare.Device.DataLogger
 
 
                 }
-                return dl186Obj.DL186Data;
 
             }
             return null;
