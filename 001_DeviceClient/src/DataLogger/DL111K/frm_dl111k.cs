@@ -718,9 +718,9 @@ namespace DeviceClient.DataLogger.DL111K {
                 }
             }
 
-            // Returning true tells ZedGraph the move was handled, so its own mouse-move processing
-            // is skipped.
-            return true;
+            // Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+            // zoom and pan.
+            return false;
         }
 
         private string prepareAxisTitle2(long device_defination, XDate xDate, Device_readingVO drVO) {
