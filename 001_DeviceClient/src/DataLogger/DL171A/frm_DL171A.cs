@@ -878,7 +878,7 @@ namespace DeviceClient.DataLogger.DL171A
 
             }
 
-            return true;
+            return false;
 
         }
 
