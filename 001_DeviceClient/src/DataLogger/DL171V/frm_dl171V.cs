@@ -727,9 +727,9 @@ namespace DeviceClient.DataLogger.DL171V
                     }
                 }
             }
-            // Returning true tells ZedGraph the move has been handled, so its own mouse-move
-            // processing does not run.
-            return true;
+            // Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+            // zoom and pan.
+            return false;
         }
 
         private string prepareAxisTitle2(long device_defination, XDate xDate, Device_readingVO drVO)
