@@ -818,9 +818,9 @@ namespace DeviceClient.DataLogger.DL186
                 }
 
             }
-            // Returning true tells ZedGraph the move was handled, so its own mouse-move processing
-            // is skipped.
-            return true;
+            // Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+            // zoom and pan.
+            return false;
 
         }
 
