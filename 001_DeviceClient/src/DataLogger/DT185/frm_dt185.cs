@@ -682,7 +682,7 @@ namespace DeviceClient.DataLogger.DT185
                     }
                 }
             }
-            return true;
+            return false;
         }
 
 
