@@ -754,7 +754,7 @@ namespace DeviceClient.DataLogger.DT187
         }
         /// <summary>
         /// Hides the base method of the same signature and is called by the single-argument handler
-        /// above. It always returns true.
+        /// above. It always returns false, so ZedGraph's own zoom and pan still run.
         /// </summary>
         private new bool zedGraphControl_MouseMoveEvent(ZedGraphControl sender, MouseEventArgs e, List<Device_readingVO> selectedDeviceReadings)
         {
@@ -786,7 +786,7 @@ namespace DeviceClient.DataLogger.DT187
                     }
                 }
             }
-            return true;
+            return false;
         }
 
 
