@@ -679,7 +679,7 @@ namespace DeviceClient.DataLogger.DT190
                     }
                 }
             }
-            return true;
+            return false;
         }
 
 
