@@ -198,9 +198,9 @@ namespace DeviceClient.DataLogger
 
             }
 
-            // Returning true tells ZedGraph the event is handled, so its own default mouse-move
-            // handling is skipped.
-            return true;
+            // Returning false lets ZedGraph carry on with its own mouse-move handling, such as
+            // zoom and pan.
+            return false;
         }
 
         /// <summary>
