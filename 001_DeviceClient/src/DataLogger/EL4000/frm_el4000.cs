@@ -263,7 +263,7 @@ namespace DeviceClient.DataLogger.EL4000
                     }
                 }
             }
-            return true;
+            return false;
         }
 
         void zedGraphControl_ContextMenuBuilderEvent(ZedGraphControl control, ContextMenuStrip menuStrip, Point mousePt, ZedGraphControl.ContextMenuObjectState objState)
