@@ -569,7 +569,7 @@ namespace DeviceClient
 
                 sender.GraphPane.XAxis.Title.Text = string.Format("{0}:{1}", Culture.GetText(null, "TIME"), (xDate).ToString("dd-MM-yyyy HH:mm:ss"));
             }
-            return true;
+            return false;
         }
 
         private void btnExport_Click(object sender, System.EventArgs e)
