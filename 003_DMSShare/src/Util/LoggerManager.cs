@@ -45,7 +45,7 @@ namespace DMSShare.Util
             ofa.Layout = new PatternLayout("[%date{yyyy MM dd HH:mm:ss}] %-5level% %type%:line %line -- %message%newline");
 
             // Sets the CustomRollingFileAppender property read by HouseKeep. For example, with the
-            // current file plus 8 backups, 3 are deleted and 6 files remain.
+            // current file plus 8 backups, 2 are deleted and 6 backups remain.
             ofa.MaxBackupIndex = 6;
             ofa.ActivateOptions();
 
@@ -140,7 +140,7 @@ namespace DMSShare.Util
             FileInfo[] objLogFileInfoList = objCurLogFileInfo.Directory.GetFiles(objCurLogFileInfo.Name + "*");
 
             // No old files to delete
-            if (objLogFileInfoList.Length <= m_maxBackupIndex)
+            if (objLogFileInfoList.Length <= m_maxBackupIndex + 1)
             {
                 return;
             }
@@ -154,7 +154,7 @@ namespace DMSShare.Util
             });
 
             // Flag the size of the list so we know how many to delete
-            int h = objLogFileInfoList.Length - m_maxBackupIndex;
+            int h = objLogFileInfoList.Length - m_maxBackupIndex - 1;
 
             // Delete the oldest backups until there is only maxBackupIndex left
             for (int i = 0; i < objLogFileInfoList.Length; i++)
