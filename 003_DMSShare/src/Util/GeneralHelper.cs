@@ -120,9 +120,10 @@ namespace DMSShare.Util
                 strValue = strValue.Remove(strValue.Length - 1);
             }
 
-            if (strValue.EndsWith("."))
+            string sep = CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
+            if (strValue.EndsWith(sep, StringComparison.Ordinal))
             {
-                strValue = strValue.Remove(strValue.Length - 1);
+                strValue = strValue.Remove(strValue.Length - sep.Length);
             }
 
             return strValue;
