@@ -27,9 +27,9 @@ namespace DMSShare.Device.DataLogger
                 // The byte array is exactly the marshalled size of the struct. It is pinned so its
                 // address stays fixed while StructureToPtr writes into it.
                 byte[] data = (byte[])(Array.CreateInstance(typeof(byte), Marshal.SizeOf(tempStruct)));
-                GCHandle aa = GCHandle.Alloc(data, GCHandleType.Pinned);
-                Marshal.StructureToPtr(tempStruct, aa.AddrOfPinnedObject(), false);
-                aa.Free();
+                GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
+                Marshal.StructureToPtr(tempStruct, handle.AddrOfPinnedObject(), false);
+                handle.Free();
                 return data;
             }
             catch (Exception ex)
@@ -41,9 +41,9 @@ namespace DMSShare.Device.DataLogger
         {
             // data must be at least Marshal.SizeOf(DL171VStruct) bytes long, because the struct is
             // read straight from the pinned array.
-            GCHandle aa = GCHandle.Alloc(data, GCHandleType.Pinned);
-            var m_DL171VStruct = (DL171VStruct)Marshal.PtrToStructure(aa.AddrOfPinnedObject(), typeof(DL171VStruct));
-            aa.Free();
+            GCHandle handle = GCHandle.Alloc(data, GCHandleType.Pinned);
+            var m_DL171VStruct = (DL171VStruct)Marshal.PtrToStructure(handle.AddrOfPinnedObject(), typeof(DL171VStruct));
+            handle.Free();
             return m_DL171VStruct;
         }
         /// <summary>

@@ -51,10 +51,10 @@ namespace DeviceClient.DataLogger.APPA
                
                 for( int  i=1;i<1+60;i++)
                 {
-                    String aa = device_defination.getColumnName(i);                   
-                    if (aa != "")
+                    String colName = device_defination.getColumnName(i);                   
+                    if (colName != "")
                     {
-                        cboMeasurement.Items.Add(Util.Culture.GetText(null, aa));
+                        cboMeasurement.Items.Add(Util.Culture.GetText(null, colName));
                        
                     }
                 }
