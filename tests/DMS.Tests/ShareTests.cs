@@ -256,6 +256,16 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dl140thFahrenheitConversionKeepsHumidityAndTheDewPointColumn()
+        {
+            // A reading as the log decodes: 23.5 °C, 54.4 %, dew point 13.77 °C.
+            DL140THObj dl140 = new DL140THObj();
+            List<Device_readingVO> rows = dl140.GetDevice_readingVOs(new byte[] { 0x00, 0xEB, 0x02, 0x20 }, new DeviceVO { Device_id = 3 }, new DateTime(2026, 12, 13, 8, 30, 0), 60, 0);
+            dl140.GetTempUnitDeviceReading(rows, "f");
+            Assert.Equal(new[] { 74.3, 74.3, 54.4, 13.77 }, new[] { rows[0].Col1_reading, rows[0].Col2_reading, rows[0].Col3_reading, rows[0].Col4_reading });
+        }
+
+        [Fact]
         public void Pl125FahrenheitRecordsFillTheCelsiusColumns()
         {
             // Mono's SerialPort stops the constructor (ReceivedBytesThreshold), so the download's

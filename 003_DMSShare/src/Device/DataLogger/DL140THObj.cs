@@ -305,12 +305,14 @@ namespace DMSShare.Device.DataLogger
             double T;
             foreach (Device_readingVO vo in deviceReadingVOs)
             {
+                // The dew point (Col4) comes from the Celsius temperature (Col1) and the relative
+                // humidity (Col3), as GetDevice_readingVOs lays them out.
+                M = 0.66077 + 7.5 * (vo.Col1_reading * 10 / 10) / (237.3 + vo.Col1_reading * 10 / 10) + (Math.Log10(vo.Col3_reading * 10 / 10) - 2);
+                T = (M - 0.66077) * 237.3 / (8.16077 - M) * 10;
+                vo.Col4_reading = Math.Round(T / 10, 2);
+
                 if (strTempUnit == "f")
                     vo.Col1_reading = vo.Col2_reading;
-
-                M = 0.66077 + 7.5 * (vo.Col1_reading * 10 / 10) / (237.3 + vo.Col1_reading * 10 / 10) + (Math.Log10(vo.Col2_reading * 10 / 10) - 2);
-                T = (M - 0.66077) * 237.3 / (8.16077 - M) * 10;
-                vo.Col3_reading = Math.Round(T / 10, 2);
             }
             return deviceReadingVOs;
         }
