@@ -266,6 +266,35 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dt185ReadingAfterASkippedSlotKeepsItsSlotTime()
+        {
+            // A DT185 served by the pty peer: 4 record words from 2026-12-13 11:00:00 every 60 s,
+            // the page holding 15.5, a slot above 5000 (skipped), then 16.5.
+            string devices = Path.GetTempFileName();
+            File.WriteAllText(devices, "hiduart 0024_SKIP\n3F 01 04 * -> 00 00 00 00 00 00 00 04 00 01 1A 0C 0D 0B 00 00 00*6 00 3C 00*40\n" +
+                "3F 03 02 00 01 * -> 00 00 00 00 9B 00 FF FF A5 00 00*54\n");
+            System.Diagnostics.Process peer = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("python3",
+                "\"" + Path.Combine(Root(), "stubs/devices/devpeer.py") + "\" \"" + devices + "\" 0024_SKIP") { UseShellExecute = false, RedirectStandardOutput = true });
+            string hidList = Environment.GetEnvironmentVariable("HIDLIBRARY_DEVICES");
+            try
+            {
+                File.WriteAllText(devices + ".hid", "0024_SKIP=" + peer.StandardOutput.ReadLine());
+                Environment.SetEnvironmentVariable("HIDLIBRARY_DEVICES", devices + ".hid");
+                List<Device_readingVO> rows = new DT185Obj(0, new DeviceVO { Device_id = 21, Device_hardware_id = "0024_SKIP" }).DownloadData();
+                Assert.Equal(2, rows.Count);
+                Assert.Equal(16.5, rows[1].Col1_reading);
+                Assert.Equal(new DateTime(2026, 12, 13, 11, 2, 0), rows[1].Record_time);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("HIDLIBRARY_DEVICES", hidList);
+                peer.Kill();
+                foreach (string file in new[] { devices, devices + ".hid", devices + ".written" })
+                    File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void Pl125FahrenheitRecordsFillTheCelsiusColumns()
         {
             // Mono's SerialPort stops the constructor (ReceivedBytesThreshold), so the download's

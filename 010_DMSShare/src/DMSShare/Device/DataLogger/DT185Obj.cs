@@ -134,8 +134,8 @@ namespace DMSShare.Device.DataLogger
                     item.Download_time = DateTime.Now;
                     item.Device_id = deviceVO.Device_id;
                     item.Col1_reading = Math.Round(ConvertFloat(RecvData[k * 2 + 4], RecvData[k * 2 + 5]), 2);
-                    // Readings above 5000 are dropped and the clock is not advanced for them, so
-                    // the next kept reading takes that slot's time.
+                    // Readings above 5000 are dropped, but the clock still advances for their
+                    // slot, so the next kept reading keeps its own slot's time.
                     if (item.Col1_reading <= 5000)
                     {
                         list.Add(item);
@@ -147,8 +147,8 @@ namespace DMSShare.Device.DataLogger
                         {
                             break;
                         }
-                        DTrectime = DTrectime.AddSeconds(TimeInterval);
                     }
+                    DTrectime = DTrectime.AddSeconds(TimeInterval);
 
                 }
                 // Repeats the stop test so the page loop also ends after the inner loop breaks.
