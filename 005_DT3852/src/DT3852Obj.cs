@@ -280,11 +280,14 @@ namespace DT3852
                         Console.WriteLine("Range 30 - 130");
                         break;
                     case 0x0D://READING
+                        // Leaves the partial message buffered and waits for more bytes.
+                        if (_messagePoll.Count < 4)
+                        {
+                            return;
+                        }
                         // Four BCD digits in tenths of a dB: bytes 0x06 0x53 give "0653", so 65.3.
                         _dt3852Type.reading = Convert.ToDouble(((byte)_messagePoll[2]).ToString("X2") + ((byte)_messagePoll[3]).ToString("X2")) / 10.0;
                         Console.WriteLine("Reading: " + _dt3852Type.reading);
-                        // READING has no length check, so it depends on at least four bytes being
-                        // buffered when it is reached.
                         count = 4;
                         break;
                     

@@ -295,6 +295,22 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void Dt3852ReadingSplitAcrossTwoArrivalsWaitsForItsLastByte()
+        {
+            // Mono's SerialPort stops the constructor (ReceivedBytesThreshold), so the decoding runs
+            // on an object made without it: 65.3 dB arrives as A5 0D 06, then 53.
+            DT3852.DT3852Obj dt3852 = (DT3852.DT3852Obj)FormatterServices.GetUninitializedObject(typeof(DT3852.DT3852Obj));
+            ArrayList buffer = new ArrayList { (byte)0xA5, (byte)0x0D, (byte)0x06 };
+            typeof(DT3852.DT3852Obj).GetField("_messagePoll", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dt3852, buffer);
+            typeof(DT3852.DT3852Obj).GetField("_dt3852Type", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(dt3852, new DT3852.DT3852Type());
+            Call(dt3852, "ProcessMessage");
+            buffer.Add((byte)0x53);
+            Call(dt3852, "ProcessMessage");
+            Assert.Equal(65.3, dt3852.Dt3852Type.reading);
+            Assert.Empty(buffer);
+        }
+
+        [Fact]
         public void Pl125FahrenheitRecordsFillTheCelsiusColumns()
         {
             // Mono's SerialPort stops the constructor (ReceivedBytesThreshold), so the download's
