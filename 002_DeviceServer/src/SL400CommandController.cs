@@ -104,8 +104,7 @@ namespace DeviceServer
             return true;
         }
         /// <summary>
-        /// Exceptions are logged and swallowed, so a failed command may be left neither updated nor
-        /// failed.
+        /// Exceptions are logged and fail the command.
         /// </summary>
         public override void processDeviceCommand(SQLiteConnection conn, CommandVO command, BaseObj baseObj)
         {
@@ -194,6 +193,7 @@ namespace DeviceServer
             catch (Exception ex)
             {
                 _logger.Error(ex, ex);
+                FailCommand(command, conn);
             }
         }
 
@@ -240,6 +240,7 @@ namespace DeviceServer
                 catch (Exception ex)
                 {
                     _logger.Error(ex, ex);     
+                    FailCommand(command, conn);
                 }
             }
             else if(devReadingVO != null && devReadingVO.Count == 0)
