@@ -273,8 +273,7 @@ namespace DeviceServer
             numByteWritten = 0;
             flag = SiUSBXpController.DeviceWrite(hUSBDevice, ref outBuf, 3, ref numByteWritten);
 
-            // When the request write fails, the still-empty buffer is returned instead of null and
-            // TotalBlocks stays 0.
+            // When the request write fails, null is returned as for a failed header read.
             if (flag)
             {
                 int rawSetting = 19;
@@ -304,8 +303,9 @@ namespace DeviceServer
                 {
                     return null;
                 }
+                return inputBuf;
             }
-            return inputBuf;
+            return null;
         }
 
         /// <summary>
