@@ -343,11 +343,12 @@ namespace DMSShare.Device.DataLogger
                 }
                 else
                 {
-                    // Null only when the header read fails.
+                    // Null when the header read fails.
                     return null;
                 }
+                return Response;
             }
-            return Response;
+            return null;
         }
 
         /// <summary>
