@@ -330,8 +330,9 @@ namespace DMSShare.Device.DataLogger
                 {
                     return null;
                 }
+                return readBufferValue1;
             }            
-            return readBufferValue1;
+            return null;
         }
 
         /// <summary>
