@@ -289,9 +289,8 @@ namespace DMSShare.Device.DataLogger
       
         /// <summary>
         /// Sends the 3-byte request {0x00, 16, 1} and reads a 3-byte header holding the stored byte
-        /// count. It then reads and returns the 64-byte settings packet. Returns null only when the
-        /// header read fails. If the write fails, the zeroed 3-byte buffer comes back and the
-        /// counts stay 0.
+        /// count. It then reads and returns the 64-byte settings packet. Returns null when the
+        /// request write or the header read fails.
         /// </summary>
         private byte[] GetDeviceSetting(int hUSBDevice, ref int TotalBlocks, ref int PlusData, ref int totalData)
         {
@@ -350,9 +349,10 @@ namespace DMSShare.Device.DataLogger
                 {
                     return null;
                 }
+                return bData;
             }
 
-            return bData;
+            return null;
         }
 
 
