@@ -311,6 +311,7 @@ namespace DeviceServer
         /// <summary>
         /// Requests blocks 1..TotalBlocks in turn, each read into its own 128-byte slot of the
         /// result. The last block reads only PlusData bytes, leaving the rest of its slot zero.
+        /// Returns null when a block request fails or a block is not read in full.
         /// </summary>
         private byte[] GetDeviceData(int hUSBDevice, DeviceVO deviceVO, int TotalBlocks, int PlusData, DL111KObj dl111KObj)
         {
@@ -333,8 +334,7 @@ namespace DeviceServer
 
                 numByteWritten = 0;
                 flag = SiUSBXpController.DeviceWrite(hUSBDevice, ref outBuf, 3, ref numByteWritten);
-                // A failed write leaves that block's slot zero-filled; the loop carries on with
-                // the next block.
+                // A failed write, a failed read or a short read ends the download with null.
                 if (flag)
                 {
                     int readByte = 0;
@@ -348,7 +348,11 @@ namespace DeviceServer
                     System.Threading.Thread.Sleep(100);
                     status = SiUSBXpController.SI_Read(hUSBDevice, ref Datagram[i * (BlockBuf)], readByte, ref readSize, 0);
                     _logger.Info("Status = " + status);
+                    if (status != 0 || readSize != readByte)
+                        return null;
                 }
+                else
+                    return null;
             }
             return Datagram;
         }

@@ -21,6 +21,7 @@ namespace DMS.Tests
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
+            "usbxpress 0017_SHORT\n00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00\n" + // DL111K whose block brings 4 of its 8 bytes
             "usbxpress 0004_T8\n0E 40 00 ->\n" + // DL180THP that takes a settings packet but never acknowledges it
             "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 " + Path.Combine(Dir, "drive") + "\n" +
             "serial 0005_T5 " + Path.Combine(Dir, "ttyUSB5") + "\n" +
@@ -83,6 +84,15 @@ namespace DMS.Tests
                 using (SQLiteConnection conn = Open())
                     value = Command(sql, conn, values).ExecuteScalar();
             return value;
+        }
+
+        /// <summary>Waits up to 30 s for the line to be written to the devices the given number of times.</summary>
+        public bool WaitForWrites(string line, int times)
+        {
+            for (int i = 0; i < 300; i++, Thread.Sleep(100))
+                if (File.Exists(Devices + ".written") && Array.FindAll(File.ReadAllLines(Devices + ".written"), l => l == line).Length >= times)
+                    return true;
+            return false;
         }
 
         /// <summary>Queues a command as the client does, and returns its id.</summary>
@@ -287,6 +297,23 @@ namespace DMS.Tests
             // The client's 60 s wait, shortened.
             using (SQLiteConnection conn = _f.Open())
                 ServerFixture.Command("update command set expire_time = datetime('now', 'localtime', '-1 second') where id = ?", conn, id).ExecuteNonQuery();
+            Assert.Equal(2L, _f.WaitFor("select result from command where id = ?", 2L, id));
+        }
+
+        [Theory]
+        [InlineData("0017_SHORT", "DL111KType")]
+        public void GetWhoseDataArrivesShortStoresNothingAndFailsWhenItExpires(string logger, string type)
+        {
+            long id = _f.Queue(logger, "GET", type, "");
+            // The data request written again: the first try left the command pending.
+            Assert.True(_f.WaitForWrites(logger + " 00 00 01", 2));
+            Assert.Equal(0L, _f.WaitFor("select result from command where id = ?", 0L, id));
+            using (SQLiteConnection conn = _f.Open())
+            {
+                Assert.Equal(0L, ServerFixture.Command("select count(*) from device_reading r join device d on d.device_id = r.device_id " +
+                    "where d.device_hardware_id = ?", conn, logger).ExecuteScalar());
+                ServerFixture.Command("update command set expire_time = datetime('now', 'localtime', '-1 second') where id = ?", conn, id).ExecuteNonQuery();
+            }
             Assert.Equal(2L, _f.WaitFor("select result from command where id = ?", 2L, id));
         }
     }
