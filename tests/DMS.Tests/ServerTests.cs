@@ -16,12 +16,17 @@ namespace DMS.Tests
         private static readonly string Dir = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "server-tests-" + Guid.NewGuid().ToString("N"))).FullName;
         public readonly string Db = Path.Combine(Dir, "DMS.sqlite");
         public readonly string Devices = Path.Combine(Dir, "devices.txt");
+        // DL171V, DL171A and DL186 share this: 6 data bytes and the 64-byte settings (every 5 s, from
+        // 2026-12-13 14:00:00); their page brings the ack and 2 of its 64 bytes.
+        private const string ShortPage = "00 10 01 -> 00 06 00 CE 00 00 00 03 00 00 00 03 00 00 00 05 00 00 00 EA 07 00 00 00*8 0C 0D 0E 00 00 00 00 00*16 00 00*8 CE 00 00 00\n" +
+            "00 00 01 -> 01 00 00 D2 04\n";
         public static readonly string DeviceText =
             "usbxpress 0017_T1\n" + // DL111K: 8 data bytes from 2026-12-13 10:00:00 every 60 s, then 21.5 22.0 23.1 25.0
             "00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00 E7 00 FA 00\n" +
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
             "usbxpress 0017_SHORT\n00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00\n" + // DL111K whose block brings 4 of its 8 bytes
+            "usbxpress 0013_SHORT\n" + ShortPage +
             "usbxpress 0004_T8\n0E 40 00 ->\n" + // DL180THP that takes a settings packet but never acknowledges it
             "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 " + Path.Combine(Dir, "drive") + "\n" +
             "serial 0005_T5 " + Path.Combine(Dir, "ttyUSB5") + "\n" +
@@ -302,6 +307,7 @@ namespace DMS.Tests
 
         [Theory]
         [InlineData("0017_SHORT", "DL111KType")]
+        [InlineData("0013_SHORT", "DL171VType")]
         public void GetWhoseDataArrivesShortStoresNothingAndFailsWhenItExpires(string logger, string type)
         {
             long id = _f.Queue(logger, "GET", type, "");

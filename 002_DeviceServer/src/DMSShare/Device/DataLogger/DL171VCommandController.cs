@@ -407,9 +407,13 @@ namespace DMSShare.Device.DataLogger
                     byte[] ary1 = new byte[up48];
                     byte[] ary2 = new byte[lpdwBytesReturned_dataLength - up48];
                     
-                    //Transfer the Return size each Page 
-                    SiUSBXpController.DeviceRead(hUSBDevice, ref ary1, up48, ref lpdwBytesReturned, 0); Thread.Sleep(100);
-                    SiUSBXpController.DeviceRead(hUSBDevice, ref ary2, lpdwBytesReturned_dataLength - up48, ref lpdwBytesReturned, 0); Thread.Sleep(100);
+                    //Transfer the Return size each Page; a failed or short read ends the download with null
+                    if (!SiUSBXpController.DeviceRead(hUSBDevice, ref ary1, up48, ref lpdwBytesReturned, 0) || lpdwBytesReturned != up48)
+                        return null;
+                    Thread.Sleep(100);
+                    if (!SiUSBXpController.DeviceRead(hUSBDevice, ref ary2, lpdwBytesReturned_dataLength - up48, ref lpdwBytesReturned, 0) || lpdwBytesReturned != lpdwBytesReturned_dataLength - up48)
+                        return null;
+                    Thread.Sleep(100);
 
                     //Transfer to Temp Array 
                     ary1.CopyTo(temp, 0);
@@ -420,6 +424,7 @@ namespace DMSShare.Device.DataLogger
                 }
                 else {
                     Console.WriteLine("fail");
+                    return null;
                 }
             }
             return InputData;
