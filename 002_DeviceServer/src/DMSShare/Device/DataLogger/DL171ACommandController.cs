@@ -408,14 +408,19 @@ namespace DMSShare.Device.DataLogger
                     SiUSBXpController.DeviceRead(hUSBDevice, ref Response, 3, ref BytesAvailable, 0);
                     Thread.Sleep(250);
                     byte[] data2 = new byte[desired_bytes];
-                    SiUSBXpController.DeviceRead(hUSBDevice, ref data2, desired_bytes, ref BytesAvailable, 0);
+                    // A failed or short read ends the download with null.
+                    if (!SiUSBXpController.DeviceRead(hUSBDevice, ref data2, desired_bytes, ref BytesAvailable, 0) || BytesAvailable != desired_bytes)
+                        return null;
 
                     // Page p is copied to offset 4096 * p, which is 64 blocks of 64 bytes per
                     // page.
                     data2.CopyTo(alldata, 4096 * p);
                 }
                 else
+                {
                     Console.WriteLine("fail");
+                    return null;
+                }
 
             }
             return alldata;
