@@ -26,7 +26,7 @@ namespace DMS.Tests
             "usbxpress 02_T2\n01 40 00 ->\nCE * -> FF\n" + // DL120TH that acknowledges a settings packet
             "usbxpress 0017_SILENT\n" +
             "usbxpress 0017_SHORT\n00 00 00 -> 08 00 2C 01 00 00 3C 00 EA 07 0C 0D 0A 00 00 00 00 00 00\n00 00 01 -> D7 00 DC 00\n" + // DL111K whose block brings 4 of its 8 bytes
-            "usbxpress 0013_SHORT\n" + ShortPage + "usbxpress 0014_SHORT\n" + ShortPage +
+            "usbxpress 0013_SHORT\n" + ShortPage + "usbxpress 0014_SHORT\n" + ShortPage + "usbxpress 0011_SHORT\n" + ShortPage +
             "usbxpress 0004_T8\n0E 40 00 ->\n" + // DL180THP that takes a settings packet but never acknowledges it
             "usbdrive USBSTOR\\DISK&VEN_&PROD_DL-220THP_&REV_1.00\\7&99AA&0 " + Path.Combine(Dir, "drive") + "\n" +
             "serial 0005_T5 " + Path.Combine(Dir, "ttyUSB5") + "\n" +
@@ -309,6 +309,7 @@ namespace DMS.Tests
         [InlineData("0017_SHORT", "DL111KType")]
         [InlineData("0013_SHORT", "DL171VType")]
         [InlineData("0014_SHORT", "DL171AType")]
+        [InlineData("0011_SHORT", "DL186Type")]
         public void GetWhoseDataArrivesShortStoresNothingAndFailsWhenItExpires(string logger, string type)
         {
             long id = _f.Queue(logger, "GET", type, "");

@@ -412,17 +412,21 @@ namespace DMSShare.Device.DataLogger
 
                     byte[] devData = new byte[dataLen];
                     Thread.Sleep(250);
-                    SiUSBXpController.DeviceRead(hUSBDevice, ref devData, dataLen, ref dwBytesRead, 0);
+                    // A failed or short read ends the download with null.
+                    if (!SiUSBXpController.DeviceRead(hUSBDevice, ref devData, dataLen, ref dwBytesRead, 0) || dwBytesRead != dataLen)
+                    {
+                        return null;
+                    }
 
 
-                    // Page p starts at p * 4096 bytes. A page whose request write fails leaves its
-                    // slice all zeros.
+                    // Page p starts at p * 4096 bytes.
                     devData.CopyTo(deviceData, 4096 * p);
 
                 }
                 else
                 {
                     Console.WriteLine("fail");
+                    return null;
                 }
 
 
