@@ -245,9 +245,9 @@ namespace DMSShare.Device.DataLogger
                     FailCommand(command, conn);
                 }
 
-                // The device row is updated only when the command update succeeded and Command is
-                // non-empty. It uses the logger name from the settings just sent.
-                if (retVal && !string.IsNullOrEmpty(command.Command))
+                // The device row is updated only when the command update succeeded, settings were
+                // sent and Command is non-empty. It uses the logger name from the settings just sent.
+                if (retVal && dl186Obj.DL186Data != null && !string.IsNullOrEmpty(command.Command))
                 {
                     retVal = UpdateDevice(command.Command, dl186Obj.DL186Data.LoggerName, dvo, conn);
                     if (retVal)
