@@ -253,9 +253,9 @@ namespace DMSShare.Device.DataLogger
                 {
                     FailCommand(command, conn);
                 }
-                // The device record is updated only when the command update succeeded and the
-                // command text is non-empty.
-                if (bResult && !string.IsNullOrEmpty(command.Command))
+                // The device record is updated only when the command update succeeded, settings
+                // were sent and the command text is non-empty.
+                if (bResult && dl171AObj.DL171AData != null && !string.IsNullOrEmpty(command.Command))
                 {
                     bResult = UpdateDevice(command.Command, dl171AObj.DL171AData.LoggerName, deviceVO, conn);
                     if (bResult)
