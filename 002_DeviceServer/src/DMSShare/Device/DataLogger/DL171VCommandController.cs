@@ -232,11 +232,9 @@ namespace DMSShare.Device.DataLogger
                     FailCommand(command, conn);
                 }
 
-                if (islogged == true && !string.IsNullOrEmpty(command.Command))
+                if (islogged == true && dl171VObj.DL171VData != null && !string.IsNullOrEmpty(command.Command))
                 {
-                    // The stored alias is replaced by LoggerName from the deserialized setting. If
-                    // SetDeviceSetting returned null because the command was not Pending, this
-                    // line throws.
+                    // The stored alias is replaced by LoggerName from the deserialized setting.
                     islogged = (UpdateDevice(command.Command, dl171VObj.DL171VData.LoggerName, deviceVO, conn));
                     if (islogged)
                     {
