@@ -216,14 +216,14 @@ namespace DeviceServer
             }
             if (found && status == 0)
             {
-                // SetDeviceSetting returns null when the command's Result is non-zero, and
-                // Logging_name is then read from it.
+                // SetDeviceSetting returns null when the command's Result is non-zero; the device
+                // row is then left as it is.
                 dl111KObj.DL111KData = SetDeviceSetting(hUSBDevice, command);
                 if (dl111KObj.DL111KData != null || command.Result != 0)
                     bStatus = UpdateCommand(command, conn);
                 else
                     FailCommand(command, conn);
-                if (bStatus && !String.IsNullOrEmpty(command.Command))
+                if (bStatus && dl111KObj.DL111KData != null && !String.IsNullOrEmpty(command.Command))
                 {
                     bStatus = UpdateDevice(command.Command, dl111KObj.DL111KData.Logging_name, deviceVO, conn);
                     if (bStatus)
