@@ -233,7 +233,7 @@ namespace DeviceServer
                 else
                     FailCommand(command, conn);
 
-                if (ret && !string.IsNullOrEmpty(command.Command))
+                if (ret && dl120THObj.DL120THData != null && !string.IsNullOrEmpty(command.Command))
                 {
                     ret = UpdateDevice(command.Command, dl120THObj.DL120THData.Logging_name , deviceVO, conn);
                     if(ret)
