@@ -211,6 +211,22 @@ namespace DMS.Tests
         }
 
         [Fact]
+        public void DL180SettingShowsTheSavedAlarmLedSecondsAndSendsThemAgain()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                DMSShare.Device.DataLogger.DL180THPType saved = DMSShare.Device.DataLogger.DL180THPObj.DefaultValue();
+                saved.AlamLowLED = 5;
+                Sql(conn, "insert into device(device_defination_id, device_alias, device_status, device_hardware_id, device_setting) values (4, 'A', 1, 'HW1', ?)", Newtonsoft.Json.JsonConvert.SerializeObject(saved));
+                using (Form setting = new DeviceClient.DataLogger.DL180THP.frm_dl180_setting("A", new DMSShare.Data.DAO.DeviceDAO(conn).Get(1)))
+                {
+                    Assert.True(Get<CheckBox>(setting, "chkAlamLEDFlash").Checked);
+                    Assert.Equal(5, ((DMSShare.Device.DataLogger.DL180THPType)Call(setting, "DL180FromValue")).AlamLowLED);
+                }
+            }
+        }
+
+        [Fact]
         public void AppaLiveViewStartedAgainShowsOnlyRowsDownloadedFromThen()
         {
             using (SQLiteConnection conn = UseNewDatabase())

@@ -491,9 +491,11 @@ namespace DeviceClient.DataLogger.DL180THP
             }
             if (dl180THPData.AlamLowLED != 255)
             {
+                // Checked first: checking the box resets its seconds to 1, and the loaded seconds
+                // must come after that.
+                this.chkAlamLEDFlash.Checked = true;
                 this.numAlamLEDSec.Text = dl180THPData.AlamLowLED.ToString();
                 this.numAlamLEDSec.Enabled = true;
-                this.chkAlamLEDFlash.Checked = true;
             }
             else
             {
