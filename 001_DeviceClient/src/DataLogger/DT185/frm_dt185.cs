@@ -391,10 +391,10 @@ namespace DeviceClient.DataLogger.DT185
                 //create get command
                 commandVO = commandDAO.Create(commandVO);
             }
-            // Each pass sleeps 100 ms and the bound is 100 * 60 * 1000 = 6,000,000 passes, so the
-            // wait normally ends through one of the breaks or the return below. Result 1 means the
-            // device answered. Result 2, or the row disappearing, leaves responsed false.
-            while (loop2 < loop * 60 * 1000)
+            // Each pass sleeps 100 ms, so the wait is bounded at 100 * 60 = 6000 passes (ten
+            // minutes). Result 1 means the device answered. Result 2, or the row disappearing,
+            // leaves responsed false.
+            while (loop2 < loop * 60)
             {
                 using (SQLite.SQLiteConnection conn = DBConnUtil.Instance().GetConn())
                 {
