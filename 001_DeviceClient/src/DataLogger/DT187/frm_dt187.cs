@@ -173,9 +173,8 @@ namespace DeviceClient.DataLogger.DT187
         private DeviceClient.DT187.frm_Time_Range2 _frm_Time_Range;
         private void _frm_Time_Range_ConfirmedDateTime(object sender, EventArgs e)
         {
-            // unit_index is taken from the dialog before the cancel check. The columns, summary,
-            // graph and axis title all read it afterwards.
-            this.unit_index = this._frm_Time_Range.currentMeasurement;
+            // prepareData takes unit_index from the dialog once the range has readings. The
+            // columns, summary, graph and axis title all read it afterwards.
             this._frm_Time_Range.disableForm(true);
             if (!this._frm_Time_Range.IsCancel)
             {
@@ -187,10 +186,6 @@ namespace DeviceClient.DataLogger.DT187
         {
             ArrayList selectedDeviceReadingDatas;
             Device_definationVO deviceDefinationVO = null;
-            
-            // Columns are rebuilt on every load because the measurement group may have changed.
-            this.livDeviceReading.Columns.Clear();
-            this.livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 150);
 
             using (SQLiteConnection conn = DMSShare.Data.DBConnUtil.Instance().GetConn())
             {
@@ -211,24 +206,31 @@ namespace DeviceClient.DataLogger.DT187
                     selectedDeviceReadingDatas = drDAO.GetAll(this.DeviceVO.Device_id);
                 }
                 ColumnWrapper cw = new ColumnWrapper(_deviceVO.Device_defination_id);
-                // The summary is cleared and rebuilt with blank values before the readings are
-                // checked. It stays blank if no readings come back.
-                this.livSummary.Items.Clear();
-                for (int j = 1; j <= 4; j++)
+                // The group, the columns and the blank summary change only when the range has
+                // readings, because the measurement group may have changed. Otherwise they stay
+                // with the rows of the previous load.
+                if (selectedDeviceReadingDatas != null && selectedDeviceReadingDatas.Count > 0)
                 {
+                    this.unit_index = this._frm_Time_Range.currentMeasurement;
+                    this.livDeviceReading.Columns.Clear();
+                    this.livDeviceReading.Columns.Add(Culture.GetText(null, "RECORD_TIME"), 150);
+                    this.livSummary.Items.Clear();
+                    for (int j = 1; j <= 4; j++)
+                    {
 
-                    string column = deviceDefinationVO.getColumnName(j+unit_index*4); 
-                    if (column == "") { break; }  
-                    this.livDeviceReading.Columns.Add(Culture.GetText(null, column) + " " + cw.getColumnUnit(column), 150);
-                    ListViewItem livItem = new ListViewItem(column);
-                    livItem.SubItems.Add(Culture.GetText(null, column) + " " + cw.getColumnUnit(column));
-                    livItem.SubItems.Add(""); livItem.SubItems.Add(""); livItem.SubItems.Add(""); this.livSummary.Items.Add(livItem); 
+                        string column = deviceDefinationVO.getColumnName(j+unit_index*4); 
+                        if (column == "") { break; }  
+                        this.livDeviceReading.Columns.Add(Culture.GetText(null, column) + " " + cw.getColumnUnit(column), 150);
+                        ListViewItem livItem = new ListViewItem(column);
+                        livItem.SubItems.Add(Culture.GetText(null, column) + " " + cw.getColumnUnit(column));
+                        livItem.SubItems.Add(""); livItem.SubItems.Add(""); livItem.SubItems.Add(""); this.livSummary.Items.Add(livItem); 
+                    }
                 }
             }
 
 
-            // When nothing is returned, the rows, _selectedDeviceReadings and the chart from the
-            // previous load are kept. Only a message is shown.
+            // When nothing is returned, the rows, columns, summary, _selectedDeviceReadings and the
+            // chart from the previous load are kept. Only a message is shown.
             if (selectedDeviceReadingDatas != null && selectedDeviceReadingDatas.Count > 0)
             {
                 this.livDeviceReading.Items.Clear();
