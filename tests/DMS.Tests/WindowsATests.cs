@@ -307,6 +307,34 @@ namespace DMS.Tests
             }
         }
 
+        [Theory]
+        [InlineData(12, "DL111K.frm_dl111k")]
+        public void AMeasurementConfirmedOverARangeWithNoReadingsLeavesTheChartsMeasurement(int definition, string window)
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                Form form = Open(conn, definition, window);
+                Form range = Get<Form>(form, "_frm_Time_Range");
+                Call(range, "OnLoad", EventArgs.Empty);
+                Call(range, "btnConfirm_Click", null, EventArgs.Empty);
+                GraphPane pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
+                string title = pane.YAxis.Title.Text;
+
+                // The second measurement over a range with no readings, then Cancel and a redraw.
+                Get<ComboBox>(range, "cboMeasurement").SelectedIndex = 1;
+                Get<DateTimePicker>(range, "dtp_from").Value = DateTime.Now.AddDays(-3);
+                Get<DateTimePicker>(range, "dtp_to").Value = DateTime.Now.AddDays(-1);
+                using (Answer())
+                    Call(range, "btnConfirm_Click", null, EventArgs.Empty);
+                Call(range, "btnCancel_Click", null, EventArgs.Empty);
+                Call(form, "PrepareGraph", Get<List<Device_readingVO>>(form, "_selectedDeviceReadings"));
+                pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
+                Assert.Equal(title, pane.YAxis.Title.Text);
+                Assert.Equal(23, pane.CurveList[0].Points[0].Y);
+                form.Dispose();
+            }
+        }
+
         [Fact]
         public void DT187KeepsTheShownMeasurementGroupWhenTheNewRangeHasNoReadings()
         {

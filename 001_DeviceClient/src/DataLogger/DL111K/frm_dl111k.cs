@@ -187,13 +187,13 @@ namespace DeviceClient.DataLogger.DL111K {
             // currentMeasurement must be 0 to 10.
             int current = _frm_Time_Range.currentMeasurement + 1;
 
-            // These fields are updated before the row check, so the Y-axis title of a later redraw
-            // follows the new choice even when this query returned nothing.
-            this.CurrentMeasurementUnit = _frm_Time_Range.currentMeasurement;
+            // The period is updated before the row check. The measurement changes only with the
+            // rows, so a later redraw labels and reads the readings it draws.
             this.fromTime = _frm_Time_Range.FromTime;
             this.toTime = _frm_Time_Range.ToTime;
             if (ArrayListVO != null && ArrayListVO.Count > 0)
             {
+                this.CurrentMeasurementUnit = _frm_Time_Range.currentMeasurement;
                 this.livDeviceReading.Items.Clear();
                 this._selectedDeviceReadings = new List<Device_readingVO>();
 
