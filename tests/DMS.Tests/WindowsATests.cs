@@ -309,6 +309,7 @@ namespace DMS.Tests
 
         [Theory]
         [InlineData(12, "DL111K.frm_dl111k")]
+        [InlineData(16, "DL186.frm_dl186")]
         public void AMeasurementConfirmedOverARangeWithNoReadingsLeavesTheChartsMeasurement(int definition, string window)
         {
             using (SQLiteConnection conn = UseNewDatabase())

@@ -221,9 +221,8 @@ namespace DeviceClient.DataLogger.DL186
             // 0 gives column 1 and array slot 0. The 11-slot arrays limit currentMeasurement to
             // 0..10.
             int measurementUnit = this._frm_Time_Range.currentMeasurement + 1;//start from 1;
-            // This is stored before the empty check. CreateGraph and the tooltip title read it,
-            // even when nothing was found.
-            this.CurrentMeasurementUnit = _frm_Time_Range.currentMeasurement;
+            // The period is stored before the empty check. The measurement, which CreateGraph and
+            // the tooltip title read, changes only with the rows it belongs to.
             this.fromTime = this._frm_Time_Range.FromTime;
             this.toTime = this._frm_Time_Range.ToTime;
 
@@ -232,6 +231,7 @@ namespace DeviceClient.DataLogger.DL186
             // The time-range form also stays open, because Close is only reached on success.
             if (arrayList != null && arrayList.Count > 0)
             {
+                this.CurrentMeasurementUnit = _frm_Time_Range.currentMeasurement;
                 livDeviceReading.Items.Clear();
                 this._selectedDeviceReadings = new List<Device_readingVO>();
                 ColumnWrapper wpr = new ColumnWrapper(this._deviceVO.Device_defination_id);
