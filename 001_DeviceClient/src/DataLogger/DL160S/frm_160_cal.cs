@@ -45,12 +45,12 @@ namespace DeviceClient.DataLogger.DL160S
       Culture.ChangeLanguage(this);
       lblConnected.Text = Culture.GetText(null, "DeviceDisconnect");
       _deviceVO = deviceVO;
-      DL160SType obj = (DL160SType)JsonConvert.DeserializeObject(_deviceVO.Device_setting, typeof(DL160SType));
 
       try
       {
-        // Out-of-range stored values (outside -12.5 to 12.5) or a null result make this throw,
-        // leaving the control at its default.
+        // A missing or empty stored setting, or a stored value outside -12.5 to 12.5, makes
+        // this throw, leaving the control at its default.
+        DL160SType obj = (DL160SType)JsonConvert.DeserializeObject(_deviceVO.Device_setting, typeof(DL160SType));
         numCal.Value = (decimal)obj.Calibration;
       }
       catch
