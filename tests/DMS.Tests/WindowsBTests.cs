@@ -185,6 +185,8 @@ namespace DMS.Tests
             {
                 using (frm_el4000 window = new frm_el4000("EL4000", Device(conn, 7, 0)))
                 {
+                    // Current (Col1) is drawn on the amps axis, the two powers on the watts axis.
+                    Assert.Equal(new[] { true, false, false }, Get<ZedGraph.ZedGraphControl>(window, "zedGraphControl").GraphPane.CurveList.Select(c => c.IsY2Axis));
                     frm_el4000_download dialog = Get<frm_el4000_download>(window, "el4000_download");
                     Get<TextBox>(dialog, "txtFolder").Text = LoggerFolder();
                     using (Pump())
