@@ -4,6 +4,8 @@ using System.Data.SQLite;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using DeviceClient;
 using DeviceClient.DataLogger.DT185;
@@ -15,6 +17,8 @@ using DeviceClient.DataLogger.VC890;
 using DMSShare.Data;
 using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
+using DMSShare.Device.DataLogger;
+using IXDEBEX;
 using Xunit;
 using static DMS.Tests.TestDatabase;
 
@@ -268,6 +272,56 @@ namespace DMS.Tests
                     Call(window, "timerLiveData_Tick", null, EventArgs.Empty);
                     PalmDisplay palm = Get<PalmDisplay>(window, "palmDisplay1");
                     Assert.Equal(36.6, palm.DataModel.IRTempC);
+                }
+            }
+        }
+        // Logger mode while the server writes `data` to the window's logger file: the rows the
+        // window lists afterwards.
+        private static string[] LoggerMode(SQLiteConnection conn, frm_ixdebex window, object data)
+        {
+            IntPtr handle = window.Handle;
+            DL8878Type logger = Get<DL8878Obj>(window, "_dl8878Obj").DL8878Data;
+            using (Pump(() =>
+            {
+                if (0L == (long)Sql(conn, "select count(*) from command where result = 0")) return;
+                if (logger.IsLoggerMode)
+                    using (FileStream file = new FileStream(logger.LoggerFilePath, FileMode.Create))
+                        new BinaryFormatter().Serialize(file, data);
+                Sql(conn, "update command set result = 1 where result = 0");
+            }))
+            {
+                Call(window, "btn_LoggerMode_Click", null, EventArgs.Empty);
+                while (!Get<FlowLayoutPanel>(window, "flowLayoutPanel1").Enabled)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(20);
+                }
+            }
+            File.Delete(logger.LoggerFilePath);
+            return Get<ListView>(window, "livDeviceReading").Items.Cast<ListViewItem>().Select(i => string.Join(" ", i.SubItems.Cast<ListViewItem.ListViewSubItem>().Select(s => s.Text))).ToArray();
+        }
+
+        // Not what the server writes; being made sets Made.
+        [Serializable]
+        public class Stranger : IDeserializationCallback
+        {
+            public static bool Made;
+            public void OnDeserialization(object sender) { Made = true; }
+        }
+
+        [Fact]
+        public void IxdebexLoggerModeListsTheDownloadedReadingsAndMakesNothingElseFromTheFile()
+        {
+            using (SQLiteConnection conn = UseNewDatabase())
+            {
+                using (frm_ixdebex window = new frm_ixdebex("IXDEBEX", Device(conn, 17, 0)))
+                {
+                    List<DL8878DataModel> readings = new List<DL8878DataModel> {
+                        new DL8878DataModel { RecordTime = new DateTime(2026, 12, 13, 15, 12, 0), IRTempC = 36.6, IRTempF = 97.9, EMS = 0.95 },
+                        new DL8878DataModel { RecordTime = new DateTime(2026, 12, 13, 15, 13, 0), IRTempC = 37.1, IRTempF = 98.8, EMS = 0.95 } };
+                    Assert.Equal(new[] { "13-12-2026 15:12:00 36.6 0.95", "13-12-2026 15:13:00 37.1 0.95" }, LoggerMode(conn, window, readings));
+                    Assert.Empty(LoggerMode(conn, window, new Stranger()));
+                    Assert.False(Stranger.Made);
                 }
             }
         }

@@ -1576,6 +1576,7 @@ namespace DeviceClient.DataLogger.IXDEBEX
                             using (FileStream fileStream = new FileStream(_dl8878Obj.DL8878Data.LoggerFilePath, FileMode.Open))
                             {
                                 BinaryFormatter binaryFormatter = new BinaryFormatter();
+                                binaryFormatter.Binder = new LoggerFileBinder();
                                 //data collection.
                                 List<DL8878DataModel> dataModels = (List<DMSShare.Device.DataLogger.DL8878DataModel>)binaryFormatter.Deserialize(fileStream);
                                 var readings =
@@ -1737,6 +1738,23 @@ namespace DeviceClient.DataLogger.IXDEBEX
         {
             pl_downloadLogger.Visible = false;
             _dl8878Obj.DL8878Data.IsLoggerMode = false;
+        }
+
+        /// <summary>
+        /// The logger file lies in a folder every user can write to: only the types of the list
+        /// DL8878Obj writes there are made from it, any other is refused.
+        /// </summary>
+        private sealed class LoggerFileBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                foreach (Type type in new Type[] { typeof(List<DL8878DataModel>), typeof(DL8878DataModel[]), typeof(DL8878DataModel) })
+                {
+                    if (type.FullName == typeName)
+                        return type;
+                }
+                throw new System.Runtime.Serialization.SerializationException(typeName);
+            }
         }
     }
 }
