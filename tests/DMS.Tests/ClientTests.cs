@@ -10,6 +10,9 @@ using DMSShare.Data.DAO;
 using DMSShare.Data.VO;
 using DMSShare.Util;
 using Infragistics.Win.UltraWinExplorerBar;
+using log4net;
+using log4net.Appender;
+using log4net.Repository.Hierarchy;
 using Xunit;
 using static DMS.Tests.TestDatabase;
 
@@ -127,6 +130,22 @@ namespace DMS.Tests
                 Assert.Equal(1L, Sql(conn, "select count(*) from device_reading where record_time > datetime('now', '-30 day')"));
                 Assert.Equal(1L, Sql(conn, "select count(*) from device_reading"));
             }
+        }
+        // Each program's logger set up the way it starts: between two lines its log file is free
+        // (the minimal lock), e.g. for the appender that opens it again after a roll by date.
+        [Theory]
+        [InlineData("DeviceClient.Util.LoggerManager, DeviceClient")]
+        [InlineData("DeviceServer.Util.LoggerManager, DeviceServer")]
+        [InlineData("DMSShare.Util.LoggerManager, DMSShare")]
+        [InlineData("DMSUpdater.Util.LoggerManager, DMSUpdater")]
+        public void LogFileIsFreeBetweenTwoLines(string manager)
+        {
+            Type type = Type.GetType(manager, true);
+            object instance = type.GetMethod("Instance").Invoke(null, null);
+            ((ILog)Call(instance, "GetLogger", typeof(ClientTests))).Info("one line");
+            FileAppender appender = ((Hierarchy)LogManager.GetRepository()).Root.Appenders.OfType<FileAppender>().Last(a => a.GetType().Assembly == type.Assembly);
+            using (FileStream file = new FileStream(appender.File, FileMode.Append, FileAccess.Write))
+                Assert.True(file.CanWrite);
         }
     }
 }

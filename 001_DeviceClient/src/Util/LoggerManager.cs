@@ -24,13 +24,13 @@ namespace DeviceClient.Util
             rolling.DatePattern = ("yyyyMMdd");
             rolling.Layout = new PatternLayout("[%date{yyyy MM dd HH:mm:ss}] %-5level% %type%:line %line -- %message%newline");
             rolling.MaxBackupIndex = 6;
-            rolling.ActivateOptions();
             //定义FileAppender的日志锁模式 
             FileAppender.LockingModelBase lockingModel = null;
             //最轻量级的锁 
             lockingModel = new FileAppender.MinimalLock();
             //将锁模式设定到appender中 
             rolling.LockingModel = lockingModel;
+            rolling.ActivateOptions();
             BasicConfigurator.Configure(rolling);
         }
 

@@ -37,10 +37,10 @@ namespace DeviceServer.Util
             // This is the custom property read by HouseKeep. It caps the number of backups beside
             // the current file at 6.
             rollingAppender.MaxBackupIndex = 6;
-            rollingAppender.ActivateOptions();
             log4net.Appender.FileAppender.LockingModelBase lockingModel = null;
             lockingModel = new log4net.Appender.FileAppender.MinimalLock();
             rollingAppender.LockingModel = lockingModel;
+            rollingAppender.ActivateOptions();
             BasicConfigurator.Configure(rollingAppender);
            
         }

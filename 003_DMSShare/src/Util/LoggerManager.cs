@@ -47,11 +47,11 @@ namespace DMSShare.Util
             // Sets the CustomRollingFileAppender property read by HouseKeep. For example, with the
             // current file plus 8 backups, 2 are deleted and 6 backups remain.
             ofa.MaxBackupIndex = 6;
-            ofa.ActivateOptions();
 
             log4net.Appender.FileAppender.LockingModelBase lockingModel = null;
             lockingModel = new FileAppender.MinimalLock();
             ofa.LockingModel = lockingModel;
+            ofa.ActivateOptions();
 
             // Attaches the appender to the root logger.
             BasicConfigurator.Configure(ofa);

@@ -30,11 +30,11 @@ namespace DMSUpdater.Util
             rfa.DatePattern = "yyyyMMdd";
             rfa.Layout = new PatternLayout("[%date{yyyy MM dd HH:mm:ss}] %-5level% %type%:line %line -- %message%newline");            
             rfa.MaxBackupIndex = 1;
-            rfa.ActivateOptions();
 
             FileAppender.LockingModelBase lockModel = null;
             lockModel = new FileAppender.MinimalLock();
             rfa.LockingModel = lockModel;
+            rfa.ActivateOptions();
 
             BasicConfigurator.Configure(rfa);
         }
