@@ -310,6 +310,7 @@ namespace DMS.Tests
         [Theory]
         [InlineData(12, "DL111K.frm_dl111k")]
         [InlineData(16, "DL186.frm_dl186")]
+        [InlineData(22, "DT187.frm_dt187")]
         public void AMeasurementConfirmedOverARangeWithNoReadingsLeavesTheChartsMeasurement(int definition, string window)
         {
             using (SQLiteConnection conn = UseNewDatabase())
@@ -320,6 +321,8 @@ namespace DMS.Tests
                 Call(range, "btnConfirm_Click", null, EventArgs.Empty);
                 GraphPane pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
                 string title = pane.YAxis.Title.Text;
+                ListView list = Get<ListView>(form, "livDeviceReading");
+                string header = list.Columns[1].Text;
 
                 // The second measurement over a range with no readings, then Cancel and a redraw.
                 Get<ComboBox>(range, "cboMeasurement").SelectedIndex = 1;
@@ -328,39 +331,11 @@ namespace DMS.Tests
                 using (Answer())
                     Call(range, "btnConfirm_Click", null, EventArgs.Empty);
                 Call(range, "btnCancel_Click", null, EventArgs.Empty);
+                Assert.Equal("21", list.Items[2].SubItems[1].Text);
+                Assert.Equal(header, list.Columns[1].Text);
                 Call(form, "PrepareGraph", Get<List<Device_readingVO>>(form, "_selectedDeviceReadings"));
                 pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
                 Assert.Equal(title, pane.YAxis.Title.Text);
-                Assert.Equal(23, pane.CurveList[0].Points[0].Y);
-                form.Dispose();
-            }
-        }
-
-        [Fact]
-        public void DT187KeepsTheShownMeasurementGroupWhenTheNewRangeHasNoReadings()
-        {
-            using (SQLiteConnection conn = UseNewDatabase())
-            {
-                Form form = Open(conn, 22, "DT187.frm_dt187");
-                Form range = Get<Form>(form, "_frm_Time_Range");
-                Call(range, "OnLoad", EventArgs.Empty);
-                Call(range, "btnConfirm_Click", null, EventArgs.Empty);
-                ListView list = Get<ListView>(form, "livDeviceReading");
-                string header = list.Columns[1].Text;
-
-                // km/h over a range with no readings, then Cancel: the m/s rows stay.
-                Get<ComboBox>(range, "cboMeasurement").SelectedIndex = 1;
-                Get<DateTimePicker>(range, "dtp_from").Value = DateTime.Now.AddDays(-3);
-                Get<DateTimePicker>(range, "dtp_to").Value = DateTime.Now.AddDays(-1);
-                using (Answer())
-                    Call(range, "btnConfirm_Click", null, EventArgs.Empty);
-                Call(range, "btnCancel_Click", null, EventArgs.Empty);
-                Assert.Equal("21", list.Items[2].SubItems[1].Text);
-                Assert.Equal(header, list.Columns[1].Text);
-                // A redraw, as after a colour change.
-                Call(form, "PrepareGraph", Get<List<Device_readingVO>>(form, "_selectedDeviceReadings"));
-                GraphPane pane = Get<ZedGraphControl>(form, "zedGraphControl").GraphPane;
-                Assert.Equal("m/s", pane.YAxis.Title.Text);
                 Assert.Equal(23, pane.CurveList[0].Points[0].Y);
                 form.Dispose();
             }
